@@ -1,0 +1,11 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Pairs a slot's object with its lineup data; both start null.
+/// </summary>
+public class FormatBox
+{
+	public GameObject _go;
+	public BattleFormation _formation;
+}

@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class SelfDestruction : MonoBehaviour {
+
+	public float time;
+
+	// Use this for initialization
+	void Start () {
+		Destroy (gameObject,time);
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

@@ -1,0 +1,16 @@
+using System;
+using ProtoBuf;
+namespace ixteTro
+{
+  /// <summary>
+  /// Has no fields, so it serialises to an empty payload.
+  /// </summary>
+  [ProtoContract(Name = "GlobalInstanceStateRequest")]
+  [Serializable]
+  public class GlobalInstanceStateRequest : IExtensible
+  {
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

@@ -1,0 +1,24 @@
+using System;
+using ProtoBuf;
+namespace ixteTro
+{
+  /// <summary>
+  /// Carries only messageResponse, which is required and so always written.
+  /// </summary>
+  [ProtoContract(Name = "GroupResignResponse")]
+  [Serializable]
+  public class GroupResignResponse : IExtensible
+  {
+    private MessageResponse _messageResponse;
+    [ProtoMember(1, IsRequired = true, Name = "messageResponse", DataFormat = DataFormat.Default)]
+    public MessageResponse messageResponse
+    {
+      get { return this._messageResponse; }
+      set { this._messageResponse = value; }
+    }
+    private IExtension extensionObject;
+
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+      { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+  }
+}

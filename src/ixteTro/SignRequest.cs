@@ -1,0 +1,21 @@
+using System;
+using ProtoBuf;
+
+namespace ixteTro
+{
+    /// <summary>
+    /// No members, so it serializes to zero bytes; the message type alone carries the request.
+    /// </summary>
+    [ProtoContract(Name = "SignRequest")]
+    [Serializable]
+    public class SignRequest : IExtensible
+    {
+        private IExtension extensionObject;
+
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}
