@@ -151,4 +151,10 @@ public enum ChannelType
     /// 华硕 台湾安卓原生
     /// </summary>
     Android_BaPlay_Asus = 42,
+    Channel_MIRALIO_iOS = 43,
+    Channel_MIRALIO_Heros_iOS = 44,
+    Channel_ralviLor_iOS = 45,
+    Android_Miralio = 46,
+    Android_Miralio_Heros = 47,
+    Android_Ralvilor = 48,
 }

@@ -1168,7 +1168,7 @@ public partial class Game : SocketClassListener
         UpdateSocketStatus();
 	}
 
-    public delegate void OnReceiveDelegate(int cmd, UJObject obj);
+    public delegate void OnReceiveDelegate(int cmd, byte[] data);
     
     void DispatchEvent(UJNetEvent evt)
     {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using MiniJSON;
 
 /// <summary>
 /// 探索的深度 0, 表示不隐藏， 1,2, 3 与出现翻牌次数对应

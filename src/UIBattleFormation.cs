@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using ProtoBuf;
 using ixteTro;
-using GALMEZA;
-using PG_Task;
-using ph;
 
 public class UIBattleFormation : FingerEvent
 {

@@ -41,7 +41,7 @@ public class UIFortuneWheelRewards : MonoBehaviour, OWTableViewDelegate {
 	private void EffectPlayCallback () {
 		for (int i = _index; i < _infoList.Count; i++) {
 			DropItem obj = _infoList[i];
-			if (obj._generalInfo != null && obj._generalInfo._rankLevel >= 4) {
+			if (obj._generalInfo != null && (int)obj._generalInfo._rankLevel >= 4) {
 				GameObject prefab = (GameObject)PGResouceManage.Instance.InstantiateRes("/package_UI/public/UICardShowPanel", ".prefab", typeof(GameObject), false);
 				GameObject go = UIRootManage.AddChild (UIRootManage.Instance._anchorCenter.gameObject, prefab);
 				UICardShowPanel panel = go.GetComponent<UICardShowPanel> ();

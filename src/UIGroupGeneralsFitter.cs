@@ -1,5 +1,4 @@
 using UnityEngine;
-using kingwar;
 using System.Collections.Generic;
 using ixteTro;
 

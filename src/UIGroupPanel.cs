@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using kingwar;
 using System.Collections.Generic;
 using System.IO;
 using ixteTro;

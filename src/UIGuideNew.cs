@@ -1,5 +1,4 @@
 using UnityEngine;
-using kingwar;
 using ixteTro;
 
 public class UIGuideNew : MonoBehaviour

@@ -1,6 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using kingwar;
 using ixteTro;
 using ProtoBuf;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using kingwar;
 
 /// <summary>
 /// Icon tile used both by the general picker and as a drop-item tile.

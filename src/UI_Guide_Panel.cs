@@ -1,5 +1,4 @@
 using UnityEngine;
-using kingwar;
 using ixteTro;
 
 public class UI_Guide_Panel : MonoBehaviour

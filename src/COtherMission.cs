@@ -1,0 +1,6 @@
+/// <summary>
+/// A branch or daily mission.
+/// </summary>
+public class COtherMission : CMissionBase
+{
+}

@@ -1,0 +1,478 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using ProtoBuf;
+
+/// <summary>
+/// The game's one instance: the player and battle state, the config tables, the atlases of the
+/// item icons, the socket and the queue of what it receives.
+/// Start: getGame().LoadConfig(), CreateSocket(ip, port), InitPlayer(roleId, city); then every frame
+/// UpdateEventQueue() hands what arrived to OnReceiveEvent and the registered delegates.
+/// </summary>
+public partial class Game
+{
+    private static Game _instance = null;
+
+    public static Game getGame()
+    {
+        if (_instance == null)
+        {
+            _instance = new Game();
+        }
+        return _instance;
+    }
+
+    //=================网络=================
+    private SocketClass _socket = null;
+    private SocketConnectStatus _socketConnect = SocketConnectStatus.SOCKET_CONNECT_NULL;
+    private string _curIpAddress = string.Empty;
+    private int _curPort = 0;
+    // Filled by the socket's reader thread, emptied by UpdateEventQueue; both under the locker.
+    private Queue _queuedEvents = new Queue();
+    private Queue<SocketStatus> _queuedStatus = new Queue<SocketStatus>();
+    private object _queuedEventsLocker = new object();
+    private OnReceiveDelegate _OnReceiveEvent = null;
+    // Commands sent with doWaiting whose reply has not come yet; the waiting overlay shows meanwhile.
+    public List<int> _cmdWaitingList = new List<int>();
+
+    //=================玩家与战斗=================
+    public long _roleID = 0;
+    public PlayerInfo _playerInfo = new PlayerInfo();
+    public BattleInfo _battleInfo = null;
+    public Config _config = new Config();
+    public RPGManage _rpgDelegate = null;                   // 主城，进入主城时设置
+    public ixteTro.RoleUpgradeResponse _respRoleUpgrade = null;    // 战斗中升级，战斗结束时显示
+    public GeneralInfo _generalNeedPromote = null;          // 需要提升的武将（主城军队图标提示）
+    public int _windowCount = 0;                            // 主城上打开的窗口数
+    public bool _firstTimeInRpg = true;
+    public bool _inExplore = false;
+    public bool _inNavmesh = false;
+    public bool _isEquipComposeGuide = false;
+    public bool _isLastBattleLose = false;
+    public bool _useAutoFight = false;
+    private List<int> _preludeRecord = new List<int>();
+
+    public UIAtlas _equipAtlas = null;                      // 装备、道具图标
+    public UIAtlas _iconAtlas = null;                       // 武将头像
+
+    //=================配置表=================
+    public WSItemSharedContainer _wsItemSharedContainer;
+    public WSEquipInfoContainer _wsEquipInfoContainer;
+    public WSEquipChipInfoContainer _wsEquipChipInfoContainer;
+    public WSGeneralChipInfoContainer _wsGeneralChipInfoContainer;
+    public WSSoulChipInfoContainer _wsSoulChipInfoContainer;
+    public WSEquipRecommendContainer _wsEquipRecommendContainer;
+    public WSGeneralInfoContainer _wsGeneralInfoContainer;
+    public WSGeneralNpcContainer _wsGeneralNpcContainer;
+    public WSArmyInfoContainer _wsArmyInfoContainer;
+    public WSSkillInfoContainer _wsSkillInfoContainer;
+    public WSTalentInfoContainer _wsTalentInfoContainer;
+    public WSBuffInfoContainer _wsBuffInfoContainer;
+    public WSBuffEffectContainer _wsBuffEffectContainer;
+    public WSBossEffectInfoContainer _wsBossEffectContainer;
+    public WSBossSkillContainer _wsBossSkillContainer;
+    public WSBossInfoContainer _wsBossInfoContainer;
+    public WSGroupStageContainer _wsGroupStageContainer;
+    public WSGroupInstanceContainer _wsGroupInstanceContainer;
+    public WSStageUnitContainer _wsStageUnitContainer;
+    public WSStageInfoContainer _wsCommonStageContainer;
+    public WSStageInfoContainer _wsEliteStageContainer;
+    public WSDropInfoContainer _wsDropInfoContainer;
+    public WSAchieveWayInfoContainer _wsAchieveWayInfoContainer;
+    public WSPreludeInfoContainer _wsPreludeInfoContainer;
+    public WSSceneInfoContainer _wsSceneInfoContainer;
+    public WSRpgCityInfoContainer _wsrpgCityInfoContainer;
+    public WS3dNpcInfoContainer _ws3dNpcInfoContainer;
+    public WSWildBossContainer _wsWildBossContainer;
+    public WSFuncIntroContainer _wsFuncIntroContainer;
+    public WSVIPInfoContainer _wsVipInfoContainer;
+    public WSOpenLevelContainer _wsOpenLevelContainer;
+    public WSParamsInfoContainer _wsParamsInfoContainer;
+    public WSPubDrawContainer _wsPubDrawContainer;
+    public WSLocalNotificationContainer _wsLocalNotificationContainer;
+    public WSGuideContainer _wsGuideContainer;
+    public WSGuideFormationContainer _wsGuideFormationContainer;
+    public WSGuideFormationDragContainer _wsGuideFormationDragContainer;
+
+    /// <summary>
+    /// Loads every table from Resources config/, then links the tables that read others: the
+    /// item fields into equips and chips, skills into bosses, stages into group instances, and
+    /// last the display items of each drop (which needs the item tables and the atlases).
+    /// </summary>
+    public void LoadConfig()
+    {
+        _equipAtlas = LoadAtlas("/package_UI/Atlas/EquipAtlas");
+        _iconAtlas = LoadAtlas("/package_UI/Atlas/IconAtlas");
+
+        _wsItemSharedContainer = WSItemSharedContainer.LoadData(LoadTable("WSItemShared"));
+        _wsEquipInfoContainer = WSEquipInfoContainer.LoadData(LoadTable("WSEquipInfo"));
+        _wsEquipChipInfoContainer = WSEquipChipInfoContainer.LoadData(LoadTable("WSEquipChipInfo"));
+        _wsGeneralChipInfoContainer = WSGeneralChipInfoContainer.LoadData(LoadTable("WSGeneralChipInfo"));
+        _wsSoulChipInfoContainer = WSSoulChipInfoContainer.LoadData(LoadTable("WSSoulChipInfo"));
+        _wsEquipRecommendContainer = WSEquipRecommendContainer.LoadData(LoadTable("WSEquipRecommendInfo"));
+        _wsGeneralInfoContainer = WSGeneralInfoContainer.LoadData(LoadTable("WSGeneralInfo"));
+        _wsGeneralNpcContainer = WSGeneralNpcContainer.LoadData(LoadTable("WSGeneralNpcInfo"));
+        _wsArmyInfoContainer = WSArmyInfoContainer.LoadData(LoadTable("WSArmyInfo"));
+        _wsSkillInfoContainer = WSSkillInfoContainer.LoadData(LoadTable("WSSkillInfo"));
+        _wsTalentInfoContainer = WSTalentInfoContainer.LoadData(LoadTable("WSTalentInfo"));
+        _wsBuffInfoContainer = WSBuffInfoContainer.LoadData(LoadTable("WSBuffInfo"));
+        _wsBuffEffectContainer = WSBuffEffectContainer.LoadData(LoadTable("WSBuffEffectInfo"));
+        _wsBossEffectContainer = WSBossEffectInfoContainer.LoadData(LoadTable("WSBossEffectInfo"));
+        _wsBossSkillContainer = WSBossSkillContainer.LoadData(LoadTable("WSBossSkillInfo"));
+        _wsBossInfoContainer = WSBossInfoContainer.LoadData(LoadTable("WSBossInfo"));
+        _wsGroupStageContainer = WSGroupStageContainer.LoadData(LoadTable("WSGroupStage"));
+        _wsGroupInstanceContainer = WSGroupInstanceContainer.LoadData(LoadTable("WSGroupInstance"));
+        _wsStageUnitContainer = WSStageUnitContainer.LoadData(LoadTable("WSStageUnitInfo"));
+        _wsCommonStageContainer = WSStageInfoContainer.LoadData(LoadTable("WSCommonStage"));
+        _wsEliteStageContainer = WSStageInfoContainer.LoadData(LoadTable("WSEliteStage"));
+        _wsDropInfoContainer = WSDropInfoContainer.LoadData(LoadTable("WSDropInfo"));
+        _wsAchieveWayInfoContainer = WSAchieveWayInfoContainer.LoadData(LoadTable("WSAchieveWayInfo"));
+        _wsPreludeInfoContainer = WSPreludeInfoContainer.LoadData(LoadTable("WSPreludeInfo"));
+        _wsSceneInfoContainer = WSSceneInfoContainer.LoadData(LoadTable("WSSceneInfo"));
+        _wsrpgCityInfoContainer = WSRpgCityInfoContainer.LoadData(LoadTable("WSRpgCityInfo"));
+        _ws3dNpcInfoContainer = WS3dNpcInfoContainer.LoadData(LoadTable("WS3dNpcInfo"));
+        _wsWildBossContainer = WSWildBossContainer.LoadData(LoadTable("WSWildBoss"));
+        _wsFuncIntroContainer = WSFuncIntroContainer.LoadData(LoadTable("WSFuncIntroInfo"));
+        _wsVipInfoContainer = WSVIPInfoContainer.LoadData(LoadTable("WSVIPInfo"));
+        _wsOpenLevelContainer = WSOpenLevelContainer.LoadData(LoadTable("WSOpenLevelInfo"));
+        _wsParamsInfoContainer = WSParamsInfoContainer.LoadData(LoadTable("WSParamsInfo"));
+        _wsPubDrawContainer = WSPubDrawContainer.LoadData(LoadTable("WSPubDrawInfo"));
+        _wsLocalNotificationContainer = WSLocalNotificationContainer.LoadData(LoadTable("WSLocalNotification"));
+        _wsGuideContainer = WSGuideContainer.LoadData(LoadTable("WSGuideInfo"));
+        _wsGuideFormationContainer = WSGuideFormationContainer.LoadData(LoadTable("WSGuideFormationInfo"));
+        _wsGuideFormationDragContainer = WSGuideFormationDragContainer.LoadData(LoadTable("WSGuideFormationDragInfo"));
+
+        // Equips first: the equip chips take their target equip from it.
+        _wsEquipInfoContainer.LoadParentData();
+        _wsEquipChipInfoContainer.LoadParentData();
+        _wsGeneralChipInfoContainer.LoadParentData();
+        _wsSoulChipInfoContainer.LoadParentData();
+        _wsBossInfoContainer.InitData();
+        _wsGroupInstanceContainer.InitData();
+        _wsDropInfoContainer.LoadFinished();
+    }
+
+    static TextAsset LoadTable(string name)
+    {
+        TextAsset asset = Resources.Load("config/" + name) as TextAsset;
+        if (asset == null)
+        {
+            Debuger.LogError("config table missing: " + name);
+        }
+        return asset;
+    }
+
+    static UIAtlas LoadAtlas(string path)
+    {
+        GameObject obj = PGResouceManage.Instance.InstantiateRes(path, ".prefab", typeof(GameObject), false) as GameObject;
+        return obj == null ? null : obj.GetComponent<UIAtlas>();
+    }
+
+    /// <summary>
+    /// Begins the session of a logged-in role: keeps its id and its town (the city RPGManage
+    /// builds), and asks the server for the player's info, money and the global settings.
+    /// </summary>
+    public void InitPlayer(long roleId, int rpgCity)
+    {
+        _roleID = roleId;
+        _playerInfo._roleId = roleId;
+        _playerInfo._rpgCity = rpgCity;
+        SendRequestPlayerInfo(false);
+        SendRequestPlayerMoney(false);
+        SendRequestGlobalSetting(false);
+    }
+
+    //=================收包=================
+    /// <summary>
+    /// The game's own handling of a message, before the registered delegates get it: the reply
+    /// ends its wait; group, mine and pyramid messages go to their receivers; the player's info,
+    /// money, the global settings and a level-up are kept.
+    /// </summary>
+    void OnReceiveEvent(int cmd, byte[] data)
+    {
+        if (_cmdWaitingList.Remove(cmd) && _cmdWaitingList.Count == 0)
+        {
+            WSWaiting.Instance.Close();
+        }
+
+        if (cmd >= (int)CMD.GROUP_PLAYER_STATE && cmd <= (int)CMD.GROUP_WILD_BOSS_LIST)
+        {
+            DeliverToGroupReceiver(cmd, data);
+            return;
+        }
+        if (cmd >= (int)CMD.MINE_ONE && cmd <= (int)CMD.MINE_LOG)
+        {
+            DeliverToMineReceiver(cmd, data);
+            return;
+        }
+        if (cmd >= (int)CMD.PYRAMID_CODE_CREATE && cmd <= (int)CMD.PYRAMID_GET_REWARD)
+        {
+            DeliverToPyramidReceiver(cmd, data);
+            return;
+        }
+
+        switch ((CMD)cmd)
+        {
+            case CMD.CMD_GET_PLAYER_INFO:
+                {
+                    ixteTro.PlayInfoResponse resp = Serializer.Deserialize<ixteTro.PlayInfoResponse>(BytesToStream(data));
+                    DebugPort(CMD.CMD_GET_PLAYER_INFO, resp, 1);
+                    if (resp.messageResponse.state == 0)
+                    {
+                        PlayerInfo info = _playerInfo;
+                        info._nickName = resp.nickName;
+                        info._level = resp.level;
+                        info.IconId = resp.icon;
+                        info._VIP = resp.vipGrade;
+                        info._diamond = resp.diamond;
+                        info._dailyStrength = resp.dailyStrength;
+                        info._hammer = resp.hammer;
+                        info._equipStone = resp.equipStone;
+                        info._buyCoinCount = resp.buyMoneyCount;
+                        info._signType = resp.signDataType;
+                        info._publicChatCount = resp.sendPublicChatCount;
+                        info._playerTitleMG._curTitleID = resp.titleId;
+                    }
+                }
+                break;
+            case CMD.CMD_PLAYER_MONEY_CHECK:
+                {
+                    ixteTro.PlayerMoneyResponse resp = Serializer.Deserialize<ixteTro.PlayerMoneyResponse>(BytesToStream(data));
+                    DebugPort(CMD.CMD_PLAYER_MONEY_CHECK, resp, 1);
+                    if (resp.messageResponse.state == 0)
+                    {
+                        _playerInfo._diamond = resp.diamond;
+                        _playerInfo._dailyStrength = resp.dailyStrength;
+                        _playerInfo._hammer = resp.hammer;
+                    }
+                }
+                break;
+            case CMD.GLOBAL_SETTING:
+                {
+                    ixteTro.GlobalSettingResponse resp = Serializer.Deserialize<ixteTro.GlobalSettingResponse>(BytesToStream(data));
+                    DebugPort(CMD.GLOBAL_SETTING, resp, 1);
+                    if (resp.messageResponse.state == 0)
+                    {
+                        PGGlobalSetting setting = new PGGlobalSetting();
+                        setting._commDoubleEndTime = resp.CommDoubleEndTime;
+                        setting._eliteDoubleEndTime = resp.EliteDoubleEndTime;
+                        setting._provingDoubleEndTime = resp.ProvingDoubleEndTime;
+                        setting._heroDoubleEndTime = resp.HeroDoubleEndTime;
+                        setting._exploreDoubleEndTime = resp.ExploreDoubleEndTime;
+                        setting._tacticsDoubleEndTime = resp.TacticsDoubleEndTime;
+                        _playerInfo._globalSetting = setting;
+                    }
+                }
+                break;
+            case CMD.CMD_ROLE_UPGRADE:
+                {
+                    // Kept for the battle's end, which shows it, applies it and clears it.
+                    _respRoleUpgrade = Serializer.Deserialize<ixteTro.RoleUpgradeResponse>(BytesToStream(data));
+                    DebugPort(CMD.CMD_ROLE_UPGRADE, _respRoleUpgrade, 1);
+                }
+                break;
+        }
+    }
+
+    /// <summary>
+    /// Called by the socket, on its own thread or the connecting one: the status is taken at once,
+    /// what follows from it waits for UpdateSocketStatus on the frame thread.
+    /// </summary>
+    public void OnSocketStatus(int tag, SocketStatus state)
+    {
+        lock (_queuedEventsLocker)
+        {
+            _socketConnect = state == SocketStatus.SOCKET_STATUS_CONNECTED ?
+                SocketConnectStatus.SOCKET_CONNECT_SUCCESS : SocketConnectStatus.SOCKET_CONNECT_FAIL;
+            _queuedStatus.Enqueue(state);
+        }
+    }
+
+    /// <summary>
+    /// A failed or lost connection drops the socket, so that CreateSocket can open a new one, ends
+    /// every wait and tells the player.
+    /// </summary>
+    void UpdateSocketStatus()
+    {
+        SocketStatus[] changes;
+        lock (_queuedEventsLocker)
+        {
+            changes = _queuedStatus.ToArray();
+            _queuedStatus.Clear();
+        }
+        foreach (SocketStatus state in changes)
+        {
+            if (state == SocketStatus.SOCKET_STATUS_CONNECTED)
+            {
+                Debuger.Log("socket connected " + _curIpAddress + ":" + _curPort);
+                continue;
+            }
+            _socket = null;
+            _cmdWaitingList.Clear();
+            WSWaiting.Instance.Close();
+            string text = state == SocketStatus.SOCKET_STATUS_CONNECT_FAIL ? "连接服务器失败" : "与服务器的连接已断开";
+            Debuger.LogWarning(text + " " + _curIpAddress + ":" + _curPort);
+            WSMessageDlg.DoModal(Language.Get(text), false);
+        }
+    }
+
+    /// <summary>
+    /// Logs a message sent (type 0) or received (type 1) when Global.LOG is on.
+    /// </summary>
+    public static void DebugPort(CMD cmd, object obj, int type = 0)
+    {
+        if (!Global.LOG)
+        {
+            return;
+        }
+        Debuger.Log((type == 1 ? "<-- " : "--> ") + cmd + "(" + (int)cmd + ") " + (obj == null ? "null" : obj.GetType().Name));
+    }
+
+    /// <summary>
+    /// Server time in milliseconds since 1970 (UTC).
+    /// </summary>
+    public long getTimeTag()
+    {
+        return WSTools.CurTimeForJava();
+    }
+
+    /// <summary>
+    /// Whether the stage is the one the current main mission sends the player to fight.
+    /// </summary>
+    public bool isStageEqualCurMission(int stageId)
+    {
+        CMainMission mission = _playerInfo._mainMissionInfo;
+        if (mission == null || mission._baseData == null)
+        {
+            return false;
+        }
+        return mission._baseData._type == WSMissionType.BATTLE && mission._baseData._typeParam == stageId;
+    }
+
+    /// <summary>
+    /// Pyramid rewards are shown in id order.
+    /// </summary>
+    public int SortByRewardInfo(ixteTro.RewardInfo a, ixteTro.RewardInfo b)
+    {
+        return a.id.CompareTo(b.id);
+    }
+
+    //=================奖励与对话=================
+    /// <summary>
+    /// Opens the award window with the title and everything in the drop; callback runs when it
+    /// closes.
+    /// </summary>
+    public void ShowAwardUI(string title, ixteTro.DropResult dropResult, OnDelegateWithNoArgs callback)
+    {
+        GameObject prefab = (GameObject)PGResouceManage.Instance.InstantiateRes("/package_UI/public/UI_Award", ".prefab", typeof(GameObject), false);
+        GameObject go = UIRootManage.AddChild(UIRootManage.Instance._anchorCenter.gameObject, prefab, null, UIRootManage.UIType.UI_TYPE_DEFAULT);
+        go.GetComponent<UIAwardManage>().Init(title, GetDropList(dropResult, true, true, true, true), callback);
+    }
+
+    /// <summary>
+    /// Plays the talk with that id; callback runs when it ends.
+    /// </summary>
+    public void ShowTalkUI(int talkId, OnDelegateWithNoArgs callback, bool hideMainUI, bool inBattle = false,
+                           bool canSkip = true, bool autoPlay = false, float autoTime = -1f)
+    {
+        PGTalkManage.ShowTalkUI(talkId, callback, hideMainUI, inBattle, canSkip, autoPlay, autoTime);
+    }
+
+    /// <summary>
+    /// The display items of a drop: its money (with showMoney), items and equips (showItems),
+    /// generals (showGenerals) and the role's experience (showExp). Null gives an empty list.
+    /// </summary>
+    public List<DropItem> GetDropList(ixteTro.DropResult dropResult, bool showMoney, bool showItems, bool showGenerals, bool showExp)
+    {
+        List<DropItem> list = new List<DropItem>();
+        if (dropResult == null)
+        {
+            return list;
+        }
+        if (showMoney)
+        {
+            AddMoneyItem(list, dropResult.diamond, "钻石", "icon_diamond");
+            AddMoneyItem(list, dropResult.hammer, "治世之锤", "icon_hammer");
+            AddMoneyItem(list, dropResult.cardSoul, "将魂", "icon_card_soul");
+            AddMoneyItem(list, dropResult.honor, "荣誉", "icon_honor");
+            AddMoneyItem(list, dropResult.prestige, "声望", "icon_prestige");
+            AddMoneyItem(list, dropResult.contribute, "贡献", "icon_contribute");
+            AddMoneyItem(list, dropResult.armyProvision, "军粮", "icon_army_provision");
+            AddMoneyItem(list, dropResult.wraithStone, "魂石", "icon_wraith_stone");
+            AddMoneyItem(list, dropResult.ladderStone, "天梯石", "icon_ladder_stone");
+            AddMoneyItem(list, dropResult.dailyStrength, "体力", "icon_strength");
+        }
+        if (showExp)
+        {
+            AddMoneyItem(list, dropResult.roleExp, "经验", "icon_exp");
+        }
+        if (showItems)
+        {
+            foreach (ixteTro.ItemInfo info in dropResult.itemInfos)
+            {
+                AddDropItem(list, info.itemId, info.count);
+            }
+            foreach (ixteTro.EquipInfo info in dropResult.equipInfos)
+            {
+                AddDropItem(list, info.itemId, 1);
+            }
+        }
+        if (showGenerals)
+        {
+            foreach (ixteTro.OfficerInfo info in dropResult.officerInfos)
+            {
+                AddDropItem(list, info.itemId, 1);
+            }
+        }
+        return list;
+    }
+
+    void AddDropItem(List<DropItem> list, int itemId, int count)
+    {
+        DropItem item = GetItemDisplayInfo(itemId);
+        if (item != null)
+        {
+            item.count = count;
+            list.Add(item);
+        }
+    }
+
+    /// <summary>
+    /// Money has no row in the item table: it shows like a coin item, purple, with its own icon.
+    /// </summary>
+    void AddMoneyItem(List<DropItem> list, int count, string name, string icon)
+    {
+        if (count <= 0)
+        {
+            return;
+        }
+        WSItemShared baseItem = new WSItemShared();
+        baseItem._iType = ixteTro.ItemType.coin;
+        baseItem._name = Language.Get(name);
+        baseItem._icon = icon;
+        DropItem item = new DropItem();
+        item._itemType = ixteTro.ItemType.coin;
+        item._atlas = _equipAtlas;
+        item.background = Global.GetIconBackground(QualityType.QUALITY_TYPE_PURPLE);
+        item.icon = icon;
+        item.frame = Global.GetIconFrame(QualityType.QUALITY_TYPE_PURPLE);
+        item._quality = QualityType.QUALITY_TYPE_PURPLE;
+        item._baseItem = baseItem;
+        item.count = count;
+        list.Add(item);
+    }
+
+    /// <summary>
+    /// The items a drop table can give, for showing; an unknown drop gives an empty list.
+    /// </summary>
+    public List<DropItem> GetItemSharedListByDropId(int dropId)
+    {
+        WSDropInfo info = _wsDropInfoContainer.GetPrototype(dropId);
+        if (info == null)
+        {
+            return new List<DropItem>();
+        }
+        return new List<DropItem>(info._baseItemList);
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+
+/// <summary>
+/// 平台SDK的替身：本地通知只记录在表里（到点不弹），支付一律未付款
+/// </summary>
+public static class SDK
+{
+    public class LocalNotification
+    {
+        public string _name;
+        public string _message;
+        public DateTime _time;
+    }
+
+    public static List<LocalNotification> _notifications = new List<LocalNotification>();
+
+    public static void AddLocalNotification(string name, string message, DateTime time)
+    {
+        LocalNotification n = new LocalNotification();
+        n._name = name;
+        n._message = message;
+        n._time = time;
+        _notifications.Add(n);
+        Debuger.Log("Local notification " + name + " at " + time + ": " + message);
+    }
+
+    /// <summary>
+    /// Removes every notification registered under that name.
+    /// </summary>
+    public static void RemoveLocalNotification(string name)
+    {
+        _notifications.RemoveAll(n => n._name == name);
+    }
+}

@@ -1,0 +1,16 @@
+/// <summary>
+/// The battle menu listing the kinds of fights; it shows the strength they cost from.
+/// </summary>
+public class UIInstanceOverview : UIRpgPage
+{
+    public void Init(int tag, OnDelegateWithInt closeDel, RPGManage rpg)
+    {
+        UpdateView(tag, closeDel, rpg);
+    }
+
+    public void UpdateView(int tag, OnDelegateWithInt closeDel, RPGManage rpg)
+    {
+        InitPage(tag, closeDel, rpg);
+        _labelInfo.text = Language.Get("体力:{0}", Game.getGame()._playerInfo._dailyStrength);
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace ixteTro
+{
+    [ProtoContract(Name = "ActivityOnlineAwardResponse")]
+    [Serializable]
+    public class ActivityOnlineAwardResponse : IExtensible
+    {
+        private MessageResponse _messageResponse;
+
+        [ProtoMember(1, IsRequired = true, Name = "messageResponse", DataFormat = DataFormat.Default)]
+        public MessageResponse messageResponse
+        {
+            get{ return this._messageResponse; }
+            set{ this._messageResponse = value; }
+        }
+
+        private DropResult _dropResult = null;
+
+        [DefaultValue(null)]
+        [ProtoMember(2, IsRequired = false, Name = "dropResult", DataFormat = DataFormat.Default)]
+        public DropResult dropResult
+        {
+            get{ return this._dropResult; }
+            set{ this._dropResult = value; }
+        }
+
+        private IExtension extensionObject;
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

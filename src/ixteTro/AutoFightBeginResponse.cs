@@ -1,0 +1,26 @@
+using System;
+using ProtoBuf;
+
+namespace ixteTro
+{
+    [ProtoContract(Name = "AutoFightBeginResponse")]
+    [Serializable]
+    public class AutoFightBeginResponse : IExtensible
+    {
+        private MessageResponse _messageResponse;
+
+        [ProtoMember(1, IsRequired = true, Name = "messageResponse", DataFormat = DataFormat.Default)]
+        public MessageResponse messageResponse
+        {
+            get{ return this._messageResponse; }
+            set{ this._messageResponse = value; }
+        }
+
+        private IExtension extensionObject;
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace ixteTro
+{
+    public enum EffectType
+    {
+        armyEffect = 1,
+        ambushEffect = 2
+    }
+}

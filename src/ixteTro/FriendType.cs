@@ -1,0 +1,10 @@
+namespace ixteTro
+{
+    /// <summary>
+    /// AddFriend is FriendCardInfo.friendType's default.
+    /// </summary>
+    public enum FriendType
+    {
+        AddFriend = 1
+    }
+}

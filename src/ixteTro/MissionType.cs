@@ -1,0 +1,7 @@
+namespace ixteTro
+{
+    public enum MissionType
+    {
+        mainMission = 1
+    }
+}

@@ -1,0 +1,8 @@
+namespace ixteTro
+{
+    public enum StageType
+    {
+        commonStage = 1,
+        eliteStage = 2
+    }
+}

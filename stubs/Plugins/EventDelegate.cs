@@ -1,0 +1,87 @@
+// Stands in for NGUI's EventDelegate: a callback given as a script and the name of one of its parameterless methods, or as a delegate.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+public class EventDelegate
+{
+    public delegate void Callback();
+
+    public MonoBehaviour target;
+    public string methodName;
+
+    private Callback _callback;
+
+    public EventDelegate(MonoBehaviour target, string methodName)
+    {
+        this.target = target;
+        this.methodName = methodName;
+    }
+
+    public EventDelegate(Callback call)
+    {
+        _callback = call;
+    }
+
+    public bool Execute()
+    {
+        if (_callback != null)
+        {
+            _callback();
+            return true;
+        }
+        if (target == null || string.IsNullOrEmpty(methodName))
+        {
+            return false;
+        }
+        for (Type t = target.GetType(); t != null; t = t.BaseType)
+        {
+            MethodInfo m = t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+            if (m != null)
+            {
+                object result = m.Invoke(target, null);
+                if (result is IEnumerator)
+                {
+                    target.StartCoroutine((IEnumerator)result);
+                }
+                return true;
+            }
+        }
+        Debug.LogError("EventDelegate: " + target.GetType().Name + " has no method " + methodName + "()");
+        return false;
+    }
+
+    public static void Execute(List<EventDelegate> list)
+    {
+        if (list == null)
+        {
+            return;
+        }
+        foreach (EventDelegate del in list.ToArray())
+        {
+            if (del != null)
+            {
+                del.Execute();
+            }
+        }
+    }
+
+    public static void Add(List<EventDelegate> list, EventDelegate del)
+    {
+        if (list != null && del != null)
+        {
+            list.Add(del);
+        }
+    }
+
+    public static void Set(List<EventDelegate> list, EventDelegate del)
+    {
+        if (list != null)
+        {
+            list.Clear();
+            Add(list, del);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for UnityEngine.AudioRolloffMode: how a 3D sound fades with distance.
+namespace UnityEngine
+{
+    public enum AudioRolloffMode
+    {
+        Logarithmic,
+        Linear,
+        Custom
+    }
+}

@@ -1,0 +1,98 @@
+// Stand-in for UnityEngine.Component: something attached to a GameObject; forwards to its object.
+using System;
+
+namespace UnityEngine
+{
+    public class Component : Object
+    {
+        internal GameObject _gameObject;
+
+        public GameObject gameObject
+        {
+            get { return _gameObject; }
+        }
+
+        public Transform transform
+        {
+            get { return _gameObject != null ? _gameObject.transform : null; }
+        }
+
+        public override string name
+        {
+            get { return _gameObject != null ? _gameObject.name : base.name; }
+            set
+            {
+                if (_gameObject != null)
+                {
+                    _gameObject.name = value;
+                }
+                else
+                {
+                    base.name = value;
+                }
+            }
+        }
+
+        public string tag
+        {
+            get { return _gameObject.tag; }
+            set { _gameObject.tag = value; }
+        }
+
+        public Animation animation
+        {
+            get { return _gameObject.GetComponent<Animation>(); }
+        }
+
+        public Component GetComponent(Type type)
+        {
+            return _gameObject.GetComponent(type);
+        }
+
+        public T GetComponent<T>()
+        {
+            return _gameObject.GetComponent<T>();
+        }
+
+        public Component GetComponent(string type)
+        {
+            return _gameObject.GetComponent(type);
+        }
+
+        public T GetComponentInChildren<T>()
+        {
+            return _gameObject.GetComponentInChildren<T>();
+        }
+
+        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        {
+            return _gameObject.GetComponentsInChildren<T>(includeInactive);
+        }
+
+        public T[] GetComponentsInChildren<T>()
+        {
+            return _gameObject.GetComponentsInChildren<T>(false);
+        }
+
+        public T GetComponentInParent<T>()
+        {
+            return _gameObject.GetComponentInParent<T>();
+        }
+
+        public void SendMessage(string methodName)
+        {
+            _gameObject.SendMessage(methodName);
+        }
+
+        public void SendMessage(string methodName, object value)
+        {
+            _gameObject.SendMessage(methodName, value);
+        }
+
+        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        {
+            _gameObject.SendMessage(methodName, value, options);
+        }
+
+    }
+}

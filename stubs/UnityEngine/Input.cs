@@ -1,0 +1,88 @@
+// Stand-in for UnityEngine.Input: the host sets the pointer, touches and keys; the game reads them.
+// Host side: set mousePosition and touches directly; SetMouseButton(button, pressed) and SetKeyDown(key)
+// before an Engine.Frame make GetMouseButtonDown/Up and GetKeyDown true during that frame.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public static class Input
+    {
+        public static Vector3 mousePosition;
+        public static Touch[] touches = new Touch[0];
+
+        private static bool[] _held = new bool[3];
+        private static int[] _downFrame = { -1, -1, -1 };
+        private static int[] _upFrame = { -1, -1, -1 };
+        private static Dictionary<KeyCode, int> _keyFrame = new Dictionary<KeyCode, int>();
+
+        public static int touchCount
+        {
+            get { return touches.Length; }
+        }
+
+        public static Touch GetTouch(int index)
+        {
+            return touches[index];
+        }
+
+        public static bool GetMouseButton(int button)
+        {
+            return _held[button];
+        }
+
+        public static bool GetMouseButtonDown(int button)
+        {
+            return _downFrame[button] == Time.frameCount;
+        }
+
+        public static bool GetMouseButtonUp(int button)
+        {
+            return _upFrame[button] == Time.frameCount;
+        }
+
+        public static bool GetKeyDown(KeyCode key)
+        {
+            int frame;
+            return _keyFrame.TryGetValue(key, out frame) && frame == Time.frameCount;
+        }
+
+        // Host: presses or releases a mouse button (0 left, 1 right, 2 middle) for the next frame.
+        public static void SetMouseButton(int button, bool pressed)
+        {
+            if (_held[button] == pressed)
+            {
+                return;
+            }
+            _held[button] = pressed;
+            if (pressed)
+            {
+                _downFrame[button] = NextFrame();
+            }
+            else
+            {
+                _upFrame[button] = NextFrame();
+            }
+        }
+
+        // Host: a key goes down in the next frame.
+        public static void SetKeyDown(KeyCode key)
+        {
+            _keyFrame[key] = NextFrame();
+        }
+
+        private static int NextFrame()
+        {
+            return Engine._inFrame ? Time.frameCount : Time.frameCount + 1;
+        }
+
+        internal static void Reset()
+        {
+            mousePosition = Vector3.zero;
+            touches = new Touch[0];
+            _held = new bool[3];
+            _downFrame = new int[] { -1, -1, -1 };
+            _upFrame = new int[] { -1, -1, -1 };
+            _keyFrame.Clear();
+        }
+    }
+}

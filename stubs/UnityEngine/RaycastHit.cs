@@ -1,0 +1,14 @@
+// Stand-in for UnityEngine.RaycastHit: what a ray hit (Physics here never hits, so it stays empty).
+namespace UnityEngine
+{
+    public struct RaycastHit
+    {
+        public Vector3 point;
+        public Collider collider;
+
+        public Transform transform
+        {
+            get { return collider != null ? collider.transform : null; }
+        }
+    }
+}

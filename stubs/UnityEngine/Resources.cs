@@ -1,0 +1,176 @@
+// Stand-in for UnityEngine.Resources: loads from RootPath (default: the nearest Assets/Resources above the current
+// directory): text files as TextAsset, prefabs listed in prefabs.txt built with their components, anything else as a
+// blank placeholder of the asked type.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        public static string RootPath;
+
+        private static Dictionary<string, Object> _loaded = new Dictionary<string, Object>();
+        private static Dictionary<string, string[]> _prefabs;
+
+        public static Object Load(string path)
+        {
+            return Load(path, typeof(Object));
+        }
+
+        public static T Load<T>(string path) where T : Object
+        {
+            return (T)Load(path, typeof(T));
+        }
+
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            string p = path.Replace('\\', '/').TrimStart('/');
+            string key = p + "|" + systemTypeInstance.FullName;
+            Object found;
+            if (_loaded.TryGetValue(key, out found) && found != null)
+            {
+                return found;
+            }
+            found = Find(p, systemTypeInstance);
+            _loaded[key] = found;
+            return found;
+        }
+
+        public static AsyncOperation UnloadUnusedAssets()
+        {
+            return new AsyncOperation();
+        }
+
+        internal static void Clear()
+        {
+            _loaded.Clear();
+            _prefabs = null;
+        }
+
+        private static Object Find(string path, Type type)
+        {
+            string name = path.Substring(path.LastIndexOf('/') + 1);
+            bool objectType = type == typeof(GameObject) || type == typeof(Object) || typeof(Component).IsAssignableFrom(type);
+            string[] components;
+            if (objectType && Prefabs().TryGetValue(path, out components))
+            {
+                GameObject prefab = BuildPrefab(name, components);
+                return type == typeof(GameObject) || type == typeof(Object) ? (Object)prefab : prefab.GetComponent(type);
+            }
+            if (type == typeof(TextAsset) || type == typeof(Object))
+            {
+                foreach (string ext in new string[] { ".xml", ".txt" })
+                {
+                    string file = Path.Combine(Root(), path + ext);
+                    if (File.Exists(file))
+                    {
+                        TextAsset text = new TextAsset(File.ReadAllText(file));
+                        text.name = name;
+                        return text;
+                    }
+                }
+                if (type == typeof(TextAsset))
+                {
+                    return null;
+                }
+            }
+            if (objectType)
+            {
+                GameObject blank = new GameObject(name, true);
+                return type == typeof(GameObject) || type == typeof(Object) ? (Object)blank : blank.AddComponent(type);
+            }
+            Object placeholder = (Object)Activator.CreateInstance(type, true);
+            placeholder.name = name;
+            return placeholder;
+        }
+
+        private static string Root()
+        {
+            if (RootPath == null)
+            {
+                for (DirectoryInfo d = new DirectoryInfo(Directory.GetCurrentDirectory()); d != null; d = d.Parent)
+                {
+                    string candidate = Path.Combine(d.FullName, "Assets", "Resources");
+                    if (Directory.Exists(candidate))
+                    {
+                        RootPath = candidate;
+                        break;
+                    }
+                }
+            }
+            return RootPath ?? "Assets/Resources";
+        }
+
+        // prefabs.txt: one prefab a line, its path then the type names of its root's components.
+        private static Dictionary<string, string[]> Prefabs()
+        {
+            if (_prefabs == null)
+            {
+                _prefabs = new Dictionary<string, string[]>();
+                string file = Path.Combine(Root(), "prefabs.txt");
+                if (File.Exists(file))
+                {
+                    foreach (string line in File.ReadAllLines(file))
+                    {
+                        string[] parts = line.Split(new char[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
+                        if (parts.Length > 0 && !parts[0].StartsWith("#"))
+                        {
+                            string[] types = new string[parts.Length - 1];
+                            Array.Copy(parts, 1, types, 0, types.Length);
+                            _prefabs[parts[0].TrimStart('/')] = types;
+                        }
+                    }
+                }
+            }
+            return _prefabs;
+        }
+
+        private static GameObject BuildPrefab(string name, string[] components)
+        {
+            GameObject go = new GameObject(name, true);
+            foreach (string typeName in components)
+            {
+                Type t = Engine.FindType(typeName);
+                if (t == null || !typeof(Component).IsAssignableFrom(t))
+                {
+                    Debug.LogWarning("prefabs.txt: unknown component " + typeName);
+                    continue;
+                }
+                go.AddComponent(t);
+            }
+            Wire(go, 0);
+            return go;
+        }
+
+        // Each null public or [SerializeField] GameObject/Component field of the game's scripts gets a blank child
+        // named after the field, carrying that component (fields of the engine and plugin stand-ins are left alone).
+        private static void Wire(GameObject go, int depth)
+        {
+            foreach (Component c in go._components.ToArray())
+            {
+                foreach (FieldInfo f in Engine.SerializedFields(c.GetType()))
+                {
+                    Type t = f.FieldType;
+                    string asm = f.DeclaringType.Assembly.GetName().Name;
+                    bool wired = t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
+                    if (!wired || asm == "UnityEngine" || asm == "Plugins" || !ReferenceEquals(f.GetValue(c), null))
+                    {
+                        continue;
+                    }
+                    GameObject child = new GameObject(f.Name, true);
+                    child.transform.SetParentRaw(go.transform);
+                    child._isAsset = false;
+                    Component part = t == typeof(GameObject) ? null : child.AddComponent(t);
+                    f.SetValue(c, t == typeof(GameObject) ? (object)child : part);
+                    if (depth < 3)
+                    {
+                        Wire(child, depth + 1);
+                    }
+                }
+            }
+        }
+    }
+}
