@@ -4,12 +4,21 @@ using ProtoBuf;
 namespace ixteTro
 {
     /// <summary>
-    /// One dropped equipment in DropResult.equipInfos; src/ only counts them.
+    /// One dropped equipment in DropResult.equipInfos: its item id.
     /// </summary>
     [ProtoContract(Name = "EquipInfo")]
     [Serializable]
     public class EquipInfo : IExtensible
     {
+        private int _itemId;
+
+        [ProtoMember(1, IsRequired = true, Name = "itemId", DataFormat = DataFormat.TwosComplement)]
+        public int itemId
+        {
+            get{ return this._itemId; }
+            set{ this._itemId = value; }
+        }
+
         private IExtension extensionObject;
 
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)

@@ -4,12 +4,21 @@ using ProtoBuf;
 namespace ixteTro
 {
     /// <summary>
-    /// One dropped general in DropResult.officerInfos; src/ only counts them.
+    /// One dropped general in DropResult.officerInfos: its item id.
     /// </summary>
     [ProtoContract(Name = "OfficerInfo")]
     [Serializable]
     public class OfficerInfo : IExtensible
     {
+        private int _itemId;
+
+        [ProtoMember(1, IsRequired = true, Name = "itemId", DataFormat = DataFormat.TwosComplement)]
+        public int itemId
+        {
+            get{ return this._itemId; }
+            set{ this._itemId = value; }
+        }
+
         private IExtension extensionObject;
 
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)

@@ -13,6 +13,11 @@ namespace UnityEngine
         public static int RoundToInt(float f) { return (int)Math.Round(f); }
         public static float Max(float a, float b) { return a > b ? a : b; }
 
+        public static int Clamp(int value, int min, int max)
+        {
+            return value < min ? min : (value > max ? max : value);
+        }
+
         public static float Clamp(float value, float min, float max)
         {
             return value < min ? min : (value > max ? max : value);

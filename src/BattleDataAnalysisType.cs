@@ -1,0 +1,5 @@
+public enum BattleDataAnalysisType
+{
+    Normal = 0,
+    Team_War = 1,
+}

@@ -1,0 +1,7 @@
+public enum BattleGeneralType
+{
+    BATTLE_GENERAL_SELF = 0,
+    BATTLE_GENERAL_FRIEND = 1,
+    BATTLE_GENERAL_ENEMY_AI = 2,
+    BATTLE_GENERAL_ENEMY_REAL = 3,
+}
