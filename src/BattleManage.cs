@@ -59,14 +59,14 @@ public class BattleManage : BattleManageBase
         // combo lists. Only the other types wire up the player's skill and combo callbacks.
         if (_battleInfo._type == BattleType.PVP_NORMAL)
         {
-            _uiBattleManage.SetAutoFight(autoFight: true, visible: true,
-                stopTimeCountDown: true, autoFightListener: null);
+            _uiBattleManage.SetAutoFight(isAuto: true, showAutoFight: true,
+                showLock: true, autoFightDel: null);
             _uiBattleManage.SetCombo(_battleInfo._myComboSkillList, null);
         }
         else if (_battleInfo._type == BattleType.PVE_BOSS)
         {
-            _uiBattleManage.SetAutoFight(autoFight: false, visible: true,
-                stopTimeCountDown: false, autoFightListener: null);
+            _uiBattleManage.SetAutoFight(isAuto: false, showAutoFight: true,
+                showLock: false, autoFightDel: null);
             _uiBattleManage.SetIconListVisible(false);
             _uiBattleManage.SetComboListVisible(false);
         }
@@ -2274,7 +2274,7 @@ public class BattleManage : BattleManageBase
                 // another target.
                 if (gm2 != null && gm2.TargetGeneral != gm)
                 {
-                    gm.ReleaseAttackDropHp(buff.officerId);
+                    gm.ReleaseAttackDropHp(buff.officerId, 0f);
                 }
             }
             else if (buff.buffType == BuffType.hp)
@@ -2286,7 +2286,7 @@ public class BattleManage : BattleManageBase
                 {
                     int hpChange = (int) buff.buffValue;
                     gm.LostHp += buff.buffValue;
-                    gm.PlayNumberEffect(buff.buffType, hpChange);
+                    gm.PlayNumberEffect(buff.buffType, hpChange, string.Empty);
                     gm.SetHp(gm.CurHP + hpChange);
                 }
             }

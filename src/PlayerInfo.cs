@@ -39,7 +39,7 @@ public class PlayerInfo
     public Dictionary<int, int> _eliteInstanceList = new Dictionary<int, int>();      // 已通关精英关卡 -> 最好星级
 
     // 任务、邮件、好友、酒馆
-    public CMainMission _mainMissionInfo;           // 当前主线任务，未收到前为空
+    public CMainMission _mainMissionInfo = new CMainMission();     // 当前主线任务
     public List<COtherMission> _dailyMissionList = new List<COtherMission>();
     public List<COtherMission> _otherMissionList = new List<COtherMission>();
     public List<CMissionBase> _achievementMissionList = new List<CMissionBase>();

@@ -1,10 +1,10 @@
-// Stand-in for UnityEngine.Renderer: holds its material; nothing is drawn.
+// Stand-in for UnityEngine.Renderer: holds its material (a blank one at first); nothing is drawn.
 namespace UnityEngine
 {
     public class Renderer : Component
     {
         public bool enabled = true;
-        public Material sharedMaterial;
+        public Material sharedMaterial = new Material((Shader)null);
 
         // Like Unity, reading material gives this renderer its own copy of the shared one.
         public Material material

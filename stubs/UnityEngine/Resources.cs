@@ -1,6 +1,7 @@
 // Stand-in for UnityEngine.Resources: loads from RootPath (default: the nearest Assets/Resources above the current
 // directory): text files as TextAsset, prefabs listed in prefabs.txt built with their components, anything else as a
-// blank placeholder of the asked type.
+// blank placeholder of the asked type. In prefabs.txt, "field=Type" gives the blank child wired to a GameObject field
+// that component too.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -131,8 +132,14 @@ namespace UnityEngine
         private static GameObject BuildPrefab(string name, string[] components)
         {
             GameObject go = new GameObject(name, true);
+            Dictionary<string, string> childTypes = new Dictionary<string, string>();
             foreach (string typeName in components)
             {
+                if (typeName.Contains("="))
+                {
+                    childTypes[typeName.Split('=')[0]] = typeName.Split('=')[1];
+                    continue;
+                }
                 Type t = Engine.FindType(typeName);
                 if (t == null || !typeof(Component).IsAssignableFrom(t))
                 {
@@ -141,13 +148,13 @@ namespace UnityEngine
                 }
                 go.AddComponent(t);
             }
-            Wire(go, 0);
+            Wire(go, 0, childTypes);
             return go;
         }
 
         // Each null public or [SerializeField] GameObject/Component field of the game's scripts gets a blank child
         // named after the field, carrying that component (fields of the engine and plugin stand-ins are left alone).
-        private static void Wire(GameObject go, int depth)
+        private static void Wire(GameObject go, int depth, Dictionary<string, string> childTypes)
         {
             foreach (Component c in go._components.ToArray())
             {
@@ -164,10 +171,15 @@ namespace UnityEngine
                     child.transform.SetParentRaw(go.transform);
                     child._isAsset = false;
                     Component part = t == typeof(GameObject) ? null : child.AddComponent(t);
+                    string childType;
+                    if (t == typeof(GameObject) && childTypes.TryGetValue(f.Name, out childType))
+                    {
+                        child.AddComponent(Engine.FindType(childType));
+                    }
                     f.SetValue(c, t == typeof(GameObject) ? (object)child : part);
                     if (depth < 3)
                     {
-                        Wire(child, depth + 1);
+                        Wire(child, depth + 1, childTypes);
                     }
                 }
             }
