@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine.Resources: loads from RootPath (default: the nearest Assets/Resources above the current
 // directory): text files as TextAsset, prefabs listed in prefabs.txt built with their components, anything else as a
 // blank placeholder of the asked type. In prefabs.txt, "field=Type" gives the blank child wired to a GameObject field
-// that component too.
+// that component too, and "field:Method" gives it a UIButtonMessage that calls Method on the prefab's root (the
+// button wiring a scene's inspector holds).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -135,9 +136,9 @@ namespace UnityEngine
             Dictionary<string, string> childTypes = new Dictionary<string, string>();
             foreach (string typeName in components)
             {
-                if (typeName.Contains("="))
+                if (typeName.Contains("=") || typeName.Contains(":"))
                 {
-                    childTypes[typeName.Split('=')[0]] = typeName.Split('=')[1];
+                    childTypes[typeName.Split('=', ':')[0]] = typeName.Substring(typeName.Split('=', ':')[0].Length);
                     continue;
                 }
                 Type t = Engine.FindType(typeName);
@@ -172,9 +173,15 @@ namespace UnityEngine
                     child._isAsset = false;
                     Component part = t == typeof(GameObject) ? null : child.AddComponent(t);
                     string childType;
-                    if (t == typeof(GameObject) && childTypes.TryGetValue(f.Name, out childType))
+                    if (childTypes.TryGetValue(f.Name, out childType) && childType.StartsWith("="))
                     {
-                        child.AddComponent(Engine.FindType(childType));
+                        child.AddComponent(Engine.FindType(childType.Substring(1)));
+                    }
+                    else if (childTypes.TryGetValue(f.Name, out childType))
+                    {
+                        Component message = child.AddComponent(Engine.FindType("UIButtonMessage"));
+                        message.GetType().GetField("target").SetValue(message, go.transform.root.gameObject);
+                        message.GetType().GetField("functionName").SetValue(message, childType.Substring(1));
                     }
                     f.SetValue(c, t == typeof(GameObject) ? (object)child : part);
                     if (depth < 3)
