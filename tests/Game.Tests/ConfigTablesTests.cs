@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using UnityEngine;
 using Xunit;
 
 [Collection("Game")]
@@ -9,9 +8,9 @@ public class ConfigTablesTests
     [Fact]
     public void LoadedTablesAnswerTheLookupsTheGameMakes()
     {
-        Engine.Reset();
+        // The start loads every table (Program.Start, then Game.LoadConfig).
+        TestServer server = Town.Server;
         Game game = Game.getGame();
-        game.LoadConfig();
 
         // Equip 4 (item 3004): the equip's quality 4 gives the background, not the item's order 2.
         DropItem equip = game.GetItemDisplayInfo(3004);
