@@ -24,8 +24,6 @@ public class BattleInfo
     public List<WSComboSkillInfo> _myComboSkillList = new List<WSComboSkillInfo>();
     public List<WSComboSkillInfo> _enemyComboSkillList = new List<WSComboSkillInfo>();
 
-    private static WSComboSkillInfoContainer _comboSkillContainer;
-
     /// <summary>
     /// Our combos: every combo whose generals are all among our units.
     /// </summary>
@@ -69,7 +67,7 @@ public class BattleInfo
         {
             generalIds.Add(unit._dataId);
         }
-        foreach (WSComboSkillInfo info in ComboSkillContainer()._prototypeList)
+        foreach (WSComboSkillInfo info in Game.getGame()._wsComboSkillContainer._prototypeList)
         {
             if (info._generalIds == null || info._generalIds.Length == 0)
             {
@@ -89,22 +87,5 @@ public class BattleInfo
                 combos.Add(info);
             }
         }
-    }
-
-    /// <summary>
-    /// The combo table config/WSComboSkillInfo, read once; empty when it is missing.
-    /// </summary>
-    private static WSComboSkillInfoContainer ComboSkillContainer()
-    {
-        if (_comboSkillContainer == null)
-        {
-            TextAsset asset = Resources.Load("config/WSComboSkillInfo", typeof(TextAsset)) as TextAsset;
-            _comboSkillContainer = WSComboSkillInfoContainer.LoadData(asset);
-            if (_comboSkillContainer == null)
-            {
-                _comboSkillContainer = new WSComboSkillInfoContainer();
-            }
-        }
-        return _comboSkillContainer;
     }
 }

@@ -94,6 +94,15 @@ public partial class Game
     public WSGuideContainer _wsGuideContainer;
     public WSGuideFormationContainer _wsGuideFormationContainer;
     public WSGuideFormationDragContainer _wsGuideFormationDragContainer;
+    public WSComboSkillInfoContainer _wsComboSkillContainer;
+    public WSCommonBoxInfoContainer _wsCommonBoxContainer;
+    public WSBulletinInfoContainer _wsBulletinInfoContainer;
+    public WSCardQualityEffectContainer _wsCardQualityEffectContainer;
+    public WSCardUpgradeSoulContainer _wsCardUpgradeSoulContainer;
+    public WSConditionContainer _wsConditionContainer;
+    public WSDonateInfoContainer _wsDonateInfoContainer;
+    public WSGeneralsStarContainer _wsGeneralsStarContainer;
+    public WSGeneralsStepInStarContainer _wsGeneralsStepInStarContainer;
 
     /// <summary>
     /// Loads every table from Resources config/, then links the tables that read others: the
@@ -142,12 +151,22 @@ public partial class Game
         _wsGuideContainer = WSGuideContainer.LoadData(LoadTable("WSGuideInfo"));
         _wsGuideFormationContainer = WSGuideFormationContainer.LoadData(LoadTable("WSGuideFormationInfo"));
         _wsGuideFormationDragContainer = WSGuideFormationDragContainer.LoadData(LoadTable("WSGuideFormationDragInfo"));
+        _wsComboSkillContainer = WSComboSkillInfoContainer.LoadData(LoadTable("WSComboSkillInfo"));
+        _wsCommonBoxContainer = WSCommonBoxInfoContainer.LoadData(LoadTable("WSCommonBoxInfo"));
+        _wsBulletinInfoContainer = WSBulletinInfoContainer.LoadData(LoadTable("WSBulletinInfo"));
+        _wsCardQualityEffectContainer = WSCardQualityEffectContainer.LoadData(LoadTable("WSCardQualityEffect"));
+        _wsCardUpgradeSoulContainer = WSCardUpgradeSoulContainer.LoadData(LoadTable("WSCardUpgradeSoul"));
+        _wsConditionContainer = WSConditionContainer.LoadData(LoadTable("WSConditionInfo"));
+        _wsDonateInfoContainer = WSDonateInfoContainer.LoadData(LoadTable("WSDonateInfo"));
+        _wsGeneralsStarContainer = WSGeneralsStarContainer.LoadData(LoadTable("WSGeneralsStar"));
+        _wsGeneralsStepInStarContainer = WSGeneralsStepInStarContainer.LoadData(LoadTable("WSGeneralsStepInStar"));
 
         // Equips first: the equip chips take their target equip from it.
         _wsEquipInfoContainer.LoadParentData();
         _wsEquipChipInfoContainer.LoadParentData();
         _wsGeneralChipInfoContainer.LoadParentData();
         _wsSoulChipInfoContainer.LoadParentData();
+        _wsCommonBoxContainer.LoadParentData();
         _wsBossInfoContainer.InitData();
         _wsGroupInstanceContainer.InitData();
         _wsDropInfoContainer.LoadFinished();
