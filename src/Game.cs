@@ -339,7 +339,7 @@ public partial class Game : SocketClassListener
         serializer.SerializeList(Global.FILE_USER_PRELUDE, _preludeRecord);
     }
 
-    public bool CheckOpen(WSOpenType openType, bool showMsg = false)
+    public bool CheckOpen(WSOpenType openType, bool showMsg = true)
     {
         if (_playerInfo == null)
         {

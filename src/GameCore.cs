@@ -190,13 +190,15 @@ public partial class Game
 
     /// <summary>
     /// Begins the session of a logged-in role: keeps its id and its town (the city RPGManage
-    /// builds), and asks the server for the player's info, money and the global settings.
+    /// builds), reads back the saved chat history, and asks the server for the player's info,
+    /// money and the global settings.
     /// </summary>
     public void InitPlayer(long roleId, int rpgCity)
     {
         _roleID = roleId;
         _playerInfo._roleId = roleId;
         _playerInfo._rpgCity = rpgCity;
+        ChatManage.Instance.Init();
         SendRequestPlayerInfo(false);
         SendRequestPlayerMoney(false);
         SendRequestGlobalSetting(false);

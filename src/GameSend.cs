@@ -91,6 +91,22 @@ public partial class Game
         SendRequest(CMD.CMD_BUY_COIN, req, true);
     }
 
+    /// <summary>
+    /// Asks for the fortune wheel's ranking; the reply opens the ranking popup.
+    /// </summary>
+    public void SendFortuneWheelRank()
+    {
+        SendRequest(CMD.FORTUNEWHEEL_RANK, new ixteTro.FortuneWheelRankRequest(), true);
+    }
+
+    /// <summary>
+    /// Spins the fortune wheel; the reply carries what it won.
+    /// </summary>
+    public void SendFortuneWheelRoll()
+    {
+        SendRequest(CMD.FORTUNEWHEEL_ROLL, new ixteTro.FortuneWheelRollRequest(), true);
+    }
+
     public void SendActivityOnlineCheck()
     {
         SendRequest(CMD.ACTIVITY_ONLINE_CHECK, new ixteTro.ActivityOnlineRequest(), false);

@@ -69,7 +69,7 @@ public class RPGManage : FingerEvent {
 
 	public void Joystick(bool b){
 		
-		NGUITools.SetActive(_rpgManageUIScript._joystick.gameObject, false);
+		NGUITools.SetActive(_rpgManageUIScript._joystick.gameObject, b);
 		_rpgManageUIScript._joystick.Reset();
 
 	}
@@ -3433,7 +3433,7 @@ public class RPGManage : FingerEvent {
 		if(_player != null && _player.IsChange()){
 			if(_player.Satus == RPGPlayerStatus.RPGPLAYER_STATUS_MOVE){
 				
-				SendRequestPlayerMove(CMD.CMD_ROLE_MOVE_STOP);
+				SendRequestPlayerMove(CMD.CMD_ROLE_MOVE);
 			} else if(_player.Satus == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE){
 				
 				SendRequestPlayerMove(CMD.CMD_ROLE_MOVE_STOP);

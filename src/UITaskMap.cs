@@ -11,7 +11,7 @@ public class UITaskMap : UIRpgPage
     private int _stageId = -1;
 
     /// <summary>
-    /// stageId -1 opens on the main mission's stage, if it is a battle.
+    /// stageId -1 opens on the main mission's stage, if it is a battle, else on the next common stage.
     /// </summary>
     public void Init(int tag, OnDelegateWithInt closeDel, RPGManage rpg, int stageId)
     {
@@ -20,6 +20,10 @@ public class UITaskMap : UIRpgPage
         if (_stageId <= 0 && mission != null && mission._baseData != null && mission._baseData._type == WSMissionType.BATTLE)
         {
             _stageId = mission._baseData._typeParam;
+        }
+        if (_stageId <= 0)
+        {
+            _stageId = NextCommonStage();
         }
         WSUITools.GetOrAddUIButtonMessage(_btnFight, gameObject, "Fight");
         UpdateView(tag, closeDel, rpg);
@@ -37,6 +41,21 @@ public class UITaskMap : UIRpgPage
     public void UpdateView(int tag, RPGManage rpg)
     {
         UpdateView(tag, _closeDelegate, rpg);
+    }
+
+    /// <summary>
+    /// Without a stage or a battle mission the map opens on the first common stage not yet passed.
+    /// </summary>
+    private int NextCommonStage()
+    {
+        foreach (WSStageInfo stage in Game.getGame()._wsCommonStageContainer._prototypeList)
+        {
+            if (!Game.getGame()._playerInfo._commonInstanceList.ContainsKey(stage._id))
+            {
+                return stage._id;
+            }
+        }
+        return -1;
     }
 
     public void CloseDelay()

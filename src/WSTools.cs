@@ -101,12 +101,19 @@ public static class WSTools
     }
 
     /// <summary>
-    /// A world position as NGUI UI coordinates: the main camera's screen point measured from the
-    /// screen centre.
+    /// A world position as NGUI UI coordinates: the main camera's screen point (while the town's
+    /// camera is off behind an inside scene, the first camera on) measured from the screen centre.
     /// </summary>
     public static Vector3 WorldToNGUIPoint(Vector3 world)
     {
         Camera camera = Camera.main;
+        foreach (Camera c in UnityEngine.Object.FindObjectsOfType(typeof(Camera)))
+        {
+            if (camera == null && c.enabled)
+            {
+                camera = c;
+            }
+        }
         Vector3 screen = camera.WorldToScreenPoint(world);
         return new Vector3(screen.x - camera.pixelWidth * 0.5f, screen.y - camera.pixelHeight * 0.5f, 0f);
     }

@@ -1,14 +1,17 @@
 using UnityEngine;
 
 /// <summary>
-/// The on-screen stick: pressing it reports true, dragging moves its thumb up to _radius from the
-/// centre, and while held it hands the thumb's offset (length up to 1) to the move delegate each
-/// frame; releasing reports false and re-centres it.
+/// The on-screen stick in the town's lower left: a finger pressed within _radius of its centre
+/// (_center, in screen pixels) takes it and reports true, dragging moves its thumb up to _radius
+/// from the centre, and while held it hands the thumb's offset (length up to 1) to the move
+/// delegate each frame; releasing reports false and re-centres it. It is asked for touches before
+/// the town, so a touch it takes does not also walk the player there.
 /// </summary>
-public class YSJoystick : MonoBehaviour
+public class YSJoystick : FingerEvent
 {
     public GameObject _thumb;
     public float _radius = 60f;
+    public Vector2 _center = new Vector2(120f, 120f);
 
     private OnDelegateWithBool _startDelegate;
     private OnDelegateWithVector2 _moveDelegate;
@@ -31,35 +34,75 @@ public class YSJoystick : MonoBehaviour
         }
     }
 
-    void OnPress(bool pressed)
+    void OnEnable()
     {
-        if (pressed)
+        Priority = FingerEventProiority.FINGER_EVENT_PROIORITY_ONE;
+        FingerEventManage.Instance.AddFingerEvent(this);
+    }
+
+    void OnDisable()
+    {
+        if (!FingerEventManage.IsDestroying)
         {
-            _pressed = true;
-        }
-        else
-        {
-            Reset();
-        }
-        if (_startDelegate != null)
-        {
-            _startDelegate(pressed);
+            FingerEventManage.Instance.RemoveFingerEvent(this);
         }
     }
 
-    void OnDrag(Vector2 delta)
+    public override bool OnFingerDown(int fingerIndex, Vector2 fingerPos)
+    {
+        if ((fingerPos - _center).sqrMagnitude > _radius * _radius)
+        {
+            return false;
+        }
+        _pressed = true;
+        Drag(fingerPos);
+        if (_startDelegate != null)
+        {
+            _startDelegate(true);
+        }
+        return true;
+    }
+
+    public override bool OnFingerDragMove(int fingerIndex, Vector2 fingerPos, Vector2 delta)
+    {
+        if (_pressed)
+        {
+            Drag(fingerPos);
+        }
+        return _pressed;
+    }
+
+    public override bool OnLongPress(Vector2 fingerPos)
+    {
+        return _pressed;
+    }
+
+    public override bool OnFingerUp(int fingerIndex, Vector2 fingerPos, float timeHeldDown)
     {
         if (!_pressed)
         {
-            return;
+            return false;
         }
-        _offset += delta;
+        Reset();
+        if (_startDelegate != null)
+        {
+            _startDelegate(false);
+        }
+        return true;
+    }
+
+    private void Drag(Vector2 fingerPos)
+    {
+        _offset = fingerPos - _center;
         float length = Mathf.Sqrt(_offset.sqrMagnitude);
         if (length > _radius)
         {
             _offset = _offset * (_radius / length);
         }
-        _thumb.transform.localPosition = new Vector3(_offset.x, _offset.y, 0f);
+        if (_thumb != null)
+        {
+            _thumb.transform.localPosition = new Vector3(_offset.x, _offset.y, 0f);
+        }
     }
 
     void Update()

@@ -1,8 +1,9 @@
 // Stand-in for UnityEngine.Resources: loads from RootPath (default: the nearest Assets/Resources above the current
 // directory): text files as TextAsset, prefabs listed in prefabs.txt built with their components, anything else as a
 // blank placeholder of the asked type. In prefabs.txt, "field=Type" gives the blank child wired to a GameObject field
-// that component too, and "field:Method" gives it a UIButtonMessage that calls Method on the prefab's root (the
-// button wiring a scene's inspector holds).
+// that component too, "field:Method" gives it a UIButtonMessage that calls Method on the prefab's root (the
+// button wiring a scene's inspector holds), "field*N" fills an empty list field with N children carrying its type,
+// and "field#XxY" gives the child a grid of cells named "x_y".
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -136,9 +137,9 @@ namespace UnityEngine
             Dictionary<string, string> childTypes = new Dictionary<string, string>();
             foreach (string typeName in components)
             {
-                if (typeName.Contains("=") || typeName.Contains(":"))
+                if (typeName.Contains("=") || typeName.Contains(":") || typeName.Contains("*") || typeName.Contains("#"))
                 {
-                    childTypes[typeName.Split('=', ':')[0]] = typeName.Substring(typeName.Split('=', ':')[0].Length);
+                    childTypes[typeName.Split('=', ':', '*', '#')[0]] = typeName.Substring(typeName.Split('=', ':', '*', '#')[0].Length);
                     continue;
                 }
                 Type t = Engine.FindType(typeName);
@@ -164,6 +165,20 @@ namespace UnityEngine
                     Type t = f.FieldType;
                     string asm = f.DeclaringType.Assembly.GetName().Name;
                     bool wired = t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract);
+                    string count;
+                    if (t.IsGenericType && childTypes.TryGetValue(f.Name, out count) && count.StartsWith("*") && f.GetValue(c) != null)
+                    {
+                        // "field*N": a list field of objects or of a component type gets N blank children (carrying it).
+                        for (int i = 0; i < int.Parse(count.Substring(1)); i++)
+                        {
+                            GameObject item = new GameObject(f.Name + i, true);
+                            item.transform.SetParentRaw(go.transform);
+                            item._isAsset = false;
+                            ((System.Collections.IList)f.GetValue(c)).Add(t.GetGenericArguments()[0] == typeof(GameObject) ? (object)item : item.AddComponent(t.GetGenericArguments()[0]));
+                            Wire(item, depth + 1, new Dictionary<string, string>());
+                        }
+                        continue;
+                    }
                     if (!wired || asm == "UnityEngine" || asm == "Plugins" || !ReferenceEquals(f.GetValue(c), null))
                     {
                         continue;
@@ -176,6 +191,21 @@ namespace UnityEngine
                     if (childTypes.TryGetValue(f.Name, out childType) && childType.StartsWith("="))
                     {
                         child.AddComponent(Engine.FindType(childType.Substring(1)));
+                    }
+                    else if (childTypes.TryGetValue(f.Name, out childType) && childType.StartsWith("#"))
+                    {
+                        // "field#XxY": the child holds a grid of cells named "x_y", 4 apart, rows going back.
+                        string[] size = childType.Substring(1).Split('x');
+                        for (int x = 0; x < int.Parse(size[0]); x++)
+                        {
+                            for (int y = 0; y < int.Parse(size[1]); y++)
+                            {
+                                GameObject cell = new GameObject(x + "_" + y, true);
+                                cell.transform.SetParentRaw(child.transform);
+                                cell._isAsset = false;
+                                cell.transform.localPosition = new Vector3(x * 4f, 0f, -y * 4f);
+                            }
+                        }
                     }
                     else if (childTypes.TryGetValue(f.Name, out childType))
                     {
