@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.Physics: there is no physics world, so rays hit nothing.
+// Stand-in for UnityEngine.Physics: there is no physics world; a plain ray hits the nearest active upright capsule
+// collider (its axis sampled, rotation and scale ignored), the other rays hit nothing.
 namespace UnityEngine
 {
     public static class Physics
@@ -6,7 +7,25 @@ namespace UnityEngine
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
             hitInfo = new RaycastHit();
-            return false;
+            float nearest = float.MaxValue;
+            foreach (Object o in Object.FindObjectsOfType(typeof(CapsuleCollider)))
+            {
+                CapsuleCollider capsule = (CapsuleCollider)o;
+                Vector3 center = capsule.transform.position + capsule.center;
+                float half = Mathf.Max(0f, capsule.height * 0.5f - capsule.radius);
+                for (int i = 0; i <= 10; i++)
+                {
+                    Vector3 p = center + Vector3.up * (half * (i / 5f - 1f));
+                    float t = Vector3.Dot(p - ray.origin, ray.direction);
+                    if (t >= 0f && t < nearest && (ray.GetPoint(t) - p).sqrMagnitude <= capsule.radius * capsule.radius)
+                    {
+                        nearest = t;
+                        hitInfo.point = ray.GetPoint(t);
+                        hitInfo.collider = capsule;
+                    }
+                }
+            }
+            return hitInfo.collider != null;
         }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)

@@ -3,7 +3,7 @@
 // blank placeholder of the asked type. In prefabs.txt, "field=Type" gives the blank child wired to a GameObject field
 // that component too, "field:Method" gives it a UIButtonMessage that calls Method on the prefab's root (the
 // button wiring a scene's inspector holds), "field*N" fills an empty list field with N children carrying its type,
-// and "field#XxY" gives the child a grid of cells named "x_y".
+// "field#XxY" gives the child a grid of cells named "x_y", and "field@x,y,z,pitch" places it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -137,9 +137,9 @@ namespace UnityEngine
             Dictionary<string, string> childTypes = new Dictionary<string, string>();
             foreach (string typeName in components)
             {
-                if (typeName.Contains("=") || typeName.Contains(":") || typeName.Contains("*") || typeName.Contains("#"))
+                if (typeName.Contains("=") || typeName.Contains(":") || typeName.Contains("*") || typeName.Contains("#") || typeName.Contains("@"))
                 {
-                    childTypes[typeName.Split('=', ':', '*', '#')[0]] = typeName.Substring(typeName.Split('=', ':', '*', '#')[0].Length);
+                    childTypes[typeName.Split('=', ':', '*', '#', '@')[0]] = typeName.Substring(typeName.Split('=', ':', '*', '#', '@')[0].Length);
                     continue;
                 }
                 Type t = Engine.FindType(typeName);
@@ -191,6 +191,13 @@ namespace UnityEngine
                     if (childTypes.TryGetValue(f.Name, out childType) && childType.StartsWith("="))
                     {
                         child.AddComponent(Engine.FindType(childType.Substring(1)));
+                    }
+                    else if (childTypes.TryGetValue(f.Name, out childType) && childType.StartsWith("@"))
+                    {
+                        // "field@x,y,z,pitch": the child stands there, turned down by pitch degrees.
+                        float[] v = Array.ConvertAll(childType.Substring(1).Split(','), delegate(string n) { return float.Parse(n, System.Globalization.CultureInfo.InvariantCulture); });
+                        child.transform.localPosition = new Vector3(v[0], v[1], v[2]);
+                        child.transform.localEulerAngles = new Vector3(v[3], 0f, 0f);
                     }
                     else if (childTypes.TryGetValue(f.Name, out childType) && childType.StartsWith("#"))
                     {
