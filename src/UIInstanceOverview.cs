@@ -1,8 +1,11 @@
 /// <summary>
-/// The battle menu listing the kinds of fights; it shows the strength they cost from.
+/// The battle menu listing the kinds of fights; it shows the strength they cost from, and its boss
+/// entry opens the team raid instances.
 /// </summary>
 public class UIInstanceOverview : UIRpgPage
 {
+    public UnityEngine.GameObject _btnBoss;
+
     public void Init(int tag, OnDelegateWithInt closeDel, RPGManage rpg)
     {
         UpdateView(tag, closeDel, rpg);
@@ -12,5 +15,10 @@ public class UIInstanceOverview : UIRpgPage
     {
         InitPage(tag, closeDel, rpg);
         _labelInfo.text = Language.Get("体力:{0}", Game.getGame()._playerInfo._dailyStrength);
+    }
+
+    void OpenBossInstance()
+    {
+        _rpgDelegate.OpenPage(UIPageName.BossInstance);
     }
 }

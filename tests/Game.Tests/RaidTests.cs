@@ -35,7 +35,10 @@ public class RaidTests
             Town.Run(0.2f);
             lists++;
 
-            Find<RPGManage>().OpenPage(UIPageName.BossInstance);
+            // The battle menu's boss entry opens the instances.
+            Commands.Run("click _btnFunBattle");
+            Town.Run(0.2f);
+            Commands.Run("click UIInstanceOverview/_btnBoss");
             Assert.True(Town.RunUntil(delegate { return Commands.Show().Contains("_labelMember \"2/3\""); }));
             string screen = Commands.Show();
             Assert.Contains("_labelName \"Instance 1\"", screen);
@@ -74,6 +77,7 @@ public class RaidTests
                 panel.CloseNotCallback();
             }
             Find<UIBossInstance>().Close();
+            Find<UIInstanceOverview>().Close();
             Town.Run(0.5f);
             game._playerInfo._dailyStrength = strength;
         }
