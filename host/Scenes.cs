@@ -68,6 +68,10 @@ public static class Scenes
         UIBattleManage hud = SceneUI("package_UI/Battle/UIBattlePanel").GetComponent<UIBattleManage>();
         hud._simpleTips.AddComponent<UILabel>();
         hud._labelCountDown.AddComponent<TweenAlpha>();
+        hud._originCell._silenceMark.SetActive(false);
+        hud._originCell._vertigoMark.SetActive(false);
+        hud._originCell._deathMark.SetActive(false);
+        hud._originCell._cdSprite.gameObject.SetActive(false);
         UIBattleAnim anim = SceneUI("package_UI/Battle/UIBattleAnim").GetComponent<UIBattleAnim>();
         anim._label.gameObject.SetActive(false);
         anim._winObject.SetActive(false);

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 /// <summary>
-/// 平台SDK的替身：本地通知只记录在表里（到点不弹），支付一律未付款
+/// Stand-in for the platform SDK: local notifications are only recorded (none is ever shown).
 /// </summary>
 public static class SDK
 {

@@ -18,7 +18,7 @@ public class UIBase : MonoBehaviour
     /// <summary>
     /// The callback is dropped before it is called, so closing twice reports once.
     /// </summary>
-    public virtual void Close()
+    public void Close()
     {
         OnDelegateWithInt del = _closeDelegate;
         _closeDelegate = null;

@@ -35,7 +35,7 @@ public class UIRpgPage : UIBase
         SetTown(rpg);
     }
 
-    public override void Close()
+    public new virtual void Close()
     {
         base.Close();
         UIRootManage.DelChild(gameObject);

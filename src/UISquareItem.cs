@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// The item tile of UISquareItem2 with a caption under it: UpdateInfo also shows the count.
+/// The item tile of UISquareItem2 with a caption under it: UpdateInfo also shows the item's name.
 /// </summary>
 public class UISquareItem : UISquareItem2
 {
@@ -10,6 +10,6 @@ public class UISquareItem : UISquareItem2
     public new void UpdateInfo(DropItem dt, int intIndex, OnDelegateWithInt del)
     {
         base.UpdateInfo(dt, intIndex, del);
-        _name.text = dt.count.ToString();
+        _name.text = dt._baseItem != null ? dt._baseItem._name : string.Empty;
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.RaycastHit: what a ray hit (Physics here never hits, so it stays empty).
+// Stand-in for UnityEngine.RaycastHit: what a ray hit (collider, point, transform).
 namespace UnityEngine
 {
     public struct RaycastHit

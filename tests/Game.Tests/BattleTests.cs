@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ixteTro;
 using Xunit;
 
@@ -70,6 +71,35 @@ public class BattleTests
         hit.killInfos.Add(new killInfo { officerId = 12, targetOfficerId = 21 });
         server.Push(CMD.CMD_BUFF_START, hit);
         Assert.True(Town.RunUntil(delegate { return Commands.FindObject("KillPopBox") != null; }));
+    }
+
+    private static BattleManage Battle()
+    {
+        return (BattleManage)UnityEngine.Object.FindObjectOfType(typeof(BattleManage));
+    }
+
+    /// <summary>
+    /// Waits for the fight to tell the server a skill or combo (by caster or combo id) has been shown,
+    /// checks the fight stands still until the server ends the pause, then ends it.
+    /// </summary>
+    private static void EndPause(TestServer server, int before, long id)
+    {
+        Assert.True(Town.RunUntil(delegate
+        {
+            List<endPauseRequest> ends = server.Requests<endPauseRequest>(CMD.CMD_END_PAUSE);
+            return ends.Count > before && ends.GetRange(before, ends.Count - before).Exists(delegate(endPauseRequest r) { return r.officerId == id; });
+        }));
+        string countDown = Commands.FindObject("UIBattlePanel/_labelCountDown").GetComponent<UILabel>().text;
+        Town.Run(1.5f);
+        Assert.Equal(countDown, Commands.FindObject("UIBattlePanel/_labelCountDown").GetComponent<UILabel>().text);
+        server.Push(CMD.CMD_PAUSE_END, new PauseEndResponse());
+        Town.Run(1.5f);
+        Assert.NotEqual(countDown, Commands.FindObject("UIBattlePanel/_labelCountDown").GetComponent<UILabel>().text);
+    }
+
+    private static FightBuffInfo Buff(long officer, long target, BuffType type, int buffId, float value)
+    {
+        return new FightBuffInfo { officerId = officer, targetOfficerId = target, buffType = type, buffId = buffId, buffValue = value, currentSpeed = 5 };
     }
 
     private static void ContinueToTown()
@@ -145,5 +175,120 @@ public class BattleTests
         Assert.True(Town.RunUntil(delegate { return Commands.FindObject("UI_Battle_Data_Analysis") != null; }));
         Click("UI_Battle_Data_Analysis/_btnClose");
         ContinueToTown();
+    }
+
+    [Fact]
+    public void SkillsCombosAndBuffsFromThePlayerAndTheServerPauseTheFightAndChangeTheGenerals()
+    {
+        TestServer server = Town.Server;
+        OpenFormation(server, new Formation());
+        StartFight(server);
+        UIBattleManage hud = Battle()._uiBattleManage;
+        GeneralManage ours = Battle().FindGeneralManage(11);
+        GeneralManage enemy = Battle().FindGeneralManage(21);
+        Assert.Null(Commands.FindObject("UIBattlePanel/_objGiveUp"));
+
+        // A timed HP buff (poison) lowers our general's HP and the server fills his morale: his skill is ready.
+        float hp = ours.CurHP;
+        BuffStartResponse start = new BuffStartResponse();
+        FightBuffInfo poison = Buff(21, 11, BuffType.hp, 2, -50);
+        poison.currentTargetMorale = 100;
+        start.fightBuffInfos.Add(poison);
+        server.Push(CMD.CMD_BUFF_START, start);
+        Assert.True(Town.RunUntil(delegate { return ours._morale == 100 && ours.TargetGeneral != null; }));
+        Assert.Equal(hp - 50, ours.CurHP);
+        Assert.True(hud._originCell._activeSkillMark.activeSelf);
+
+        // The player's skill: the click asks the server, whose buffs land on the enemy when it is shown.
+        ReleaseBuffResponse release = new ReleaseBuffResponse { messageResponse = Town.Ok(), officerId = 11 };
+        release.releaseBuffInfos.Add(new ReleaseBuffInfo { officerId = 21, buffId = 1 });
+        release.targetOfficerIds.Add(21);
+        server.Reply(CMD.CMD_RELEASE_BUFF, release);
+        int ends = server.Count(CMD.CMD_END_PAUSE);
+        Click("_originCell");
+        EndPause(server, ends, 11);
+        Assert.Equal(11, server.Requests<ReleaseBuffRequest>(CMD.CMD_RELEASE_BUFF)[0].officerId);
+        Assert.Equal(0, ours._morale);
+        Assert.False(hud._originCell._activeSkillMark.activeSelf);
+        Assert.Equal(110, enemy.CurForce);
+        Assert.True(enemy.ContainBuff(BuffType.force));
+
+        // The server's AI skill silences our general, its end lifts that and the enemy's force buff.
+        AIActionResponse ai = new AIActionResponse { officerId = 21 };
+        ai.releaseBuffInfos.Add(new ReleaseBuffInfo { officerId = 11, buffId = 3 });
+        ai.targetOfficerIds.Add(11);
+        ends = server.Count(CMD.CMD_END_PAUSE);
+        server.Push(CMD.CMD_AI_SKILL, ai);
+        EndPause(server, ends, 21);
+        Assert.True(ours.GetSilent());
+        Assert.True(hud._originCell._silenceMark.activeSelf);
+        BuffEndResponse over = new BuffEndResponse();
+        over.fightBuffInfos.Add(Buff(21, 11, BuffType.silence, 3, 0));
+        over.fightBuffInfos.Add(Buff(11, 21, BuffType.force, 1, 10));
+        server.Push(CMD.CMD_BUFF_END, over);
+        Assert.True(Town.RunUntil(delegate { return !ours.GetSilent(); }));
+        Assert.False(hud._originCell._silenceMark.activeSelf);
+        Assert.Equal(100, enemy.CurForce);
+        Assert.False(enemy.ContainBuff(BuffType.force));
+
+        // The combo morale fills, the player's combo goes out and lands; then the server's AI combo.
+        server.Push(CMD.COMBO_SKILL_VALUE, new FightComboValueResponse { fightOneselfComboValue = 100 });
+        Assert.True(Town.RunUntil(delegate { return hud._comboUI._moraleBar.fillAmount == 1f; }));
+        ReleaseComboBuffResponse combo = new ReleaseComboBuffResponse { messageResponse = Town.Ok(), comboSkillId = 1 };
+        combo.releaseBuffInfos.Add(new ReleaseBuffInfo { officerId = 21, buffId = 1 });
+        server.Reply(CMD.RELEASE_COMBO_SKILL, combo);
+        ends = server.Count(CMD.CMD_END_PAUSE);
+        Click("_comboUI/_itemTemplate");
+        EndPause(server, ends, 1);
+        Assert.Equal(401, server.Requests<ReleaseComboBuffRequest>(CMD.RELEASE_COMBO_SKILL)[0].comboSkillId);
+        Assert.Equal(0f, hud._comboUI._moraleBar.fillAmount);
+        Assert.Equal(110, enemy.CurForce);
+        AIComboSkillResponse aiCombo = new AIComboSkillResponse { roleId = Game.getGame()._battleInfo._selfRoleId, comboSkillId = 1 };
+        aiCombo.releaseBuffInfos.Add(new ReleaseBuffInfo { officerId = 12, buffId = 1 });
+        ends = server.Count(CMD.CMD_END_PAUSE);
+        server.Push(CMD.AI_COMBO_SKILL, aiCombo);
+        EndPause(server, ends, 1);
+        Assert.Equal(110, Battle().FindGeneralManage(12).CurForce);
+
+        server.Push(CMD.CMD_FIGHT_END, new FightEndResponse { isVictory = false });
+        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("UI_Battle_Result_Lose") != null; }));
+        ContinueToTown();
+    }
+
+    [Fact]
+    public void AfterMoreThanOneStageThePlayerMayRetreatAndTheServerEndsTheFight()
+    {
+        TestServer server = Town.Server;
+        PlayerInfo player = Game.getGame()._playerInfo;
+        player._commonInstanceList[90001] = 3;
+        player._commonInstanceList[90002] = 3;
+        OpenFormation(server, new Formation());
+        StartFight(server);
+
+        // Refused: the notice shows and the fight goes on.
+        server.Reply(CMD.FIGHT_GIVE_UP, new FightGiveUpResponse { messageResponse = new MessageResponse { state = 1, msg = "Not now" } });
+        Click("UIBattlePanel/_objGiveUp");
+        Click("WSMessageBox/Button1");
+        Assert.True(Town.RunUntil(delegate { return Commands.Show().Contains("\"Not now\""); }));
+        UILabel countDown = Commands.FindObject("UIBattlePanel/_labelCountDown").GetComponent<UILabel>();
+        string time = countDown.text;
+        Town.Run(1.5f);
+        Assert.NotEqual(time, countDown.text);
+
+        // Granted: the fight stops and waits for the server's end, a defeat.
+        server.Reply(CMD.FIGHT_GIVE_UP, new FightGiveUpResponse { messageResponse = Town.Ok() });
+        Click("UIBattlePanel/_objGiveUp");
+        Click("WSMessageBox/Button1");
+        Assert.True(Town.RunUntil(delegate { return server.Count(CMD.FIGHT_GIVE_UP) == 2; }));
+        Town.Run(0.5f);
+        time = countDown.text;
+        Town.Run(2f);
+        Assert.Equal(time, countDown.text);
+        Assert.Null(Commands.FindObject("UI_Battle_Result_Lose"));
+        server.Push(CMD.CMD_FIGHT_END, new FightEndResponse { isVictory = false });
+        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("UI_Battle_Result_Lose") != null; }));
+        ContinueToTown();
+        player._commonInstanceList.Remove(90001);
+        player._commonInstanceList.Remove(90002);
     }
 }

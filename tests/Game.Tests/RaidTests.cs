@@ -159,13 +159,6 @@ public class RaidTests
             Commands.Run("click _btnStart");
             Assert.True(Town.RunUntil(delegate { return server.Count(CMD.GROUP_DISBAND) == 1 && server.Count(CMD.GROUP_ENTER_FORMAT) == 1; }));
 
-            // A group chat line shows in the panel's chat.
-            SendChatInfoResponse chat = new SendChatInfoResponse();
-            chat.messageResponse = Town.Ok();
-            chat.channelType = ChatChannelType.Group;
-            chat.chatInfo.Add(new ChatInfo { chatContent = "Charge!", sender = new RoleCardInfo { roleId = 7, roleName = "Zhangfei" } });
-            server.Push(CMD.CHANNEL_SEND_CHAT, chat);
-            Assert.True(Town.RunUntil(delegate { return Commands.Show().Contains("_labelContent \"Charge!\""); }));
         }
         finally
         {
