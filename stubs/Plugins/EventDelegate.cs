@@ -1,4 +1,4 @@
-// Stands in for NGUI's EventDelegate: a callback given as a script and the name of one of its parameterless methods, or as a delegate.
+// Stands in for NGUI's EventDelegate: a callback given as a script and the name of one of its parameterless methods.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -7,12 +7,8 @@ using UnityEngine;
 
 public class EventDelegate
 {
-    public delegate void Callback();
-
     public MonoBehaviour target;
     public string methodName;
-
-    private Callback _callback;
 
     public EventDelegate(MonoBehaviour target, string methodName)
     {
@@ -20,18 +16,8 @@ public class EventDelegate
         this.methodName = methodName;
     }
 
-    public EventDelegate(Callback call)
-    {
-        _callback = call;
-    }
-
     public bool Execute()
     {
-        if (_callback != null)
-        {
-            _callback();
-            return true;
-        }
         if (target == null || string.IsNullOrEmpty(methodName))
         {
             return false;
@@ -76,12 +62,4 @@ public class EventDelegate
         }
     }
 
-    public static void Set(List<EventDelegate> list, EventDelegate del)
-    {
-        if (list != null)
-        {
-            list.Clear();
-            Add(list, del);
-        }
-    }
 }

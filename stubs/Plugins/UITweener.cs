@@ -100,16 +100,6 @@ public abstract class UITweener : MonoBehaviour
         Update();
     }
 
-    public void PlayForward()
-    {
-        Play(true);
-    }
-
-    public void PlayReverse()
-    {
-        Play(false);
-    }
-
     // Back to the start of the current direction, with the delay to wait out again.
     public void ResetToBeginning()
     {

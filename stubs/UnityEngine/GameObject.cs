@@ -103,12 +103,6 @@ namespace UnityEngine
             return (T)AddComponent(typeof(T));
         }
 
-        public Component AddComponent(string className)
-        {
-            Type t = Engine.FindType(className);
-            return t != null ? AddComponent(t) : null;
-        }
-
         public Component GetComponent(Type type)
         {
             foreach (Component c in _components)

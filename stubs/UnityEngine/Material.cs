@@ -25,10 +25,6 @@ namespace UnityEngine
             _floats = new Dictionary<string, float>(source._floats);
         }
 
-        internal Material() : this((Shader)null)
-        {
-        }
-
         public Color color
         {
             get { return GetColor("_Color"); }

@@ -5,12 +5,6 @@ namespace UnityEngine
     {
         private static System.Random _random = new System.Random(0);
 
-        // Set by the host or a test to make a run repeatable.
-        public static int seed
-        {
-            set { _random = new System.Random(value); }
-        }
-
         public static float value
         {
             get { return (float)_random.NextDouble(); }

@@ -3,11 +3,6 @@ namespace UnityEngine
 {
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
-        public Vector2 deltaPosition;
-        public float deltaTime;
-        public int tapCount;
-        public TouchPhase phase;
     }
 }

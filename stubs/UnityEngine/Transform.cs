@@ -115,7 +115,7 @@ namespace UnityEngine
         public Quaternion rotation
         {
             get { return _parent == null ? localRotation : _parent.rotation * localRotation; }
-            set { localRotation = _parent == null ? value : Inverse(_parent.rotation) * value; }
+            set { localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value; }
         }
 
         public Vector3 eulerAngles
@@ -149,16 +149,6 @@ namespace UnityEngine
             set { rotation = LookRotation(value, new Vector3(0f, 1f, 0f)); }
         }
 
-        public Vector3 up
-        {
-            get { return rotation * new Vector3(0f, 1f, 0f); }
-        }
-
-        public Vector3 right
-        {
-            get { return rotation * new Vector3(1f, 0f, 0f); }
-        }
-
         public Vector3 TransformPoint(Vector3 p)
         {
             Vector3 local = localPosition + localRotation * new Vector3(p.x * localScale.x, p.y * localScale.y, p.z * localScale.z);
@@ -168,7 +158,7 @@ namespace UnityEngine
         public Vector3 InverseTransformPoint(Vector3 p)
         {
             Vector3 local = _parent == null ? p : _parent.InverseTransformPoint(p);
-            Vector3 v = Inverse(localRotation) * (local - localPosition);
+            Vector3 v = Quaternion.Inverse(localRotation) * (local - localPosition);
             return new Vector3(Div(v.x, localScale.x), Div(v.y, localScale.y), Div(v.z, localScale.z));
         }
 
@@ -194,12 +184,6 @@ namespace UnityEngine
         private static float Div(float a, float b)
         {
             return b == 0f ? 0f : a / b;
-        }
-
-        private static Quaternion Inverse(Quaternion q)
-        {
-            float n = q.x * q.x + q.y * q.y + q.z * q.z + q.w * q.w;
-            return n == 0f ? q : new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
         }
 
         // Rotation whose forward (z) is along dir and whose up is as close to up as possible.

@@ -3,11 +3,5 @@ namespace UnityEngine
 {
     public class WWW
     {
-        public string url;
-
-        public WWW(string url)
-        {
-            this.url = url;
-        }
     }
 }
