@@ -13,7 +13,7 @@ public partial class Game
     /// <summary>
     /// Serialises a request and sends it with its command through Send.
     /// </summary>
-    void SendRequest<T>(CMD cmd, T req, bool doWaiting)
+    public void SendRequest<T>(CMD cmd, T req, bool doWaiting)
     {
         Stream memStream = new MemoryStream();
         Serializer.Serialize<T>(memStream, req);

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.IO;
 
 /// <summary>
 /// The player's tutorial state. RefreshGuide picks the first guide of the guide table that is
@@ -78,9 +77,7 @@ public class PGGuideManage
         }
         ixteTro.GuideFinishRequest request = new ixteTro.GuideFinishRequest();
         request.guideId = _curGuide._id;
-        MemoryStream stream = new MemoryStream();
-        ProtoBuf.Serializer.Serialize<ixteTro.GuideFinishRequest>(stream, request);
-        Game.getGame().Send((int)CMD.GUIDE_FINISH, stream);
+        Game.getGame().SendRequest(CMD.GUIDE_FINISH, request, false);
     }
 
     public bool NeedSkipGuide()

@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 
 /// <summary>
@@ -33,9 +32,7 @@ public class UIBuyStrengthBox : MonoBehaviour
 
     void Buy()
     {
-        MemoryStream stream = new MemoryStream();
-        ProtoBuf.Serializer.Serialize<ixteTro.BuyStrengthRequest>(stream, new ixteTro.BuyStrengthRequest());
-        Game.getGame().Send((int)CMD.CMD_BUY_STRENGTH, stream, true);
+        Game.getGame().SendRequest(CMD.CMD_BUY_STRENGTH, new ixteTro.BuyStrengthRequest(), true);
     }
 
     public void OnReceiveEvent(int cmd, byte[] data)

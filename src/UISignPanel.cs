@@ -1,4 +1,3 @@
-using System.IO;
 using UnityEngine;
 
 /// <summary>
@@ -13,7 +12,7 @@ public class UISignPanel : UIRpgPage
     {
         InitPage(tag, closeDel, rpg);
         WSUITools.GetOrAddUIButtonMessage(_btnSign, gameObject, "Sign");
-        Send(CMD.CMD_SIGN_LIST, new ixteTro.ShowSignInfosRequest());
+        Game.getGame().SendRequest(CMD.CMD_SIGN_LIST, new ixteTro.ShowSignInfosRequest(), true);
     }
 
     void OnEnable()
@@ -28,14 +27,7 @@ public class UISignPanel : UIRpgPage
 
     void Sign()
     {
-        Send(CMD.CMD_SIGN, new ixteTro.SignRequest());
-    }
-
-    private void Send<T>(CMD cmd, T request)
-    {
-        MemoryStream stream = new MemoryStream();
-        ProtoBuf.Serializer.Serialize<T>(stream, request);
-        Game.getGame().Send((int)cmd, stream, true);
+        Game.getGame().SendRequest(CMD.CMD_SIGN, new ixteTro.SignRequest(), true);
     }
 
     public void OnReceiveEvent(int cmd, byte[] data)
