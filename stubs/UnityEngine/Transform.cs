@@ -146,7 +146,7 @@ namespace UnityEngine
         public Vector3 forward
         {
             get { return rotation * new Vector3(0f, 0f, 1f); }
-            set { rotation = LookRotation(value, new Vector3(0f, 1f, 0f)); }
+            set { rotation = Quaternion.LookRotation(value, new Vector3(0f, 1f, 0f)); }
         }
 
         public Vector3 TransformPoint(Vector3 p)
@@ -177,62 +177,13 @@ namespace UnityEngine
             Vector3 dir = worldPosition - position;
             if (dir.x != 0f || dir.y != 0f || dir.z != 0f)
             {
-                rotation = LookRotation(dir, worldUp);
+                rotation = Quaternion.LookRotation(dir, worldUp);
             }
         }
 
         private static float Div(float a, float b)
         {
             return b == 0f ? 0f : a / b;
-        }
-
-        // Rotation whose forward (z) is along dir and whose up is as close to up as possible.
-        private static Quaternion LookRotation(Vector3 dir, Vector3 up)
-        {
-            Vector3 f = Normalize(dir);
-            Vector3 r = Normalize(Cross(up, f));
-            if (r.x == 0f && r.y == 0f && r.z == 0f)
-            {
-                r = Normalize(Cross(new Vector3(1f, 0f, 0f), f));
-            }
-            Vector3 u = Cross(f, r);
-            float m00 = r.x, m01 = u.x, m02 = f.x;
-            float m10 = r.y, m11 = u.y, m12 = f.y;
-            float m20 = r.z, m21 = u.z, m22 = f.z;
-            float trace = m00 + m11 + m22;
-            float x, y, z, w;
-            if (trace > 0f)
-            {
-                float s = (float)System.Math.Sqrt(trace + 1f) * 2f;
-                w = 0.25f * s; x = (m21 - m12) / s; y = (m02 - m20) / s; z = (m10 - m01) / s;
-            }
-            else if (m00 > m11 && m00 > m22)
-            {
-                float s = (float)System.Math.Sqrt(1f + m00 - m11 - m22) * 2f;
-                w = (m21 - m12) / s; x = 0.25f * s; y = (m01 + m10) / s; z = (m02 + m20) / s;
-            }
-            else if (m11 > m22)
-            {
-                float s = (float)System.Math.Sqrt(1f + m11 - m00 - m22) * 2f;
-                w = (m02 - m20) / s; x = (m01 + m10) / s; y = 0.25f * s; z = (m12 + m21) / s;
-            }
-            else
-            {
-                float s = (float)System.Math.Sqrt(1f + m22 - m00 - m11) * 2f;
-                w = (m10 - m01) / s; x = (m02 + m20) / s; y = (m12 + m21) / s; z = 0.25f * s;
-            }
-            return new Quaternion(x, y, z, w);
-        }
-
-        private static Vector3 Cross(Vector3 a, Vector3 b)
-        {
-            return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
-        }
-
-        private static Vector3 Normalize(Vector3 v)
-        {
-            float m = (float)System.Math.Sqrt(v.x * v.x + v.y * v.y + v.z * v.z);
-            return m > 1e-6f ? new Vector3(v.x / m, v.y / m, v.z / m) : Vector3.zero;
         }
     }
 }
