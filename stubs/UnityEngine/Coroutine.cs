@@ -7,7 +7,6 @@ namespace UnityEngine
     {
         internal MonoBehaviour _owner;
         internal IEnumerator _routine;
-        internal string _methodName;
         internal bool _done;
         internal bool _stopped;
         internal object _wait;

@@ -213,7 +213,7 @@ namespace UnityEngine
                 }
                 else
                 {
-                    StopCoroutines(b, null, null);
+                    StopCoroutines(b);
                     if (b._enabled)
                     {
                         CallMethod(b, "OnDisable", null, false);
@@ -535,11 +535,11 @@ namespace UnityEngine
             c._wait = y;
         }
 
-        internal static void StopCoroutines(MonoBehaviour owner, string methodName, IEnumerator routine)
+        internal static void StopCoroutines(MonoBehaviour owner)
         {
             foreach (Coroutine c in _coroutines)
             {
-                if (c._owner == owner && (methodName == null || c._methodName == methodName) && (routine == null || c._routine == routine))
+                if (c._owner == owner)
                 {
                     c._stopped = true;
                 }

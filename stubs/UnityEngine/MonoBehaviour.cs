@@ -27,9 +27,7 @@ namespace UnityEngine
                 Debug.LogError("Coroutine '" + methodName + "' couldn't be started on " + name);
                 return null;
             }
-            Coroutine c = Engine.StartCoroutine(this, routine);
-            c._methodName = methodName;
-            return c;
+            return Engine.StartCoroutine(this, routine);
         }
 
         public void Invoke(string methodName, float time)
