@@ -100,6 +100,14 @@ public static class Program
     public static void RunFrame()
     {
         Engine.Frame(Step);
-        Game.getGame().UpdateEventQueue();
+        // As the engine does for a script: a handler's exception is logged and the next frame goes on.
+        try
+        {
+            Game.getGame().UpdateEventQueue();
+        }
+        catch (Exception e)
+        {
+            Debug.LogError(e.ToString());
+        }
     }
 }

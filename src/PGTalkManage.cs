@@ -15,16 +15,16 @@ public class PGTalkManage : MonoBehaviour
     public static void ShowTalkUI(int talkId, OnDelegateWithNoArgs callback, bool hideMainUI, bool inBattle, bool canSkip, bool autoPlay, float autoTime)
     {
         DestroyTalkUI();
+        if (hideMainUI)
+        {
+            UIRootManage.Instance.SetViewStatus(false);
+        }
         GameObject prefab = (GameObject)PGResouceManage.Instance.InstantiateRes("/package_UI/Talk/UITalkPanel", ".prefab", typeof(GameObject), false);
         GameObject go = UIRootManage.AddChild(UIRootManage.Instance._anchorCenter.gameObject, prefab, null, UIRootManage.UIType.UI_TYPE_DEFAULT, UIPageName.None);
         _instance = go.GetComponent<PGTalkManage>();
         _instance._callback = callback;
         _instance._canSkip = canSkip;
         _instance._label.text = Language.Get("对话") + " " + talkId;
-        if (hideMainUI)
-        {
-            UIRootManage.Instance.SetViewStatus(false);
-        }
         if (autoPlay && autoTime > 0)
         {
             _instance.Invoke("Finish", autoTime);
