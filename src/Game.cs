@@ -339,7 +339,7 @@ public partial class Game : SocketClassListener
         serializer.SerializeList(Global.FILE_USER_PRELUDE, _preludeRecord);
     }
 
-    public bool CheckOpen(WSOpenType openType, bool showMsg = true)
+    public bool CheckOpen(WSOpenType openType, bool showMsg = false)
     {
         if (_playerInfo == null)
         {

@@ -1,7 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// One chat line of a chat list: the sender's name and the text; a click reports its index.
+/// One chat line of a chat list: the sender's name and the text; a click opens the line's link,
+/// as a touch on the link of its label does, or else reports its index.
 /// </summary>
 public class UIChannelCell : OWTableViewCell
 {
@@ -25,7 +26,12 @@ public class UIChannelCell : OWTableViewCell
 
     void Click()
     {
-        if (_selectDelegate != null)
+        int link = _labelContent.text.IndexOf("[url=");
+        if (link >= 0)
+        {
+            ChatManage.Instance.OpenUrl(_labelContent.text.Substring(link + 5, _labelContent.text.IndexOf(']', link) - link - 5));
+        }
+        else if (_selectDelegate != null)
         {
             _selectDelegate(_index);
         }

@@ -103,8 +103,8 @@ public class UIChannelPanel : MonoBehaviour, OWTableViewDelegate
     }
 
     /// <summary>
-    /// The lists keep the newest line first; the table shows it last. Rows are named cell0, cell1...
-    /// from the top.
+    /// The chat lists keep the newest line first; the table shows it last. The block list keeps the
+    /// server's order. Rows are named cell0, cell1... from the top.
     /// </summary>
     public OWTableViewCell ConfigCellAtTable(OWTableView table, int index)
     {
@@ -112,7 +112,7 @@ public class UIChannelPanel : MonoBehaviour, OWTableViewDelegate
         {
             return null;
         }
-        int n = _infoList.Count - 1 - index;
+        int n = _tag == ChatManage.ChannelTag.Shield ? index : _infoList.Count - 1 - index;
         GameObject prefab = (GameObject)PGResouceManage.Instance.InstantiateRes("/package_UI/Channel/UIChannelCell");
         GameObject item = UIRootManage.AddChild(table._uiTable.gameObject, prefab, null, UIRootManage.UIType.UI_TYPE_DEFAULT, UIPageName.None);
         item.name = "cell" + index;

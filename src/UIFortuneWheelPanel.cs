@@ -14,7 +14,6 @@ public class UIFortuneWheelPanel : UIRpgPage
     public void init(int tag, OnDelegateWithInt closeDel, RPGManage rpg, int arg)
     {
         InitPage(tag, closeDel, rpg);
-        _labelInfo.text = arg.ToString();
     }
 
     void OnEnable()

@@ -66,6 +66,10 @@ public class UIGroupBossRollTip : MonoBehaviour
 		PGGroup group = Game.getGame()._playerInfo._group;
 		PGGroupRollInfo rollInfo = group._groupBattleInfo.FindRollInfo( resp.id );
 		RoleCardInfo roleIno = group.GetMemberInfo( resp.roleId );
+		if( roleIno != null )
+		{
+			_labelName.text = roleIno.roleName;
+		}
 		// Expects the roll info for resp.id to exist in the group's battle info.
 		DropItem item = Game.getGame().GetItemDisplayInfo( rollInfo._itemId );
 		if( item != null )

@@ -1,4 +1,5 @@
-// Stands in for NGUI's EventDelegate: a callback given as a script and the name of one of its parameterless methods.
+// Stands in for NGUI's EventDelegate: a callback given as a script and the name of one of its methods, parameterless
+// or taking the one parameter set in the inspector.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,6 +10,7 @@ public class EventDelegate
 {
     public MonoBehaviour target;
     public string methodName;
+    public object parameter;
 
     public EventDelegate(MonoBehaviour target, string methodName)
     {
@@ -24,10 +26,10 @@ public class EventDelegate
         }
         for (Type t = target.GetType(); t != null; t = t.BaseType)
         {
-            MethodInfo m = t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+            MethodInfo m = t.GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, parameter == null ? Type.EmptyTypes : new Type[] { parameter.GetType() }, null);
             if (m != null)
             {
-                object result = m.Invoke(target, null);
+                object result = m.Invoke(target, parameter == null ? null : new object[] { parameter });
                 if (result is IEnumerator)
                 {
                     target.StartCoroutine((IEnumerator)result);

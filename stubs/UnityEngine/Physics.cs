@@ -1,16 +1,26 @@
-// Stand-in for UnityEngine.Physics: there is no physics world; a plain ray hits the nearest active upright capsule
-// collider (its axis sampled, rotation and scale ignored), the other rays hit nothing.
+// Stand-in for UnityEngine.Physics: there is no physics world; a ray (plain, or with a distance and a layer mask)
+// hits the nearest active upright capsule collider (its axis sampled, rotation and scale ignored), the rays given
+// by origin and direction hit nothing.
 namespace UnityEngine
 {
     public static class Physics
     {
         public static bool Raycast(Ray ray, out RaycastHit hitInfo)
         {
+            return Raycast(ray, out hitInfo, float.MaxValue, -1);
+        }
+
+        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
+        {
             hitInfo = new RaycastHit();
-            float nearest = float.MaxValue;
+            float nearest = maxDistance;
             foreach (Object o in Object.FindObjectsOfType(typeof(CapsuleCollider)))
             {
                 CapsuleCollider capsule = (CapsuleCollider)o;
+                if ((layerMask & (1 << capsule.gameObject.layer)) == 0)
+                {
+                    continue;
+                }
                 Vector3 center = capsule.transform.position + capsule.center;
                 float half = Mathf.Max(0f, capsule.height * 0.5f - capsule.radius);
                 for (int i = 0; i <= 10; i++)
@@ -26,12 +36,6 @@ namespace UnityEngine
                 }
             }
             return hitInfo.collider != null;
-        }
-
-        public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
-        {
-            hitInfo = new RaycastHit();
-            return false;
         }
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)

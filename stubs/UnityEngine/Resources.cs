@@ -2,7 +2,8 @@
 // directory): text files as TextAsset, prefabs listed in prefabs.txt built with their components, anything else as a
 // blank placeholder of the asked type. In prefabs.txt, "field=Type" gives the blank child wired to a GameObject field
 // that component too, "field:Method" gives it a UIButtonMessage that calls Method on the prefab's root (the
-// button wiring a scene's inspector holds), "field*N" fills an empty list field with N children carrying its type,
+// button wiring a scene's inspector holds; with no such field, a blank child button of that name; on a tween field,
+// Method of its script gets the root when the tween ends), "field*N" fills an empty list field with N children carrying its type,
 // "field#XxY" gives the child a grid of cells named "x_y", and "field@x,y,z,pitch" places it.
 using System;
 using System.Collections.Generic;
@@ -146,7 +147,29 @@ namespace UnityEngine
                 go.AddComponent(t);
             }
             Wire(go, 0, childTypes);
+            // "name:Method" (or "child/name:Method") with no such object: a blank child button of that name calling
+            // Method on the root (or on that child).
+            foreach (KeyValuePair<string, string> button in childTypes)
+            {
+                int slash = button.Key.LastIndexOf('/');
+                Transform parent = slash < 0 ? go.transform : go.transform.Find(button.Key.Substring(0, slash));
+                if (button.Value.StartsWith(":") && go.transform.Find(button.Key) == null)
+                {
+                    GameObject child = new GameObject(button.Key.Substring(slash + 1), true);
+                    child.transform.SetParentRaw(parent);
+                    child._isAsset = false;
+                    AddButtonMessage(child, parent.gameObject, button.Value);
+                }
+            }
             return go;
+        }
+
+        // "field:Method": the child's UIButtonMessage calls Method on the target.
+        private static void AddButtonMessage(GameObject child, GameObject target, string childType)
+        {
+            Component message = child.AddComponent(Engine.FindType("UIButtonMessage"));
+            message.GetType().GetField("target").SetValue(message, target);
+            message.GetType().GetField("functionName").SetValue(message, childType.Substring(1));
         }
 
         // Each null public or [SerializeField] GameObject/Component field of the game's scripts gets a blank child
@@ -209,11 +232,16 @@ namespace UnityEngine
                             }
                         }
                     }
-                    else if (childTypes.TryGetValue(f.Name, out childType))
+                    else if (childTypes.TryGetValue(f.Name, out childType) && part != null && part.GetType().GetField("onFinished") != null)
                     {
-                        Component message = child.AddComponent(Engine.FindType("UIButtonMessage"));
-                        message.GetType().GetField("target").SetValue(message, go.transform.root.gameObject);
-                        message.GetType().GetField("functionName").SetValue(message, childType.Substring(1));
+                        // "field:Method" on a tween: when it ends, Method of the script holding the field gets the root.
+                        object finished = Activator.CreateInstance(Engine.FindType("EventDelegate"), c, childType.Substring(1));
+                        finished.GetType().GetField("parameter").SetValue(finished, go.transform.root.gameObject);
+                        ((System.Collections.IList)part.GetType().GetField("onFinished").GetValue(part)).Add(finished);
+                    }
+                    else if (depth == 0 && childTypes.TryGetValue(f.Name, out childType))
+                    {
+                        AddButtonMessage(child, go.transform.root.gameObject, childType);
                     }
                     f.SetValue(c, t == typeof(GameObject) ? (object)child : part);
                     if (depth < 3)

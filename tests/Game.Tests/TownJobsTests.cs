@@ -106,14 +106,15 @@ public class TownJobsTests
             Assert.Equal(0, Game.getGame()._windowCount);
         }
 
-        // The HUD buttons open their pages; one whose level is not reached shows its message instead.
+        // The HUD buttons open their pages; one whose level is not reached opens nothing, silently.
         Commands.Run("click _btnDraw");
         Assert.Contains("UITavernPanel", Commands.Show());
         Commands.Run("click UITavernPanel/_btnClose");
         Assert.True(Town.RunUntil(HudShown));
         Commands.Run("click _btnSociety");
         Town.Run(0.1f);
-        Assert.Contains("WSMessageDlg \"君主等级达到20级开启\"", Commands.Show());
+        Assert.DoesNotContain("WSMessageDlg", Commands.Show());
+        Assert.DoesNotContain("UISocietyCheckPanel", Commands.Show());
         Assert.True(HudShown());
     }
 
