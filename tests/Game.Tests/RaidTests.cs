@@ -209,6 +209,7 @@ public class RaidTests
             string screen = Commands.Show();
             // Wanting greys the roll and hides pass; passing hides that item; the winner's line is lit.
             Assert.DoesNotContain("_originalCell(Clone)", screen);
+            Assert.Equal("Liubei", Find<UIGroupBossRollTip>()._labelName.text);
             Assert.False(Find<UIGroupBossRoll>()._originalCell._btnClose.activeSelf);
             Assert.Contains("_labelChoose \"[00FF18]需求[-][FFFFFF]88点[-]\"\n              _bg [bg_boss1]", screen);
             Assert.Contains("_labelName \"Zhangfei\"\n              _labelChoose \"[AFAFAF]放弃[-]\"\n              _bg [sp_zhuanpanpaihang]", screen);
