@@ -1,5 +1,7 @@
 // Stands in for the game server: listens on 127.0.0.1:PORT, prints each request and answers it with
-// the response type of its command (state 0, same-named fields copied). It plays no game rules.
+// the response type of its command (state 0, same-named fields copied). A command whose line in
+// commands.txt names no request type is not answered: the player's own moves, which the server
+// passes on to the other players only. It plays no game rules.
 // Console, one command a line:
 //   <CMD name> <JSON>        sends that message now to every connected client
 //   reply <CMD name> <JSON>  answers the next request of that command with it instead
@@ -109,7 +111,7 @@ namespace GameServer
                 {
                     Console.WriteLine("<- " + name + " (" + data.Length + " bytes)");
                 }
-                if (_commands.ResponseType(cmd) == null)
+                if (requestType == null || _commands.ResponseType(cmd) == null)
                 {
                     return;
                 }
