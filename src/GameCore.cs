@@ -208,7 +208,9 @@ public partial class Game
     /// <summary>
     /// The game's own handling of a message, before the registered delegates get it: the reply
     /// ends its wait; group, mine and pyramid messages go to their receivers; the player's info,
-    /// money, the global settings and a level-up are kept.
+    /// money, the global settings and a level-up are kept, and so are the mails, the friends'
+    /// wishes and requests, the daily, branch and achievement missions, the black market
+    /// merchant and the gift and seven-day activities, which the town then shows.
     /// </summary>
     void OnReceiveEvent(int cmd, byte[] data)
     {
@@ -293,7 +295,161 @@ public partial class Game
                     DebugPort(CMD.CMD_ROLE_UPGRADE, _respRoleUpgrade, 1);
                 }
                 break;
+            case CMD.MAIL_ALL:
+                {
+                    ixteTro.EmailListResponse resp = Serializer.Deserialize<ixteTro.EmailListResponse>(BytesToStream(data));
+                    DebugPort(CMD.MAIL_ALL, resp, 1);
+                    if (resp.messageResponse.state == 0)
+                    {
+                        _playerInfo._mailList = resp.emailInfos;
+                        _playerInfo._requestMailListFinished = true;
+                    }
+                }
+                break;
+            case CMD.MAIL_RECEIVE:
+                {
+                    // New mail goes before the mail kept.
+                    ixteTro.EmailListResponse resp = Serializer.Deserialize<ixteTro.EmailListResponse>(BytesToStream(data));
+                    DebugPort(CMD.MAIL_RECEIVE, resp, 1);
+                    _playerInfo._mailList.InsertRange(0, resp.emailInfos);
+                }
+                break;
+            case CMD.CONTACTS_WISH_LIST:
+                {
+                    ixteTro.FriendWishListResponse resp = Serializer.Deserialize<ixteTro.FriendWishListResponse>(BytesToStream(data));
+                    DebugPort(CMD.CONTACTS_WISH_LIST, resp, 1);
+                    if (resp.messageResponse.state == 0)
+                    {
+                        _playerInfo._contactsWishList = resp.friendCardInfos;
+                        _playerInfo._getStrengthCount = resp.takeFriendPhyCount;
+                        _playerInfo._contactsMax = resp.maxTakeFriendPhyCount;
+                        _playerInfo._requestContactsWishListFinished = true;
+                    }
+                }
+                break;
+            case CMD.CONTACTS_CONFIRML_LIST:
+                {
+                    ixteTro.FriendConfirmListResponse resp = Serializer.Deserialize<ixteTro.FriendConfirmListResponse>(BytesToStream(data));
+                    DebugPort(CMD.CONTACTS_CONFIRML_LIST, resp, 1);
+                    if (resp.messageResponse.state == 0)
+                    {
+                        _playerInfo._contactsReqeustList = resp.friendCardInfos;
+                        _playerInfo._requestContactsRequestListFinished = true;
+                    }
+                }
+                break;
+            case CMD.MISSION_DAILY:
+                {
+                    // The day's list replaces the one kept.
+                    ixteTro.DailyMissionResponse resp = Serializer.Deserialize<ixteTro.DailyMissionResponse>(BytesToStream(data));
+                    DebugPort(CMD.MISSION_DAILY, resp, 1);
+                    if (resp.messageResponse.state == 0)
+                    {
+                        _playerInfo._dailyMissionList.Clear();
+                        UpdateMissions(resp.missionInfos);
+                    }
+                }
+                break;
+            case CMD.MISSION_DAILY_PUSH:
+            case CMD.RECEIVE_MISSION:
+                {
+                    ixteTro.MissionResponse resp = Serializer.Deserialize<ixteTro.MissionResponse>(BytesToStream(data));
+                    DebugPort((CMD)cmd, resp, 1);
+                    UpdateMissions(resp.missionInfos);
+                }
+                break;
+            case CMD.STORE_CHECK_STATE:
+            case CMD.STORE_BLACK_BUSINESSMAN:
+                {
+                    // The black market merchant: when he comes the town tells the player once.
+                    ixteTro.StoreCheckStateResponse resp = Serializer.Deserialize<ixteTro.StoreCheckStateResponse>(BytesToStream(data));
+                    DebugPort((CMD)cmd, resp, 1);
+                    if (resp.messageResponse.state == 0)
+                    {
+                        PlayerInfo info = _playerInfo;
+                        info._blackBusinessmanJustAppear = resp.isOpen && (info._blackBusinessmanJustAppear || !info._blackBusinessman);
+                        info._blackBusinessman = resp.isOpen;
+                    }
+                }
+                break;
+            case CMD.ACTIVITY_GIFT_INIT:
+                {
+                    ixteTro.ActivityGiftInitResponse resp = Serializer.Deserialize<ixteTro.ActivityGiftInitResponse>(BytesToStream(data));
+                    DebugPort(CMD.ACTIVITY_GIFT_INIT, resp, 1);
+                    _playerInfo._activityInfo._giftInfo = GiftInfo(resp);
+                }
+                break;
+            case CMD.ACTIVITY_VIP_GIFT_INIT:
+                {
+                    ixteTro.ActivityGiftInitResponse resp = Serializer.Deserialize<ixteTro.ActivityGiftInitResponse>(BytesToStream(data));
+                    DebugPort(CMD.ACTIVITY_VIP_GIFT_INIT, resp, 1);
+                    _playerInfo._activityInfo._vipGiftInfo = GiftInfo(resp);
+                }
+                break;
+            case CMD.ACTIVITY_SEVEN_INIT:
+                {
+                    // No seven-day activity while it is not on.
+                    ixteTro.ActivitySevenInitResponse resp = Serializer.Deserialize<ixteTro.ActivitySevenInitResponse>(BytesToStream(data));
+                    DebugPort(CMD.ACTIVITY_SEVEN_INIT, resp, 1);
+                    PGActivitySevenInfo seven = null;
+                    if (resp.messageResponse.state == 0 && resp.isOpen)
+                    {
+                        seven = new PGActivitySevenInfo();
+                        seven._awardCount = resp.awardCount;
+                    }
+                    _playerInfo._activityInfo._sevenInfo = seven;
+                }
+                break;
         }
+    }
+
+    /// <summary>
+    /// Each daily, branch or achievement mission given takes the place of the one of its id in the
+    /// list of its type, or is added to it.
+    /// </summary>
+    void UpdateMissions(List<ixteTro.ProtoMissionInfo> infos)
+    {
+        foreach (ixteTro.ProtoMissionInfo info in infos)
+        {
+            switch (info.type)
+            {
+                case ixteTro.MissionType.dailyMission:
+                    UpdateMission(_playerInfo._dailyMissionList, info);
+                    break;
+                case ixteTro.MissionType.otherMission:
+                    UpdateMission(_playerInfo._otherMissionList, info);
+                    break;
+                case ixteTro.MissionType.achievementMission:
+                    UpdateMission(_playerInfo._achievementMissionList, info);
+                    break;
+            }
+        }
+    }
+
+    static void UpdateMission<T>(List<T> list, ixteTro.ProtoMissionInfo info) where T : CMissionBase, new()
+    {
+        T mission = list.Find(delegate(T m) { return m._id == info.id; });
+        if (mission == null)
+        {
+            mission = new T();
+            mission._id = info.id;
+            list.Add(mission);
+        }
+        mission._isFinish = info.isFinish;
+    }
+
+    /// <summary>
+    /// The gift on sale, or null while it is not on.
+    /// </summary>
+    static PGActivityGiftInfo GiftInfo(ixteTro.ActivityGiftInitResponse resp)
+    {
+        if (resp.messageResponse.state != 0 || !resp.isOpen)
+        {
+            return null;
+        }
+        PGActivityGiftInfo info = new PGActivityGiftInfo();
+        info._leftCount = resp.leftCount;
+        return info;
     }
 
     /// <summary>

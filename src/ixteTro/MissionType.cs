@@ -2,6 +2,9 @@ namespace ixteTro
 {
     public enum MissionType
     {
-        mainMission = 1
+        mainMission = 1,
+        otherMission = 2,
+        dailyMission = 3,
+        achievementMission = 4
     }
 }

@@ -122,12 +122,37 @@ public class TownJobsTests
         return Commands.FindObject("RPGManageUIPanel/" + button + "/UpdateState") != null;
     }
 
+    /// <summary>
+    /// One unread mail, one wish, one finished daily mission, a gift and a VIP gift to buy, a
+    /// seven-day award and the black market merchant, or, with on false, the same emptied.
+    /// </summary>
+    private static void PushRedPointState(bool on)
+    {
+        TestServer server = Town.Server;
+        EmailListResponse mail = new EmailListResponse { messageResponse = Town.Ok() };
+        FriendWishListResponse wish = new FriendWishListResponse { messageResponse = Town.Ok(), maxTakeFriendPhyCount = 5 };
+        DailyMissionResponse daily = new DailyMissionResponse { messageResponse = Town.Ok() };
+        if (on)
+        {
+            mail.emailInfos.Add(new EmailInfo());
+            wish.friendCardInfos.Add(new FriendCardInfo { role = new RoleCardInfo { roleId = 7, roleName = "Zhangfei" } });
+            daily.missionInfos.Add(new ProtoMissionInfo { type = MissionType.dailyMission, id = 1, isFinish = true });
+        }
+        ActivityGiftInitResponse gift = new ActivityGiftInitResponse { messageResponse = Town.Ok(), isOpen = on, leftCount = 1 };
+        server.Push(CMD.MAIL_ALL, mail);
+        server.Push(CMD.CONTACTS_WISH_LIST, wish);
+        server.Push(CMD.MISSION_DAILY, daily);
+        server.Push(CMD.ACTIVITY_GIFT_INIT, gift);
+        server.Push(CMD.ACTIVITY_VIP_GIFT_INIT, gift);
+        server.Push(CMD.ACTIVITY_SEVEN_INIT, new ActivitySevenInitResponse { messageResponse = Town.Ok(), isOpen = on, awardCount = 1 });
+        server.Push(on ? CMD.STORE_BLACK_BUSINESSMAN : CMD.STORE_CHECK_STATE, new StoreCheckStateResponse { messageResponse = Town.Ok(), isOpen = on });
+    }
+
     [Fact]
     public void RepliesAndPushesUpdateTheHudAndThePlayer()
     {
         RPGManage rpg = Rpg();
         TestServer server = Town.Server;
-        PlayerInfo player = Game.getGame()._playerInfo;
         server.Push(CMD.CMD_PLAYER_MONEY_CHECK, new PlayerMoneyResponse { messageResponse = Town.Ok(), diamond = 50, dailyStrength = 30 });
         server.Push(CMD.CMD_GET_PLAYER_INFO, new PlayInfoResponse { messageResponse = Town.Ok(), nickName = "Liubei", level = 13, icon = 1, vipGrade = 2, diamond = 50, dailyStrength = 30 });
         server.Push(CMD.TITLE_CHANGE, new TitleChangeResponse { messageResponse = Town.Ok(), titleId = 2 });
@@ -138,13 +163,7 @@ public class TownJobsTests
         server.Push(CMD.GET_PUB_INFO, pub);
         server.Push(CMD.GLOBAL_INSTANCE_STATE, new GlobalInstanceStateResponse { messageResponse = Town.Ok(), Arena = true });
         server.Push(CMD.ACTIVITY_SOCIETY_BUFF, new ActivitySocietyBuffResponse { messageResponse = Town.Ok(), isOpen = true, addBuff = 5 });
-        // What the game keeps from these pushes is set here: their wire messages carry none of it.
-        player._activityInfo._giftInfo = new PGActivityGiftInfo { _leftCount = 1 };
-        player._mailList.Add(new EmailInfo { emailIsRead = false });
-        player._blackBusinessman = true;
-        server.Push(CMD.ACTIVITY_GIFT_INIT, new ActivityGiftInitRequest());
-        server.Push(CMD.MAIL_ALL, new EmailListRequest());
-        server.Push(CMD.STORE_BLACK_BUSINESSMAN, new StoreCheckStateRequest());
+        PushRedPointState(true);
         Assert.True(Town.RunUntil(delegate { return Commands.Show().Contains("_labelVip \"2\""); }));
         Town.Run(0.2f);
         string screen = Commands.Show();
@@ -153,21 +172,35 @@ public class TownJobsTests
         Assert.Contains("_activitySocietyBuff", screen);
         Assert.Equal("3", rpg._player._playerTitle._labelTitle.text);
         Assert.False(RedPoint("_btnDraw"));
-        Assert.True(RedPoint("_btnFunBattle") && RedPoint("_btnActivityGift") && RedPoint("_btnMail") && RedPoint("_btnFunOther"));
+        Assert.True(RedPoint("_btnFunBattle"));
+        string[] points = { "_btnMail", "_btnFriend", "_btnFunOther", "_btnBranchMission", "_btnActivityGift", "_btnActivityVipGift", "_btnSeven" };
+        Assert.All(points, delegate(string button) { Assert.True(RedPoint(button), button); });
         Assert.NotNull(Commands.FindObject("_btnGift"));
         Assert.NotNull(Commands.FindObject("Black Market"));
+        Assert.Contains("中心广场花坛附近", screen);
+        Commands.Run("click WSMessageBox/Button2");
 
-        player._activityInfo._giftInfo = null;
-        player._mailList.Clear();
-        player._blackBusinessman = false;
-        server.Push(CMD.ACTIVITY_GIFT_INIT, new ActivityGiftInitRequest());
-        server.Push(CMD.MAIL_ALL, new EmailListRequest());
-        server.Push(CMD.STORE_CHECK_STATE, new StoreCheckStateRequest());
+        PushRedPointState(false);
         server.Push(CMD.TITLE_CHANGE, new TitleChangeResponse { messageResponse = Town.Ok(), titleId = 0 });
         server.Push(CMD.CMD_PLAYER_MONEY_CHECK, new PlayerMoneyResponse { messageResponse = Town.Ok() });
         server.Push(CMD.CMD_GET_PLAYER_INFO, new PlayInfoResponse { messageResponse = Town.Ok(), nickName = "Liubei", level = 12, icon = 1 });
         Assert.True(Town.RunUntil(delegate { return Commands.Show().Contains("_labelLevel \"12\"") && !RedPoint("_btnMail"); }));
         Assert.True(Town.RunUntil(delegate { return Commands.FindObject("Black Market") == null; }));
+        Assert.All(points, delegate(string button) { Assert.False(RedPoint(button), button); });
+
+        // New mail comes in on its own; a later mission message takes the place of the mission of its id.
+        EmailListResponse mail = new EmailListResponse { messageResponse = Town.Ok() };
+        mail.emailInfos.Add(new EmailInfo());
+        server.Push(CMD.MAIL_RECEIVE, mail);
+        Assert.True(Town.RunUntil(delegate { return RedPoint("_btnMail"); }));
+        server.Push(CMD.MAIL_ALL, new EmailListResponse { messageResponse = Town.Ok() });
+        MissionResponse branch = new MissionResponse();
+        branch.missionInfos.Add(new ProtoMissionInfo { type = MissionType.otherMission, id = 5, isFinish = true });
+        server.Push(CMD.RECEIVE_MISSION, branch);
+        Assert.True(Town.RunUntil(delegate { return RedPoint("_btnBranchMission"); }));
+        branch.missionInfos[0].isFinish = false;
+        server.Push(CMD.RECEIVE_MISSION, branch);
+        Assert.True(Town.RunUntil(delegate { return !RedPoint("_btnBranchMission") && !RedPoint("_btnMail"); }));
     }
 
     [Fact]
