@@ -191,7 +191,8 @@ public partial class Game
     /// <summary>
     /// Begins the session of a logged-in role: keeps its id and its town (the city RPGManage
     /// builds), reads back the saved chat history, and asks the server for the player's info,
-    /// money and the global settings.
+    /// money, the global settings, the arena's champion (the town's statue) and the guides
+    /// already finished.
     /// </summary>
     public void InitPlayer(long roleId, int rpgCity)
     {
@@ -202,6 +203,8 @@ public partial class Game
         SendRequestPlayerInfo(false);
         SendRequestPlayerMoney(false);
         SendRequestGlobalSetting(false);
+        SendRequest(CMD.ARENA_FIRST_PLAYER, new ixteTro.ArenaFirstPlayerRequest(), false);
+        SendRequest(CMD.GUIDE_INIT, new ixteTro.GuideInitRequest(), false);
     }
 
     //=================收包=================
@@ -210,7 +213,8 @@ public partial class Game
     /// ends its wait; group, mine and pyramid messages go to their receivers; the player's info,
     /// money, the global settings and a level-up are kept, and so are the mails, the friends'
     /// wishes and requests, the daily, branch and achievement missions, the black market
-    /// merchant and the gift and seven-day activities, which the town then shows.
+    /// merchant, the gift and seven-day activities, the arena's champion and the finished
+    /// guides, which the town then shows.
     /// </summary>
     void OnReceiveEvent(int cmd, byte[] data)
     {
@@ -398,6 +402,26 @@ public partial class Game
                         seven._awardCount = resp.awardCount;
                     }
                     _playerInfo._activityInfo._sevenInfo = seven;
+                }
+                break;
+            case CMD.ARENA_FIRST_PLAYER:
+                {
+                    ixteTro.ArenaFirstPlayerResponse resp = Serializer.Deserialize<ixteTro.ArenaFirstPlayerResponse>(BytesToStream(data));
+                    DebugPort(CMD.ARENA_FIRST_PLAYER, resp, 1);
+                    if (resp.messageResponse.state == 0)
+                    {
+                        _playerInfo._arenaFirstPlayerInfo = resp.role;
+                    }
+                }
+                break;
+            case CMD.GUIDE_INIT:
+                {
+                    ixteTro.GuideInitResponse resp = Serializer.Deserialize<ixteTro.GuideInitResponse>(BytesToStream(data));
+                    DebugPort(CMD.GUIDE_INIT, resp, 1);
+                    if (resp.messageResponse.state == 0)
+                    {
+                        _playerInfo._guideManage.SetFinishList(resp.guideIds);
+                    }
                 }
                 break;
         }

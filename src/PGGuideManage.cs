@@ -43,6 +43,14 @@ public class PGGuideManage
         }
     }
 
+    /// <summary>
+    /// The guides the server says the player has finished, so that RefreshGuide passes them by.
+    /// </summary>
+    public void SetFinishList(List<int> guideIds)
+    {
+        _finishList = new List<int>(guideIds);
+    }
+
     public bool CheckCurGuide(WSGuideType type)
     {
         return _curGuide != null && _curGuide._type == type;

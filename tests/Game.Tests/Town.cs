@@ -4,8 +4,8 @@ using UnityEngine;
 using ixteTro;
 
 /// <summary>
-/// The town as the host starts it, against a TestServer that answers the player's info, pub info
-/// and room entry; started once and shared by the tests of the "Game" collection.
+/// The town as the host starts it, against a TestServer that answers the player's info, pub info,
+/// room entry and the arena's champion; started once and shared by the tests of the "Game" collection.
 /// </summary>
 public static class Town
 {
@@ -42,6 +42,10 @@ public static class Town
         into.role = new RoleCardInfo { roleId = 1, roleName = "Liubei", roleLevel = 12 };
         into.position = new Tag();
         _server.Reply(CMD.CMD_ROLE_INTO_ROOM, into);
+        ArenaFirstPlayerResponse first = new ArenaFirstPlayerResponse();
+        first.messageResponse = Ok();
+        first.role = new RoleCardInfo { roleId = 9, roleName = "Caocao", roleLevel = 20, roleIcon = 2 };
+        _server.Reply(CMD.ARENA_FIRST_PLAYER, first);
         Program.Start("127.0.0.1", _server.Port);
         Run(2);
     }

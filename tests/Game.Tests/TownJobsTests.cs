@@ -281,6 +281,26 @@ public class TownJobsTests
         Assert.Equal(92, server.Requests<GuideFinishRequest>(CMD.GUIDE_FINISH)[finished].guideId);
         Town.Run(0.1f);
         Assert.DoesNotContain("UIGuideNew", Commands.Show());
+
+        // The guides the server counts as finished are passed by: of the table's three only the
+        // third is left, and finished unseen as it is far below the player's level.
+        GuideInitResponse init = new GuideInitResponse { messageResponse = Town.Ok() };
+        init.guideIds.AddRange(new int[] { 1, 2 });
+        server.Push(CMD.GUIDE_INIT, init);
+        Town.Run(0.1f);
+        rpg.SetGuideUI();
+        Assert.True(Town.RunUntil(delegate { return server.Count(CMD.GUIDE_FINISH) == finished + 2; }));
+        Assert.Equal(3, server.Requests<GuideFinishRequest>(CMD.GUIDE_FINISH)[finished + 1].guideId);
+    }
+
+    [Fact]
+    public void TheStatueCarriesTheArenaChampionNamedAtLogin()
+    {
+        Rpg();
+        RPGArenaFirst statue = (RPGArenaFirst)Object.FindObjectOfType(typeof(RPGArenaFirst));
+        Assert.True(Town.RunUntil(delegate { return statue._modelPos.transform.childCount == 1; }));
+        RpgArenaFirstTitle title = (RpgArenaFirstTitle)Object.FindObjectOfType(typeof(RpgArenaFirstTitle));
+        Assert.Equal("Lv20 Caocao", title._labelName.text);
     }
 
     [Fact]
