@@ -52,6 +52,7 @@ public partial class Game
     public bool _isLastBattleLose = false;
     public bool _useAutoFight = false;
     private List<int> _preludeRecord = new List<int>();
+    public List<CBulletinInfo> _bulletinList = new List<CBulletinInfo>();   // 推送的公告，等通知条取走
 
     public UIAtlas _equipAtlas = null;                      // 装备、道具图标
     public UIAtlas _iconAtlas = null;                       // 武将头像
@@ -213,8 +214,8 @@ public partial class Game
     /// ends its wait; group, mine and pyramid messages go to their receivers; the player's info,
     /// money, the global settings and a level-up are kept, and so are the mails, the friends'
     /// wishes and requests, the daily, branch and achievement missions, the black market
-    /// merchant, the gift and seven-day activities, the arena's champion and the finished
-    /// guides, which the town then shows.
+    /// merchant, the gift and seven-day activities, the arena's champion, the finished guides and
+    /// the pushed notices, which the town then shows.
     /// </summary>
     void OnReceiveEvent(int cmd, byte[] data)
     {
@@ -421,6 +422,22 @@ public partial class Game
                     if (resp.messageResponse.state == 0)
                     {
                         _playerInfo._guideManage.SetFinishList(resp.guideIds);
+                    }
+                }
+                break;
+            case CMD.NOTICE:
+            case CMD.NOTICE_ROLL:
+                {
+                    // Kept for the notice strip of its type; a bulletin the table lacks is dropped.
+                    ixteTro.NoticeResponse resp = Serializer.Deserialize<ixteTro.NoticeResponse>(BytesToStream(data));
+                    DebugPort((CMD)cmd, resp, 1);
+                    CBulletinInfo notice = new CBulletinInfo();
+                    notice._baseInfo = _wsBulletinInfoContainer.GetPrototype(resp.bulletinId);
+                    notice._type = resp.type;
+                    notice._param.AddRange(resp.param);
+                    if (notice._baseInfo != null)
+                    {
+                        _bulletinList.Add(notice);
                     }
                 }
                 break;

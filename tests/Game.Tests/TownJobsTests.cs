@@ -304,6 +304,16 @@ public class TownJobsTests
     }
 
     [Fact]
+    public void PushedNoticesShowOnTheNoticeStrip()
+    {
+        Rpg();
+        NoticeResponse notice = new NoticeResponse { bulletinId = 2 };
+        notice.param.Add("Caocao");
+        Town.Server.Push(CMD.NOTICE_ROLL, notice);
+        Assert.True(Town.RunUntil(delegate { return Commands.Show().Contains("UINewNoticePanel\n      _label \"Caocao won the arena.\""); }));
+    }
+
+    [Fact]
     public void TheUiRootLayersHidesRestoresAndKeepsTrackedPagesOverALevelChange()
     {
         RPGManage rpg = Rpg();
