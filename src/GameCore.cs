@@ -319,6 +319,16 @@ public partial class Game
                     _playerInfo._mailList.InsertRange(0, resp.emailInfos);
                 }
                 break;
+            case CMD.CONTACTS_LIST:
+                {
+                    ixteTro.FriendListResponse resp = Serializer.Deserialize<ixteTro.FriendListResponse>(BytesToStream(data));
+                    DebugPort(CMD.CONTACTS_LIST, resp, 1);
+                    if (resp.messageResponse.state == 0)
+                    {
+                        _playerInfo._requestContactsListFinished = true;
+                    }
+                }
+                break;
             case CMD.CONTACTS_WISH_LIST:
                 {
                     ixteTro.FriendWishListResponse resp = Serializer.Deserialize<ixteTro.FriendWishListResponse>(BytesToStream(data));

@@ -1,0 +1,29 @@
+using System;
+using ProtoBuf;
+
+namespace ixteTro
+{
+    /// <summary>
+    /// The answer to the explore request; the client reads nothing of it.
+    /// </summary>
+    [ProtoContract(Name = "ExploreInitResponse")]
+    [Serializable]
+    public class ExploreInitResponse : IExtensible
+    {
+        private MessageResponse _messageResponse;
+
+        [ProtoMember(1, IsRequired = true, Name = "messageResponse", DataFormat = DataFormat.Default)]
+        public MessageResponse messageResponse
+        {
+            get{ return this._messageResponse; }
+            set{ this._messageResponse = value; }
+        }
+
+        private IExtension extensionObject;
+
+        IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+        {
+            return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+        }
+    }
+}
