@@ -191,7 +191,7 @@ public partial class Game
     /// <summary>
     /// Begins the session of a logged-in role: keeps its id and its town (the city RPGManage
     /// builds), reads back the saved chat history, and asks the server for the player's info,
-    /// money and the global settings.
+    /// money, the global settings and the generals.
     /// </summary>
     public void InitPlayer(long roleId, int rpgCity)
     {
@@ -202,13 +202,15 @@ public partial class Game
         SendRequestPlayerInfo(false);
         SendRequestPlayerMoney(false);
         SendRequestGlobalSetting(false);
+        SendRequest(CMD.CMD_ALL_CARDS, new ixteTro.ShowCardsRequest(), false);
     }
 
     //=================收包=================
     /// <summary>
     /// The game's own handling of a message, before the registered delegates get it: the reply
     /// ends its wait; group, mine and pyramid messages go to their receivers; the player's info,
-    /// money, the global settings and a level-up are kept.
+    /// money, the global settings and a level-up are kept; the card list becomes the player's
+    /// generals.
     /// </summary>
     void OnReceiveEvent(int cmd, byte[] data)
     {
@@ -291,6 +293,28 @@ public partial class Game
                     // Kept for the battle's end, which shows it, applies it and clears it.
                     _respRoleUpgrade = Serializer.Deserialize<ixteTro.RoleUpgradeResponse>(BytesToStream(data));
                     DebugPort(CMD.CMD_ROLE_UPGRADE, _respRoleUpgrade, 1);
+                }
+                break;
+            case CMD.CMD_ALL_CARDS:
+                {
+                    ixteTro.ShowCardsResponse resp = Serializer.Deserialize<ixteTro.ShowCardsResponse>(BytesToStream(data));
+                    DebugPort(CMD.CMD_ALL_CARDS, resp, 1);
+                    if (resp.messageResponse.state == 0)
+                    {
+                        _playerInfo._generalList.Clear();
+                        foreach (ixteTro.OfficerInfo card in resp.officerInfos)
+                        {
+                            GeneralInfo general = new GeneralInfo();
+                            general._gID = card.officerId;
+                            general._baseGeneralID = card.dataId;
+                            general._baseGeneralInfo = _wsGeneralInfoContainer.GetPrototype(card.dataId);
+                            general._level = card.level;
+                            general._star = card.star;
+                            general._rankLevel = card.qLevel;
+                            general._position = (GeneralPosition)card.position;
+                            _playerInfo._generalList.Add(general);
+                        }
+                    }
                 }
                 break;
         }

@@ -114,10 +114,6 @@ public class BattleTests
     public void TheFormationPlacesThePlayersLineUpLetsAGeneralBeDraggedAndSavesItWhenClosed()
     {
         TestServer server = Town.Server;
-        PlayerInfo player = Game.getGame()._playerInfo;
-        GeneralInfo general = new GeneralInfo { _gID = 11, _baseGeneralID = 1, _level = 10 };
-        general._baseGeneralInfo = Game.getGame()._wsGeneralInfoContainer.GetPrototype(1);
-        player._generalList.Add(general);
         Formation saved = new Formation();
         saved.teamUnits.Add(new TeamUnit { officerId = 11, position = new Tag { x = 2, y = 1 }, teamType = TeamType.frontAttack });
         OpenFormation(server, saved);
@@ -139,7 +135,6 @@ public class BattleTests
         Assert.Equal(TeamType.frontAttack, unit.teamType);
         Assert.Null(Commands.FindObject("UIFormationOperatePanel"));
         Click("UI_Task_Map/_btnClose");
-        player._generalList.Remove(general);
     }
 
     [Fact]

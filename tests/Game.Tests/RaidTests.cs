@@ -87,16 +87,6 @@ public class RaidTests
     public void TeamPanelReadiesInvitesKicksDisbandsAndStartsFollowingThePushes()
     {
         TestServer server = Town.Server;
-        Game game = Game.getGame();
-        PlayerInfo player = game._playerInfo;
-        for (int i = 1; i <= 3; i++)
-        {
-            GeneralInfo general = new GeneralInfo();
-            general._gID = 900 + i;
-            general._baseGeneralID = i;
-            general._position = (GeneralPosition)i;
-            player._generalList.Add(general);
-        }
         int sends = server.Count(CMD.CHANNEL_SEND_CHAT);
         server.Reply(CMD.GROUP_CHECK, Check(Team(5, "Peach", 2, 1), Member(7, "Zhangfei", 30, true), Member(1, "Liubei", 12, false)));
         GroupPlayerStateResponse state = new GroupPlayerStateResponse();
@@ -124,7 +114,7 @@ public class RaidTests
             Commands.Run("click UIGroupGeneralsFitter/_suqares1");
             Commands.Run("click UIGroupGeneralsFitter/_btnSure");
             Assert.True(Town.RunUntil(delegate { return server.Count(CMD.GROUP_MEMBER_READY) == 1; }));
-            Assert.Equal(new List<long> { 901, 903 }, server.Requests<GroupMemberReadyRequest>(CMD.GROUP_MEMBER_READY)[0].generalsIds);
+            Assert.Equal(new List<long> { 11, 13 }, server.Requests<GroupMemberReadyRequest>(CMD.GROUP_MEMBER_READY)[0].generalsIds);
 
             GroupMemberUpdateResponse update = new GroupMemberUpdateResponse();
             update.members.Add(Member(7, "Zhangfei", 30, true));
@@ -168,7 +158,6 @@ public class RaidTests
             server.Push(CMD.GROUP_PLAYER_STATE, state);
             Assert.True(Town.RunUntil(delegate { return Find<UIGroupPanel>() == null; }));
             Commands.Run("click WSMessageBox/Button1");
-            player._generalList.RemoveAll(delegate(GeneralInfo g) { return g._gID > 900; });
             Town.Run(0.5f);
         }
     }

@@ -4,8 +4,9 @@ using UnityEngine;
 using ixteTro;
 
 /// <summary>
-/// The town as the host starts it, against a TestServer that answers the player's info, pub info
-/// and room entry; started once and shared by the tests of the "Game" collection.
+/// The town as the host starts it, against a TestServer that answers the player's info, pub info,
+/// room entry and card list (generals 11 to 13, table ids 1 to 3, in team places 1 to 3); started
+/// once and shared by the tests of the "Game" collection.
 /// </summary>
 public static class Town
 {
@@ -42,6 +43,13 @@ public static class Town
         into.role = new RoleCardInfo { roleId = 1, roleName = "Liubei", roleLevel = 12 };
         into.position = new Tag();
         _server.Reply(CMD.CMD_ROLE_INTO_ROOM, into);
+        ShowCardsResponse cards = new ShowCardsResponse();
+        cards.messageResponse = Ok();
+        for (int i = 1; i <= 3; i++)
+        {
+            cards.officerInfos.Add(new OfficerInfo { officerId = 10 + i, dataId = i, level = 10, position = i });
+        }
+        _server.Reply(CMD.CMD_ALL_CARDS, cards);
         Program.Start("127.0.0.1", _server.Port);
         Run(2);
     }
