@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The stage map: shows the stage it was opened on (by default the stage of a battle main
-/// mission) and starts its fight: the battle info is set and the formation opens.
+/// mission) and starts its fight: the battle info is set and the formation opens on the stage's
+/// enemies.
 /// </summary>
 public class UITaskMap : UIRpgPage
 {
@@ -74,6 +75,6 @@ public class UITaskMap : UIRpgPage
         battle._stageId = _stageId;
         battle._stageType = ixteTro.StageType.commonStage;
         Game.getGame()._battleInfo = battle;
-        _rpgDelegate.OpenFormation(UIFormationType.Battle);
+        _rpgDelegate.OpenFormation(UIFormationType.Battle, Game.getGame()._wsStageUnitContainer.GetPrototypeListByStageId(_stageId));
     }
 }

@@ -119,6 +119,7 @@ public class BattleTests
         OpenFormation(server, saved);
         Assert.Equal("RPG", UnityEngine.Application.loadedLevelName);
         UnityEngine.GameObject model = UnityEngine.GameObject.Find("General 1");
+        Assert.Equal(Commands.FindObject("_enemyParent/5_1").transform.position, UnityEngine.GameObject.Find("Npc General 1").transform.position);
         UnityEngine.Camera camera = ((UIBattleFormation)UnityEngine.Object.FindObjectOfType(typeof(UIBattleFormation)))._camera;
         Touch("down", camera.WorldToScreenPoint(model.transform.position + UnityEngine.Vector3.up * 2f));
         Touch("move", camera.WorldToScreenPoint(Commands.FindObject("_ownParent/5_2").transform.position));
