@@ -2,8 +2,8 @@ using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// The army page: the generals of the battle team (or those it was opened with) and the general
-/// to promote; its 3D card model can be hidden while dialogs cover it.
+/// The army page: the generals of the battle team (or those it was opened with), one a line after
+/// their count and the general to promote; its 3D card model can be hidden while dialogs cover it.
 /// </summary>
 public class UIArmyManage : UIRpgPage
 {
@@ -49,6 +49,10 @@ public class UIArmyManage : UIRpgPage
         if (_curGeneral != null)
         {
             text += " " + _curGeneral._baseGeneralInfo._name;
+        }
+        foreach (GeneralInfo info in list)
+        {
+            text += "\n" + info._baseGeneralInfo._name;
         }
         _labelInfo.text = text;
     }
