@@ -192,8 +192,8 @@ public partial class Game
     /// <summary>
     /// Begins the session of a logged-in role: keeps its id and its town (the city RPGManage
     /// builds), reads back the saved chat history, and asks the server for the player's info,
-    /// money, the global settings, the arena's champion (the town's statue) and the guides
-    /// already finished.
+    /// money, the global settings, the generals, the arena's champion (the town's statue) and the
+    /// guides already finished.
     /// </summary>
     public void InitPlayer(long roleId, int rpgCity)
     {
@@ -204,6 +204,7 @@ public partial class Game
         SendRequestPlayerInfo(false);
         SendRequestPlayerMoney(false);
         SendRequestGlobalSetting(false);
+        SendRequest(CMD.CMD_ALL_CARDS, new ixteTro.ShowCardsRequest(), false);
         SendRequest(CMD.ARENA_FIRST_PLAYER, new ixteTro.ArenaFirstPlayerRequest(), false);
         SendRequest(CMD.GUIDE_INIT, new ixteTro.GuideInitRequest(), false);
     }
@@ -215,7 +216,7 @@ public partial class Game
     /// money, the global settings and a level-up are kept, and so are the mails, the friends'
     /// wishes and requests, the daily, branch and achievement missions, the black market
     /// merchant, the gift and seven-day activities, the arena's champion, the finished guides and
-    /// the pushed notices, which the town then shows.
+    /// the pushed notices, which the town then shows; the card list becomes the player's generals.
     /// </summary>
     void OnReceiveEvent(int cmd, byte[] data)
     {
@@ -448,6 +449,28 @@ public partial class Game
                     if (notice._baseInfo != null)
                     {
                         _bulletinList.Add(notice);
+                    }
+                }
+                break;
+            case CMD.CMD_ALL_CARDS:
+                {
+                    ixteTro.ShowCardsResponse resp = Serializer.Deserialize<ixteTro.ShowCardsResponse>(BytesToStream(data));
+                    DebugPort(CMD.CMD_ALL_CARDS, resp, 1);
+                    if (resp.messageResponse.state == 0)
+                    {
+                        _playerInfo._generalList.Clear();
+                        foreach (ixteTro.OfficerInfo card in resp.officerInfos)
+                        {
+                            GeneralInfo general = new GeneralInfo();
+                            general._gID = card.officerId;
+                            general._baseGeneralID = card.dataId;
+                            general._baseGeneralInfo = _wsGeneralInfoContainer.GetPrototype(card.dataId);
+                            general._level = card.level;
+                            general._star = card.star;
+                            general._rankLevel = card.qLevel;
+                            general._position = (GeneralPosition)card.position;
+                            _playerInfo._generalList.Add(general);
+                        }
                     }
                 }
                 break;

@@ -114,15 +114,12 @@ public class BattleTests
     public void TheFormationPlacesThePlayersLineUpLetsAGeneralBeDraggedAndSavesItWhenClosed()
     {
         TestServer server = Town.Server;
-        PlayerInfo player = Game.getGame()._playerInfo;
-        GeneralInfo general = new GeneralInfo { _gID = 11, _baseGeneralID = 1, _level = 10 };
-        general._baseGeneralInfo = Game.getGame()._wsGeneralInfoContainer.GetPrototype(1);
-        player._generalList.Add(general);
         Formation saved = new Formation();
         saved.teamUnits.Add(new TeamUnit { officerId = 11, position = new Tag { x = 2, y = 1 }, teamType = TeamType.frontAttack });
         OpenFormation(server, saved);
         Assert.Equal("RPG", UnityEngine.Application.loadedLevelName);
         UnityEngine.GameObject model = UnityEngine.GameObject.Find("General 1");
+        Assert.Equal(Commands.FindObject("_enemyParent/5_1").transform.position, UnityEngine.GameObject.Find("Npc General 1").transform.position);
         UnityEngine.Camera camera = ((UIBattleFormation)UnityEngine.Object.FindObjectOfType(typeof(UIBattleFormation)))._camera;
         Touch("down", camera.WorldToScreenPoint(model.transform.position + UnityEngine.Vector3.up * 2f));
         Touch("move", camera.WorldToScreenPoint(Commands.FindObject("_ownParent/5_2").transform.position));
@@ -139,7 +136,6 @@ public class BattleTests
         Assert.Equal(TeamType.frontAttack, unit.teamType);
         Assert.Null(Commands.FindObject("UIFormationOperatePanel"));
         Click("UI_Task_Map/_btnClose");
-        player._generalList.Remove(general);
     }
 
     [Fact]
