@@ -26,12 +26,19 @@ public class RaidTests
         int lists = server.Count(CMD.GROUP_LIST);
         try
         {
-            // A wild boss touched in the town opens the boss page with that boss's teams.
-            Find<RPGManage>().OpenPage(UIPageName.Boss, 0, null, new BossInfo { id = 2, uniqueId = 71 });
+            // A wild boss touched in the town, when the player stands near it, opens the boss page with that boss's teams.
+            GroupWildBossListResponse bosses = new GroupWildBossListResponse();
+            bosses.bosses.Add(new WildBossInfo { boss = new BossInfo { id = 2, uniqueId = 71 }, posId = 1 });
+            server.Push(CMD.GROUP_WILD_BOSS_LIST, bosses);
+            Assert.True(Town.RunUntil(delegate { return Find<RPGBossManage>() != null; }));
+            Touch(new Vector3(-35f, 0f, 15f));
+            Assert.True(Town.RunUntil(delegate { return (Find<RPGManage>()._player.transform.position - new Vector3(-35f, 0f, 15f)).magnitude < 1f; }));
+            Town.Run(0.5f);
+            Touch(Find<RPGBossManage>().transform.position + Vector3.up);
             Assert.True(Town.RunUntil(delegate { return server.Count(CMD.GROUP_LIST) == lists + 1; }));
             Assert.Equal(71, server.Requests<GroupListRequest>(CMD.GROUP_LIST)[lists].boss.uniqueId);
             Assert.True(Town.RunUntil(delegate { return Commands.Show().Contains("_labelDes \"Boss 2 info.\""); }));
-            Find<UIBossPanel>().Close();
+            Commands.Run("click UIBossPanel/_btnClose");
             Town.Run(0.2f);
             lists++;
 
@@ -78,6 +85,9 @@ public class RaidTests
             }
             Find<UIBossInstance>().Close();
             Find<UIInstanceOverview>().Close();
+            GroupWildBossListResponse gone = new GroupWildBossListResponse { operate = 2 };
+            gone.bosses.Add(new WildBossInfo { boss = new BossInfo { uniqueId = 71 } });
+            server.Push(CMD.GROUP_WILD_BOSS_LIST, gone);
             Town.Run(0.5f);
             game._playerInfo._dailyStrength = strength;
         }
@@ -305,6 +315,17 @@ public class RaidTests
     private static bool Asked<T>(CMD cmd, Predicate<T> match)
     {
         return Town.Server.Requests<T>(cmd).Exists(match);
+    }
+
+    /// <summary>
+    /// Touches the screen where the main camera sees that point.
+    /// </summary>
+    private static void Touch(Vector3 point)
+    {
+        Vector3 screen = Camera.main.WorldToScreenPoint(point);
+        Commands.Run("touch down " + (int)screen.x + " " + (int)screen.y);
+        Town.Run(0.1f);
+        Commands.Run("touch up " + (int)screen.x + " " + (int)screen.y);
     }
 
     private static T Find<T>() where T : Object
