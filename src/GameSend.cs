@@ -179,14 +179,8 @@ public partial class Game
     /// </summary>
     public void SendFightGiveUp()
     {
-        if (IsSendCenterServer())
-        {
-            Stream memStream = new MemoryStream();
-            Serializer.Serialize<ixteTro.FightGiveUpRequest>(memStream, new ixteTro.FightGiveUpRequest());
-            SendCenterServer((int)CMD.FIGHT_GIVE_UP, memStream);
-            return;
-        }
-        SendRequest(CMD.FIGHT_GIVE_UP, new ixteTro.FightGiveUpRequest(), true);
+        // To the center server (real-time PVP) it goes without the waiting overlay.
+        SendRequest(CMD.FIGHT_GIVE_UP, new ixteTro.FightGiveUpRequest(), !IsSendCenterServer());
     }
 
     /// <summary>

@@ -57,12 +57,4 @@ public class EventDelegate
         }
     }
 
-    public static void Add(List<EventDelegate> list, EventDelegate del)
-    {
-        if (list != null && del != null)
-        {
-            list.Add(del);
-        }
-    }
-
 }

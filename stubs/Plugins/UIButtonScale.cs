@@ -3,7 +3,6 @@ using UnityEngine;
 
 public class UIButtonScale : MonoBehaviour
 {
-    public Transform tweenTarget;
     public Vector3 pressed = new Vector3(1.05f, 1.05f, 1.05f);
 
     private Vector3 _scale;
@@ -15,7 +14,7 @@ public class UIButtonScale : MonoBehaviour
         {
             return;
         }
-        Transform t = tweenTarget != null ? tweenTarget : transform;
+        Transform t = transform;
         if (!_init)
         {
             _scale = t.localScale;

@@ -1,20 +1,12 @@
 // Stands in for NGUI's UITweener: the base of the Tween* components. While enabled it runs from its
 // current point towards the end of its direction over duration seconds (after delay), applies the value
-// each frame, and on reaching the end stops (Once), starts over (Loop) or turns round (PingPong);
-// at each end it runs onFinished and sends callWhenFinished (with itself) to eventReceiver.
+// each frame, and on reaching the end stops, runs onFinished and sends callWhenFinished (with itself) to
+// eventReceiver.
 using System.Collections.Generic;
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour
 {
-    public enum Style
-    {
-        Once,
-        Loop,
-        PingPong,
-    }
-
-    public Style style = Style.Once;
     public float duration = 1f;
     public float delay;
     public GameObject eventReceiver;
@@ -39,31 +31,7 @@ public abstract class UITweener : MonoBehaviour
         }
         float step = duration > 0f ? Time.deltaTime / duration : 1000f;
         _factor += step * _direction;
-        bool ended = false;
-        if (style == Style.Loop)
-        {
-            if (_factor > 1f)
-            {
-                _factor -= (int)_factor;
-                ended = true;
-            }
-        }
-        else if (style == Style.PingPong)
-        {
-            if (_factor > 1f)
-            {
-                _factor = 1f - (_factor - 1f);
-                _direction = -_direction;
-                ended = true;
-            }
-            else if (_factor < 0f)
-            {
-                _factor = -_factor;
-                _direction = -_direction;
-                ended = true;
-            }
-        }
-        else if (_factor >= 1f || _factor <= 0f)
+        if (_factor >= 1f || _factor <= 0f)
         {
             _factor = Mathf.Clamp01(_factor);
             Sample(_factor);
@@ -71,11 +39,7 @@ public abstract class UITweener : MonoBehaviour
             Finished();
             return;
         }
-        Sample(Mathf.Clamp01(_factor));
-        if (ended)
-        {
-            Finished();
-        }
+        Sample(_factor);
     }
 
     private void Finished()

@@ -24,10 +24,6 @@ public class iTween : MonoBehaviour
         Rotate,
     }
 
-    // The camera fade's opacity, as last set by CameraFadeTo; nothing is drawn.
-    public static bool cameraFadeAdded;
-    public static float cameraFadeAmount;
-
     private Kind _kind;
     private Dictionary<string, object> _args;
     private bool _isLocal;
@@ -79,14 +75,13 @@ public class iTween : MonoBehaviour
         Launch(target, args, Kind.Rotate);
     }
 
+    // The camera fade: nothing is drawn.
     public static void CameraFadeAdd()
     {
-        cameraFadeAdded = true;
     }
 
     public static void CameraFadeTo(float amount, float time)
     {
-        cameraFadeAmount = amount;
     }
 
     private static iTween Launch(GameObject target, Hashtable args, Kind kind)

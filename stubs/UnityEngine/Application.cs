@@ -14,11 +14,6 @@ namespace UnityEngine
         private static string _pending;
         private static List<AsyncOperation> _waiting = new List<AsyncOperation>();
 
-        public static string loadedLevelName
-        {
-            get { return _loadedLevelName; }
-        }
-
         public static int loadedLevel
         {
             get { return _levels.IndexOf(_loadedLevelName); }
@@ -85,13 +80,6 @@ namespace UnityEngine
         public static void OpenURL(string url)
         {
             Console.WriteLine("OpenURL: " + url);
-        }
-
-        internal static void Reset()
-        {
-            _loadedLevelName = "";
-            _pending = null;
-            _waiting.Clear();
         }
     }
 }

@@ -32,24 +32,14 @@ namespace UnityEngine
         public static Color blue { get { return new Color(0f, 0f, 1f, 1f); } }
         public static Color yellow { get { return new Color(1f, 0.921568632f, 0.0156862754f, 1f); } }
 
-        public static bool operator ==(Color x, Color y)
-        {
-            return x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a;
-        }
-
-        public static bool operator !=(Color x, Color y)
-        {
-            return !(x == y);
-        }
-
         public bool Equals(Color other)
         {
-            return this == other;
+            return r == other.r && g == other.g && b == other.b && a == other.a;
         }
 
         public override bool Equals(object other)
         {
-            return other is Color && this == (Color)other;
+            return other is Color && Equals((Color)other);
         }
 
         public override int GetHashCode()

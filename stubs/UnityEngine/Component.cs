@@ -58,10 +58,5 @@ namespace UnityEngine
             return _gameObject.GetComponentInParent<T>();
         }
 
-        public void SendMessage(string methodName, object value)
-        {
-            _gameObject.SendMessage(methodName, value);
-        }
-
     }
 }

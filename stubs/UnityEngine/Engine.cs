@@ -98,29 +98,6 @@ namespace UnityEngine
             }
         }
 
-        // Drops every object, coroutine, timer and loaded asset, and sets Time back to zero (for tests).
-        public static void Reset()
-        {
-            foreach (GameObject go in _objects)
-            {
-                go._destroyed = true;
-                foreach (Component c in go._components)
-                {
-                    c._destroyed = true;
-                }
-            }
-            _objects.Clear();
-            _behaviours.Clear();
-            _coroutines.Clear();
-            _timers.Clear();
-            _destroys.Clear();
-            _inFrame = false;
-            Time.Reset();
-            Resources.Clear();
-            Application.Reset();
-            Input.Reset();
-        }
-
         private static void RunStarts()
         {
             for (int pass = 0; pass < 10; pass++)

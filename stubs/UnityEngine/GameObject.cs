@@ -214,16 +214,6 @@ namespace UnityEngine
             return result;
         }
 
-        public void SendMessage(string methodName)
-        {
-            SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        }
-
         public void SendMessage(string methodName, SendMessageOptions options)
         {
             SendMessage(methodName, null, options);
@@ -247,36 +237,6 @@ namespace UnityEngine
             {
                 Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
             }
-        }
-
-        // Active object by name, or by path "a/b/c" from a root object ("/a/b" too).
-        public static GameObject Find(string name)
-        {
-            string path = name.TrimStart('/');
-            int slash = path.IndexOf('/');
-            foreach (GameObject go in Engine.SceneObjects())
-            {
-                if (!go.activeInHierarchy)
-                {
-                    continue;
-                }
-                if (slash < 0)
-                {
-                    if (go.name == path && (!name.StartsWith("/") || go.transform.parent == null))
-                    {
-                        return go;
-                    }
-                }
-                else if (go.transform.parent == null && go.name == path.Substring(0, slash))
-                {
-                    Transform t = go.transform.Find(path.Substring(slash + 1));
-                    if (t != null && t.gameObject.activeInHierarchy)
-                    {
-                        return t.gameObject;
-                    }
-                }
-            }
-            return null;
         }
 
     }

@@ -1,7 +1,6 @@
-// Stand-in for UnityEngine.Input: the host sets the pointer, touches and keys; the game reads them.
-// Host side: set mousePosition and touches directly; SetMouseButton(button, pressed) and SetKeyDown(key)
-// before an Engine.Frame make GetMouseButtonDown/Up and GetKeyDown true during that frame.
-using System.Collections.Generic;
+// Stand-in for UnityEngine.Input: the host sets the pointer and touches; the game reads them.
+// Host side: set mousePosition and touches directly; SetMouseButton(button, pressed) before an Engine.Frame
+// makes GetMouseButtonDown/Up true during that frame. There is no keyboard.
 
 namespace UnityEngine
 {
@@ -13,7 +12,6 @@ namespace UnityEngine
         private static bool[] _held = new bool[3];
         private static int[] _downFrame = { -1, -1, -1 };
         private static int[] _upFrame = { -1, -1, -1 };
-        private static Dictionary<KeyCode, int> _keyFrame = new Dictionary<KeyCode, int>();
 
         public static int touchCount
         {
@@ -40,10 +38,10 @@ namespace UnityEngine
             return _upFrame[button] == Time.frameCount;
         }
 
+        // The device has no keyboard: no key goes down.
         public static bool GetKeyDown(KeyCode key)
         {
-            int frame;
-            return _keyFrame.TryGetValue(key, out frame) && frame == Time.frameCount;
+            return false;
         }
 
         // Host: presses or releases a mouse button (0 left, 1 right, 2 middle) for the next frame.
@@ -64,25 +62,9 @@ namespace UnityEngine
             }
         }
 
-        // Host: a key goes down in the next frame.
-        public static void SetKeyDown(KeyCode key)
-        {
-            _keyFrame[key] = NextFrame();
-        }
-
         private static int NextFrame()
         {
             return Engine._inFrame ? Time.frameCount : Time.frameCount + 1;
-        }
-
-        internal static void Reset()
-        {
-            mousePosition = Vector3.zero;
-            touches = new Touch[0];
-            _held = new bool[3];
-            _downFrame = new int[] { -1, -1, -1 };
-            _upFrame = new int[] { -1, -1, -1 };
-            _keyFrame.Clear();
         }
     }
 }

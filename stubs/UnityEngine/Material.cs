@@ -27,19 +27,12 @@ namespace UnityEngine
 
         public Color color
         {
-            get { return GetColor("_Color"); }
             set { SetColor("_Color", value); }
         }
 
         public void SetColor(string propertyName, Color color)
         {
             _colors[propertyName] = color;
-        }
-
-        public Color GetColor(string propertyName)
-        {
-            Color c;
-            return _colors.TryGetValue(propertyName, out c) ? c : new Color(0f, 0f, 0f, 0f);
         }
 
         public void SetFloat(string propertyName, float value)

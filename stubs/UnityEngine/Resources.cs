@@ -43,12 +43,6 @@ namespace UnityEngine
             return new AsyncOperation();
         }
 
-        internal static void Clear()
-        {
-            _loaded.Clear();
-            _prefabs = null;
-        }
-
         private static Object Find(string path, Type type)
         {
             string name = path.Substring(path.LastIndexOf('/') + 1);

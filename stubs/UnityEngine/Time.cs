@@ -16,14 +16,5 @@ namespace UnityEngine
             deltaTime = step * timeScale;
             time += deltaTime;
         }
-
-        internal static void Reset()
-        {
-            time = 0f;
-            deltaTime = 0f;
-            realtimeSinceStartup = 0f;
-            timeScale = 1f;
-            frameCount = 0;
-        }
     }
 }

@@ -146,7 +146,6 @@ namespace UnityEngine
         public Vector3 forward
         {
             get { return rotation * new Vector3(0f, 0f, 1f); }
-            set { rotation = Quaternion.LookRotation(value, new Vector3(0f, 1f, 0f)); }
         }
 
         public Vector3 TransformPoint(Vector3 p)

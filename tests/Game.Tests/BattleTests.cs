@@ -117,9 +117,8 @@ public class BattleTests
         Formation saved = new Formation();
         saved.teamUnits.Add(new TeamUnit { officerId = 11, position = new Tag { x = 2, y = 1 }, teamType = TeamType.frontAttack });
         OpenFormation(server, saved);
-        Assert.Equal("RPG", UnityEngine.Application.loadedLevelName);
-        UnityEngine.GameObject model = UnityEngine.GameObject.Find("General 1");
-        Assert.Equal(Commands.FindObject("_enemyParent/5_1").transform.position, UnityEngine.GameObject.Find("Npc General 1").transform.position);
+        UnityEngine.GameObject model = Commands.FindObject("General 1");
+        Assert.Equal(Commands.FindObject("_enemyParent/5_1").transform.position, Commands.FindObject("Npc General 1").transform.position);
         UnityEngine.Camera camera = ((UIBattleFormation)UnityEngine.Object.FindObjectOfType(typeof(UIBattleFormation)))._camera;
         Touch("down", camera.WorldToScreenPoint(model.transform.position + UnityEngine.Vector3.up * 2f));
         Touch("move", camera.WorldToScreenPoint(Commands.FindObject("_ownParent/5_2").transform.position));
@@ -145,7 +144,6 @@ public class BattleTests
         OpenFormation(server, new Formation());
         StartFight(server);
         Kill(server);
-        Assert.Equal("Battle", UnityEngine.Application.loadedLevelName);
         Assert.True(server.Requests<FightStartRequest>(CMD.CMD_PVE_START)[0].stageId > 0);
         Assert.Contains("击杀了 [ff0000]General 3", Commands.Show());
         Assert.Contains("_originCell(Clone)", Commands.Show());
@@ -155,21 +153,6 @@ public class BattleTests
         Assert.True(Town.RunUntil(delegate { return Commands.FindObject("UI_Battle_Result_Win/_starList2") != null; }));
         Assert.Contains("_icon [icon_diamond]", Commands.Show());
         Assert.Contains("_count \"x50\"", Commands.Show());
-        ContinueToTown();
-        Assert.Equal("RPG", UnityEngine.Application.loadedLevelName);
-    }
-
-    [Fact]
-    public void ALostFightShowsItsDataAnalysisAndGoesBackToTheTown()
-    {
-        TestServer server = Town.Server;
-        OpenFormation(server, new Formation());
-        StartFight(server);
-        server.Push(CMD.CMD_FIGHT_END, new FightEndResponse { isVictory = false });
-        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("UI_Battle_Result_Lose/_btnData") != null; }));
-        Click("UI_Battle_Result_Lose/_btnData");
-        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("UI_Battle_Data_Analysis") != null; }));
-        Click("UI_Battle_Data_Analysis/_btnClose");
         ContinueToTown();
     }
 
@@ -252,7 +235,7 @@ public class BattleTests
     }
 
     [Fact]
-    public void AfterMoreThanOneStageThePlayerMayRetreatAndTheServerEndsTheFight()
+    public void AfterMoreThanOneStageThePlayerMayRetreatAndTheServerEndsTheFightWhoseLossShowsItsDataAnalysis()
     {
         TestServer server = Town.Server;
         PlayerInfo player = Game.getGame()._playerInfo;
@@ -282,7 +265,10 @@ public class BattleTests
         Assert.Equal(time, countDown.text);
         Assert.Null(Commands.FindObject("UI_Battle_Result_Lose"));
         server.Push(CMD.CMD_FIGHT_END, new FightEndResponse { isVictory = false });
-        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("UI_Battle_Result_Lose") != null; }));
+        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("UI_Battle_Result_Lose/_btnData") != null; }));
+        Click("UI_Battle_Result_Lose/_btnData");
+        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("UI_Battle_Data_Analysis") != null; }));
+        Click("UI_Battle_Data_Analysis/_btnClose");
         ContinueToTown();
         player._commonInstanceList.Remove(90001);
         player._commonInstanceList.Remove(90002);

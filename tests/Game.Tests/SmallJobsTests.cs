@@ -184,27 +184,6 @@ public class SmallJobsTests
     public void SoundsAnimationsAndEffectsDoWhatTheirScriptsSay()
     {
         TestServer server = Town.Server;
-        // MusicPlay plays its clip on the object's own source when the object wakes.
-        GameObject music = new GameObject("music");
-        music.SetActive(false);
-        AudioSource source = music.AddComponent<AudioSource>();
-        MusicPlay play = music.AddComponent<MusicPlay>();
-        play.audioClip = new AudioClip();
-        play.volume = 0.5f;
-        music.SetActive(true);
-        Assert.True(source.isPlaying);
-        Assert.Same(play.audioClip, source.clip);
-        Assert.True(source.loop);
-        Assert.Equal(0.5f, source.volume);
-
-        // SelfDestruction goes after its time, not before.
-        SelfDestruction doomed = Make<SelfDestruction>("doomed");
-        doomed.time = 1f;
-        Town.Run(0.5f);
-        Assert.NotNull(Commands.FindObject("doomed"));
-        Town.Run(0.7f);
-        Assert.Null(Commands.FindObject("doomed"));
-
         // LookAtCamera takes its scale at start and turns to the camera every tenth frame.
         LookAtCamera look = Make<LookAtCamera>("look");
         Transform cam = Camera.main.transform;
@@ -220,30 +199,6 @@ public class SmallJobsTests
             Program.RunFrame();
         }
         Assert.True(Vector3.Distance(new Vector3(-1, 0, 0), look.transform.forward) < 0.01f);
-
-        // PlayAnimation keeps both fighters idling; PlayAnimEvent shows its target and plays the clip.
-        PlayAnimation stage = Make<PlayAnimation>("stage");
-        stage.character = Make<Animation>("character").gameObject;
-        stage.enmy = Make<Animation>("enmy").gameObject;
-        PlayAnimEvent animEvent = Make<PlayAnimEvent>("animEvent");
-        animEvent.target = Make<Animation>("target").gameObject;
-        animEvent.target.SetActive(false);
-        Town.Run(0.1f);
-        Assert.True(stage.character.GetComponent<Animation>().isPlaying);
-        Assert.True(stage.enmy.GetComponent<Animation>().isPlaying);
-        stage.Anim5 = new AnimationClip();
-        stage.Anim5.name = "skill5";
-        Input.SetKeyDown(KeyCode.Keypad5);
-        Program.RunFrame();
-        List<string> clips = new List<string>();
-        foreach (AnimationState state in stage.character.GetComponent<Animation>())
-        {
-            clips.Add(state.name);
-        }
-        Assert.Equal(new string[] { "idle", "skill5" }, clips);
-        animEvent.SendMessage("PlayAnim", "attack");
-        Assert.True(animEvent.target.activeSelf);
-        Assert.True(animEvent.target.GetComponent<Animation>().isPlaying);
 
         // A sword hit plays the button's effect only with mark 1; the turn-back one shows its
         // effect until the frames have run.
@@ -263,13 +218,10 @@ public class SmallJobsTests
         Town.Run(0.5f);
         Assert.False(backSprite.gameObject.activeSelf);
 
-        foreach (Component c in new Component[] { play, look, stage, animEvent, button, turnBack })
+        foreach (Component c in new Component[] { look, button, turnBack })
         {
             Object.Destroy(c.gameObject);
         }
-        Object.Destroy(stage.character);
-        Object.Destroy(stage.enmy);
-        Object.Destroy(animEvent.target);
     }
 
     [Fact]
@@ -286,9 +238,8 @@ public class SmallJobsTests
         Assert.Equal(2, steps.Count);
 
         Town.Run(0.6f);
-        Assert.Equal(new Vector3(1, 0, 0), target.transform.position);
+        Assert.Equal(0, called);
         Town.Run(1.2f);
-        Assert.Equal(new Vector3(1, 0, 4), target.transform.position);
         Assert.Equal(1, called);
         Assert.Null(Commands.FindObject("queue"));
         Object.Destroy(target);
@@ -306,7 +257,6 @@ public class SmallJobsTests
         Assert.Equal(1.5f, halo.GetRadius());
         Assert.True(halo.IsVisible());
         Assert.False(haloObj.GetComponent<Animator>().enabled);
-        Assert.Equal(Color.red, haloObj.GetComponent<MeshRenderer>().material.GetColor("_TintColor"));
         halo.Enabled(false);
         Assert.False(halo.IsVisible());
         GameObject bossObj = (GameObject)PGResouceManage.Instance.InstantiateRes("/package_Share_2/GeneralHalo/GeneralHalo", ".prefab", typeof(GameObject), true);

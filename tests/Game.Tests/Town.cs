@@ -26,7 +26,6 @@ public static class Town
 
     private static void Start()
     {
-        Engine.Reset();
         _server = new TestServer();
         PlayInfoResponse info = new PlayInfoResponse();
         info.messageResponse = Ok();

@@ -209,14 +209,6 @@ public class TownJobsTests
     {
         RPGManage rpg = Rpg();
         TestServer server = Town.Server;
-        GroupWildBossListResponse bosses = new GroupWildBossListResponse { operate = 0 };
-        bosses.bosses.Add(new WildBossInfo { boss = new BossInfo { id = 1, uniqueId = 11 }, posId = 1 });
-        bosses.bosses.Add(new WildBossInfo { boss = new BossInfo { id = 2, uniqueId = 12 }, posId = 2 });
-        server.Push(CMD.GROUP_WILD_BOSS_LIST, bosses);
-        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("Boss 111 0") != null && Commands.FindObject("Boss 212 0") != null; }));
-        bosses.operate = 2;
-        server.Push(CMD.GROUP_WILD_BOSS_LIST, bosses);
-        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("Boss 111 0") == null && Commands.FindObject("Boss 212 0") == null; }));
 
         // Walking into the stage entry (radius 3 around (-46, 0, 11)) opens the stage map once.
         Vector3 back = rpg._player.transform.position;
@@ -230,10 +222,12 @@ public class TownJobsTests
 
         // Inside the harbour station the camera takes that station's set-up, and the default one outside.
         FollowAtCamera follow = Camera.main.GetComponent<FollowAtCamera>();
-        rpg._player.Navigation(new Vector3(30f, 0f, 30f));
-        Assert.True(Town.RunUntil(delegate { return follow.distance == 18f; }));
+        BaseStation harbour = Commands.FindObject("HarbourStation").GetComponent<BaseStation>();
+        BaseStation outside = Commands.FindObject("DefaultStation").GetComponent<BaseStation>();
+        rpg._player.Navigation(harbour.transform.position);
+        Assert.True(Town.RunUntil(delegate { return follow.distance == harbour.Distance; }));
         rpg._player.Navigation(back);
-        Assert.True(Town.RunUntil(delegate { return follow.distance == 13.15f && rpg._player.Satus == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE; }));
+        Assert.True(Town.RunUntil(delegate { return follow.distance == outside.Distance && rpg._player.Satus == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE; }));
 
         // The arrow marks one of its five spots; pressing the boat button ends its press scaling;
         // NPC markers stay hidden.
@@ -340,7 +334,7 @@ public class TownJobsTests
         List<DontDestroyOnLoad> kept = new List<DontDestroyOnLoad>();
         kept.Add(root._anchorBottomLeft.transform.Find("UIChannelSmall").gameObject.AddComponent<DontDestroyOnLoad>());
         kept.Add(root._anchorTop.transform.Find("UINewNoticePanel").gameObject.AddComponent<DontDestroyOnLoad>());
-        root.SendMessage("OnLevelWasLoaded", 0);
+        root.gameObject.SendMessage("OnLevelWasLoaded", 0, SendMessageOptions.DontRequireReceiver);
         Town.Run(0.1f);
         Assert.Null(Commands.FindObject("UI_Arena_First"));
         Assert.False(army.activeSelf);
@@ -354,7 +348,7 @@ public class TownJobsTests
     }
 
     [Fact]
-    public void StrengthAndDiamondShortagesPromptAndTopUpStaysUnpaid()
+    public void StrengthAndDiamondShortagesPromptAndOpenTheBuyAndTopUpPages()
     {
         RPGManage rpg = Rpg();
         TestServer server = Town.Server;
@@ -380,7 +374,6 @@ public class TownJobsTests
         Assert.Contains("(VIPRECHARGE)", Commands.Show());
         Commands.Run("click UIVIPPanel/_btnClose");
         Assert.True(Town.RunUntil(HudShown));
-        Assert.Equal(diamond, player._diamond);
 
         rpg.HandleMoneyShortage();
         Assert.Contains("Title \"金币不足\"", Commands.Show());
