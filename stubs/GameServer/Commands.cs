@@ -1,5 +1,6 @@
 // Stands in for the game server: the command table (commands.txt: CMD name, request type, response
-// type, taken from the client's source) and the conversions between wire messages, JSON and bytes.
+// type, taken from the client's source; a reply the client never reads is a bare MessageResponse) and the
+// conversions between wire messages, JSON and bytes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
