@@ -103,6 +103,7 @@ public partial class Game
     public WSDonateInfoContainer _wsDonateInfoContainer;
     public WSGeneralsStarContainer _wsGeneralsStarContainer;
     public WSGeneralsStepInStarContainer _wsGeneralsStepInStarContainer;
+    public WSMainMissionInfoContainer _wsMainMissionContainer;
 
     /// <summary>
     /// Loads every table from Resources config/, then links the tables that read others: the
@@ -160,6 +161,7 @@ public partial class Game
         _wsDonateInfoContainer = WSDonateInfoContainer.LoadData(LoadTable("WSDonateInfo"));
         _wsGeneralsStarContainer = WSGeneralsStarContainer.LoadData(LoadTable("WSGeneralsStar"));
         _wsGeneralsStepInStarContainer = WSGeneralsStepInStarContainer.LoadData(LoadTable("WSGeneralsStepInStar"));
+        _wsMainMissionContainer = WSMainMissionInfoContainer.LoadData(LoadTable("WSMainMissionInfo"));
 
         // Equips first: the equip chips take their target equip from it.
         _wsEquipInfoContainer.LoadParentData();

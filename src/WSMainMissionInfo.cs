@@ -5,6 +5,7 @@ using UnityEngine;
 /// </summary>
 public class WSMainMissionInfo
 {
+    public int _id;
     public string _name;
     public WSMissionType _type;
     public int _typeParam; // 对话NPC ID（WS3dNpcInfo）或关卡ID
