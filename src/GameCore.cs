@@ -210,7 +210,7 @@ public partial class Game
     /// <summary>
     /// The game's own handling of a message, before the registered delegates get it: the reply
     /// ends its wait; group, mine and pyramid messages go to their receivers; the player's info,
-    /// money, the global settings and a level-up are kept.
+    /// money, the global settings, a level-up and the current main mission are kept.
     /// </summary>
     void OnReceiveEvent(int cmd, byte[] data)
     {
@@ -293,6 +293,25 @@ public partial class Game
                     // Kept for the battle's end, which shows it, applies it and clears it.
                     _respRoleUpgrade = Serializer.Deserialize<ixteTro.RoleUpgradeResponse>(BytesToStream(data));
                     DebugPort(CMD.CMD_ROLE_UPGRADE, _respRoleUpgrade, 1);
+                }
+                break;
+            case CMD.RECEIVE_MISSION:
+                {
+                    // The main mission entry is the player's current step, whether it is finished and
+                    // its award; the town moves on to the next step of the table once the award was shown.
+                    ixteTro.MissionResponse resp = Serializer.Deserialize<ixteTro.MissionResponse>(BytesToStream(data));
+                    DebugPort(CMD.RECEIVE_MISSION, resp, 1);
+                    foreach (ixteTro.ProtoMissionInfo info in resp.missionInfos)
+                    {
+                        if (info.type == ixteTro.MissionType.mainMission)
+                        {
+                            CMainMission mission = _playerInfo._mainMissionInfo;
+                            mission._baseData = _wsMainMissionContainer.GetPrototype(info.id);
+                            mission._nextData = _wsMainMissionContainer.GetNext(info.id);
+                            mission._isFinish = info.isFinish;
+                            mission.dropResult = info.dropResult;
+                        }
+                    }
                 }
                 break;
         }

@@ -2949,6 +2949,10 @@ public class RPGManage : FingerEvent {
 							// The drop is cleared so the same award is not shown again on a later
 							// mission message.
 							missionInfo.dropResult = null;
+						} else {
+
+							// A new or unfinished step, or one without an award: the label names it.
+							_rpgManageUIScript.updateMissionUI();
 						}
 					} else {
 						

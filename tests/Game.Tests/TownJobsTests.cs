@@ -6,7 +6,7 @@ using ixteTro;
 [Collection("Game")]
 public class TownJobsTests
 {
-    private static RPGManage Rpg()
+    public static RPGManage Rpg()
     {
         TestServer server = Town.Server;
         Assert.True(Town.RunUntil(delegate { return Commands.FindObject("player") != null; }));
