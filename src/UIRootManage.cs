@@ -65,6 +65,7 @@ public class UIRootManage : MonoBehaviour
     /// level changes instead of destroying them.
     /// </summary>
     public List<ResetViewInfo> _viewList = new List<ResetViewInfo>();
+    private int _hideCount = 0;                      // SetViewStatus(false) calls not yet shown again
 
     public UIAnchor _anchorCenter;
     public UIAnchor _anchorBottom;
@@ -251,10 +252,24 @@ public class UIRootManage : MonoBehaviour
     /// <summary>
     /// true restores each tracked page to its saved active state; false saves and hides them, then
     /// destroys untracked center-anchor children. Entries whose object is already gone are pruned
-    /// either way.
+    /// either way. Hides nest (a talk over the formation or in the battle it leads to): only the
+    /// outermost hide saves and hides, and only its show restores.
     /// </summary>
     public void SetViewStatus(bool status)
     {
+        if (status)
+        {
+            if (_hideCount > 1)
+            {
+                _hideCount--;
+                return;
+            }
+            _hideCount = 0;
+        }
+        else if (++_hideCount > 1)
+        {
+            return;
+        }
         List<ResetViewInfo> viewList = Instance._viewList;
         List<ResetViewInfo> delList = new List<ResetViewInfo>();
         if (status)

@@ -43,9 +43,10 @@ public class BattleTests
     }
 
     /// <summary>
-    /// Starts the fight from the formation: ours (11, 12) against one enemy (21), who come to blows.
+    /// Starts the fight from the formation: ours (11, 12) against one enemy (21), who come to blows;
+    /// returns the talk clicked through on the way, if any.
     /// </summary>
-    private static void StartFight(TestServer server)
+    private static string StartFight(TestServer server)
     {
         FightStartResponse start = new FightStartResponse { messageResponse = Town.Ok(), timeLimit = 90 };
         start.fightUnits.Add(Unit(11, 1, 2, 1));
@@ -54,14 +55,23 @@ public class BattleTests
         server.Reply(CMD.CMD_PVE_START, start);
         server.Reply(CMD.CMD_SAVE_FORMATION, new SetUpFormationResponse { messageResponse = Town.Ok() });
         server.Reply(CMD.CMD_FIGHT_INFO_CHANGE, new FightInfoChangeResponse { messageResponse = Town.Ok() });
+        int before = server.Count(CMD.CMD_FIGHT_INFO_CHANGE);
         Click("UIFormationOperatePanel/_btnStart");
+        string talk = null;
         Assert.True(Town.RunUntil(delegate
         {
-            return server.Requests<FightInfoChangeRequest>(CMD.CMD_FIGHT_INFO_CHANGE).Exists(delegate(FightInfoChangeRequest r)
+            if (Commands.FindObject("UITalkPanel/_label") != null)
+            {
+                talk = Commands.FindObject("UITalkPanel/_label").GetComponent<UILabel>().text;
+                Commands.Run("click UITalkPanel");
+            }
+            List<FightInfoChangeRequest> changes = server.Requests<FightInfoChangeRequest>(CMD.CMD_FIGHT_INFO_CHANGE);
+            return changes.GetRange(before, changes.Count - before).Exists(delegate(FightInfoChangeRequest r)
             {
                 return r.fightInfos.Exists(delegate(FightInfo f) { return f.unitStatus == UnitStatus.attack; });
             });
         }));
+        return talk;
     }
 
     private static void Kill(TestServer server)
@@ -161,6 +171,21 @@ public class BattleTests
         Assert.Contains("_count \"x50\"", Commands.Show());
         ContinueToTown();
         Assert.Equal("RPG", UnityEngine.Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void TheBattleStepsFightBeginsWithTheStepsBattleTalk()
+    {
+        TestServer server = Town.Server;
+        MainMissionTests.Mission(server, 2);
+        OpenFormation(server, new Formation());
+        Assert.Equal("对话 21", StartFight(server));
+        List<FightStartRequest> starts = server.Requests<FightStartRequest>(CMD.CMD_PVE_START);
+        Assert.Equal(102, starts[starts.Count - 1].stageId);
+        server.Push(CMD.CMD_FIGHT_END, new FightEndResponse { isVictory = false });
+        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("UI_Battle_Result_Lose") != null; }));
+        ContinueToTown();
+        MainMissionTests.Mission(server, 0);
     }
 
     [Fact]
