@@ -918,6 +918,21 @@ public class RPGManage : FingerEvent {
 		
 		_stageEntryManage = obj.AddComponent<CityStageEntryManage>();
 		_stageEntryManage.Init(3);
+
+		//城门
+		_gate1Manage = InitCityGate("city_gate1", _rpgCityInfo._gate1);
+		_gate2Manage = InitCityGate("city_gate2", _rpgCityInfo._gate2);
+	}
+
+	private CityGateManage InitCityGate(string name, WSRpgCityGate gate){
+		GameObject obj = new GameObject();
+		obj.name = name;
+		obj.layer = LayerMask.NameToLayer("npc");
+		obj.transform.position = gate._position;
+
+		CityGateManage manage = obj.AddComponent<CityGateManage>();
+		manage.Init(gate);
+		return manage;
 	}
 
 	/// <summary>

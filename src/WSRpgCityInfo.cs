@@ -10,6 +10,8 @@ public class WSRpgCityInfo
 {
     public int _id;
     public string _name;
+    public WSRpgCityGate _gate1; // 城门1
+    public WSRpgCityGate _gate2; // 城门2
 }
 
 public class WSRpgCityInfoContainer
@@ -63,10 +65,23 @@ public class WSRpgCityInfoContainer
             WSRpgCityInfo proto = new WSRpgCityInfo();
             proto._id = WSXmlTools.XmlGetInt(el, "id");
             proto._name = WSXmlTools.XmlGetStr(el, "name");
+            proto._gate1 = LoadGate(el, "gate1");
+            proto._gate2 = LoadGate(el, "gate2");
 
             container._prototypeList.Add(proto);
         }
 
         return container;
+    }
+
+    /// <summary>
+    /// A gate from its attributes: prefixX/Y/Z where it stands, prefixCity the city it leads to.
+    /// </summary>
+    static WSRpgCityGate LoadGate(XmlElement el, string prefix)
+    {
+        WSRpgCityGate gate = new WSRpgCityGate();
+        gate._position = new Vector3(WSXmlTools.XmlGetFloat(el, prefix + "X"), WSXmlTools.XmlGetFloat(el, prefix + "Y"), WSXmlTools.XmlGetFloat(el, prefix + "Z"));
+        gate._targetGateId = WSXmlTools.XmlGetInt(el, prefix + "City");
+        return gate;
     }
 }

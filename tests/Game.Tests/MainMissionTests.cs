@@ -49,4 +49,20 @@ public class MainMissionTests
         Assert.True(Town.RunUntil(delegate { return rpg._player.Satus == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE; }));
         Assert.Equal("Over", rpg._rpgManageUIScript._labelMission.text);
     }
+
+    [Fact]
+    public void AStepInAnotherCityWalksThePlayerToTheGateThatLeadsThere()
+    {
+        RPGManage rpg = TownJobsTests.Rpg();
+        TestServer server = Town.Server;
+        Vector3 back = rpg._player.transform.position;
+        Mission(server, 3);
+        Commands.Run("click _btnMainMission");
+        Vector3 gate = Commands.FindObject("city_gate1").transform.position;
+        Assert.True(Town.RunUntil(delegate { return Vector3.Distance(rpg._player.transform.position, gate) < 0.1f; }));
+        Assert.Equal(new Vector3(40f, 0f, -20f), gate);
+        rpg._player.Navigation(back);
+        Mission(server, 0);
+        Assert.True(Town.RunUntil(delegate { return rpg._player.Satus == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE; }));
+    }
 }
