@@ -104,6 +104,7 @@ public partial class Game
     public WSDonateInfoContainer _wsDonateInfoContainer;
     public WSGeneralsStarContainer _wsGeneralsStarContainer;
     public WSGeneralsStepInStarContainer _wsGeneralsStepInStarContainer;
+    public WSMainMissionInfoContainer _wsMainMissionContainer;
 
     /// <summary>
     /// Loads every table from Resources config/, then links the tables that read others: the
@@ -161,6 +162,7 @@ public partial class Game
         _wsDonateInfoContainer = WSDonateInfoContainer.LoadData(LoadTable("WSDonateInfo"));
         _wsGeneralsStarContainer = WSGeneralsStarContainer.LoadData(LoadTable("WSGeneralsStar"));
         _wsGeneralsStepInStarContainer = WSGeneralsStepInStarContainer.LoadData(LoadTable("WSGeneralsStepInStar"));
+        _wsMainMissionContainer = WSMainMissionInfoContainer.LoadData(LoadTable("WSMainMissionInfo"));
 
         // Equips first: the equip chips take their target equip from it.
         _wsEquipInfoContainer.LoadParentData();
@@ -214,7 +216,7 @@ public partial class Game
     /// The game's own handling of a message, before the registered delegates get it: the reply
     /// ends its wait; group, mine and pyramid messages go to their receivers; the player's info,
     /// money, the global settings and a level-up are kept, and so are the mails, the friends'
-    /// wishes and requests, the daily, branch and achievement missions, the black market
+    /// wishes and requests, the current main mission, the daily, branch and achievement missions, the black market
     /// merchant, the gift and seven-day activities, the arena's champion, the finished guides and
     /// the pushed notices, which the town then shows; the card list becomes the player's generals.
     /// </summary>
@@ -479,7 +481,9 @@ public partial class Game
 
     /// <summary>
     /// Each daily, branch or achievement mission given takes the place of the one of its id in the
-    /// list of its type, or is added to it.
+    /// list of its type, or is added to it. The main mission entry is the player's current step,
+    /// whether it is finished and its award; the town moves on to the next step of the table once
+    /// the award was shown.
     /// </summary>
     void UpdateMissions(List<ixteTro.ProtoMissionInfo> infos)
     {
@@ -495,6 +499,13 @@ public partial class Game
                     break;
                 case ixteTro.MissionType.achievementMission:
                     UpdateMission(_playerInfo._achievementMissionList, info);
+                    break;
+                case ixteTro.MissionType.mainMission:
+                    CMainMission mission = _playerInfo._mainMissionInfo;
+                    mission._baseData = _wsMainMissionContainer.GetPrototype(info.id);
+                    mission._nextData = _wsMainMissionContainer.GetNext(info.id);
+                    mission._isFinish = info.isFinish;
+                    mission.dropResult = info.dropResult;
                     break;
             }
         }

@@ -37,6 +37,19 @@ namespace ixteTro
             set{ this._isFinish = value; }
         }
 
+        /// <summary>
+        /// The award of a finished mission; null when there is none.
+        /// </summary>
+        private DropResult _dropResult = null;
+
+        [DefaultValue(null)]
+        [ProtoMember(4, IsRequired = false, Name = "dropResult", DataFormat = DataFormat.Default)]
+        public DropResult dropResult
+        {
+            get{ return this._dropResult; }
+            set{ this._dropResult = value; }
+        }
+
         private IExtension extensionObject;
 
         IExtension IExtensible.GetExtensionObject(bool createIfMissing)
