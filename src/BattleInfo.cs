@@ -25,6 +25,37 @@ public class BattleInfo
     public List<WSComboSkillInfo> _enemyComboSkillList = new List<WSComboSkillInfo>();
 
     /// <summary>
+    /// Our side as the player's battle team stands, in team order along the front row (the arena
+    /// and the ladder start without a start reply carrying our units).
+    /// </summary>
+    public void SetSelfTeam()
+    {
+        _selfRoleId = Game.getGame()._playerInfo._roleId;
+        _selfUnitList.Clear();
+        foreach (GeneralInfo info in Game.getGame()._playerInfo.CurBattleGeneralList())
+        {
+            AddUnit(_selfUnitList, info._gID, info._baseGeneralID, info._level, info._rankLevel, BattleGeneralType.BATTLE_GENERAL_SELF);
+        }
+    }
+
+    /// <summary>
+    /// A unit known by its general, level and quality only, next on its side's front row; the
+    /// enemy's face ours. Its other figures come with the server's pushes during the fight.
+    /// </summary>
+    public void AddUnit(List<BattleUnitInfo> side, long id, int dataId, int level, ixteTro.OfficerQualityLevel qLevel, BattleGeneralType type)
+    {
+        BattleUnitInfo unit = new BattleUnitInfo();
+        unit._gGeneralId = id;
+        unit._dataId = dataId;
+        unit._level = level;
+        unit._qLevel = qLevel;
+        unit._gType = type;
+        unit._rotate = type == BattleGeneralType.BATTLE_GENERAL_SELF ? 0 : 180;
+        unit._formation = new BattleFormation(side.Count, 0);
+        side.Add(unit);
+    }
+
+    /// <summary>
     /// Our combos: every combo whose generals are all among our units.
     /// </summary>
     public void InitMyComboSkill()

@@ -1,10 +1,11 @@
 /// <summary>
-/// The battle menu listing the kinds of fights; it shows the strength they cost from, and its boss
-/// entry opens the team raid instances.
+/// The battle menu listing the kinds of fights; it shows the strength they cost from, its boss
+/// entry opens the team raid instances and its arena entry the arena.
 /// </summary>
 public class UIInstanceOverview : UIRpgPage
 {
     public UnityEngine.GameObject _btnBoss;
+    public UnityEngine.GameObject _btnArena;
 
     public void Init(int tag, OnDelegateWithInt closeDel, RPGManage rpg)
     {
@@ -20,5 +21,14 @@ public class UIInstanceOverview : UIRpgPage
     void OpenBossInstance()
     {
         _rpgDelegate.OpenPage(UIPageName.BossInstance);
+    }
+
+    void OpenArena()
+    {
+        if (!Game.getGame().CheckOpen(WSOpenType.ARENA))
+        {
+            return;
+        }
+        _rpgDelegate.OpenPage(UIPageName.Arena);
     }
 }
