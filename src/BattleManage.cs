@@ -1723,6 +1723,10 @@ public class BattleManage : BattleManageBase
                             _resultType = BattleResultType.BATTLE_RESULT_DEFEAT;
                         }
                         _fightEndResp = resp;
+                        if (_battleInfo._type == BattleType.PVP_REAL_TIME)
+                        {
+                            Game.getGame()._playerInfo._skyLadderInfo._dropResp = resp;
+                        }
                         // A fight that ends during the opening talk must close the talk UI first,
                         // or its finish callback would start the battle-begin animation after the
                         // fight is over.
@@ -2134,6 +2138,13 @@ public class BattleManage : BattleManageBase
 
                     Game.getGame()._playerInfo._activityInfo.UpdateMission(WSConditionType.Arena_Rank, resp.currentRank);
                     WriteBattleLogLine("竞技场战斗的结果推送" + cmd);
+                }
+                    break;
+                case CMD.SKY_LADDER_BATTLE_RESULT:
+                {
+                    SkyLadderBattleResultResponse resp = Serializer.Deserialize<SkyLadderBattleResultResponse>(Game.BytesToStream(data));
+                    Game.DebugPort(CMD.SKY_LADDER_BATTLE_RESULT, resp);
+                    Game.getGame()._playerInfo._skyLadderInfo._battleResp = resp;
                 }
                     break;
                 case CMD.PVP_CANCEL:

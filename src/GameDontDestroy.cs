@@ -1,10 +1,9 @@
-using System.IO;
 using UnityEngine;
 
 /// <summary>
 /// Game-wide helper kept across scenes. While a sky-ladder fight is being set up it keeps the
-/// match alive with SKY_LADDER_HEART_BEAT (invoked repeatedly by name); the battle ends that as
-/// soon as both sides have loaded.
+/// match alive with SKY_LADDER_HEART_BEAT (invoked repeatedly by name, from the match found until
+/// the battle ends it as soon as both sides have loaded).
 /// </summary>
 public class GameDontDestroy : MonoBehaviour
 {
@@ -24,6 +23,14 @@ public class GameDontDestroy : MonoBehaviour
         }
     }
 
+    // Seconds between two heartbeats; the first goes out at once.
+    private const float HEART_BEAT_TIME = 2f;
+
+    public void StartSkyLadderHeartBeat()
+    {
+        InvokeRepeating("SendSkyLadderHeartBeat", 0f, HEART_BEAT_TIME);
+    }
+
     public void EndSkyLadderHeartBeat()
     {
         CancelInvoke("SendSkyLadderHeartBeat");
@@ -31,6 +38,6 @@ public class GameDontDestroy : MonoBehaviour
 
     private void SendSkyLadderHeartBeat()
     {
-        Game.getGame().Send((int)CMD.SKY_LADDER_HEART_BEAT, new MemoryStream());
+        Game.getGame().SendRequest(CMD.SKY_LADDER_HEART_BEAT, new ixteTro.SkyLadderHeartBeatRequest(), false);
     }
 }

@@ -16,6 +16,69 @@ public class PvpTests
         return Town.RunUntil(delegate { return Commands.Show().Contains(text); });
     }
 
+    /// <summary>
+    /// Taps the sky ladder NPC and goes there: standing at it opens the ladder page.
+    /// </summary>
+    private static void OpenLadder(TestServer server)
+    {
+        server.Reply(CMD.SKY_LADDER_SEARCH, new MatchingResponse { messageResponse = Town.Ok() });
+        server.Reply(CMD.SKY_LADDER_SEARCH_CANCEL, new MatchingEndResponse { messageResponse = Town.Ok() });
+        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("Sky Ladder") != null && Commands.Show().Contains("    RPGManageUIPanel\n"); }));
+        Town.Run(1f);
+        UnityEngine.Vector3 at = UnityEngine.Camera.main.WorldToScreenPoint(Commands.FindObject("Sky Ladder").transform.position + UnityEngine.Vector3.up);
+        string point = ((int)at.x) + " " + ((int)at.y);
+        Commands.Run("touch down " + point);
+        Town.Run(0.1f);
+        Commands.Run("touch up " + point);
+        Click("WSMessageBox/Button1");
+        Click("UI_Realtime_Pk_Panel/_btnSearch");
+        Assert.True(Shows("_labelInfo \"匹配中\""));
+    }
+
+    [Fact]
+    public void ALadderMatchFoundLoadsTheFightBeatsUntilBothSidesHaveLoadedAndEndsOnTheLadderResult()
+    {
+        TestServer server = Town.Server;
+        OpenLadder(server);
+        server.Push(CMD.SKY_LADDER_SEARCH_SUCCESS, new MatchingSuccessResponse { roleName = "Caocao", roleIcon = "2", roleScore = 1200 });
+        Assert.True(Town.RunUntil(delegate { return UnityEngine.GameObject.Find("General 1") != null && Commands.FindObject("UIBattlePanel") != null; }));
+        Assert.Equal(BattleType.PVP_REAL_TIME, Game.getGame()._battleInfo._type);
+        Town.Run(2.5f);
+        Assert.True(server.Count(CMD.SKY_LADDER_HEART_BEAT) >= 2);
+        server.Push(CMD.PVP_FIGHT_ALL_LOAD_FINISH, new PVPLoadFinishResponse { messageResponse = Town.Ok() });
+        Town.Run(0.5f);
+        int beats = server.Count(CMD.SKY_LADDER_HEART_BEAT);
+        Town.Run(3f);
+        Assert.Equal(beats, server.Count(CMD.SKY_LADDER_HEART_BEAT));
+
+        server.Push(CMD.SKY_LADDER_BATTLE_RESULT, new SkyLadderBattleResultResponse { preScore = 1000, curScore = 1030, straightWinScore = 10, experienceValue = 50 });
+        server.Push(CMD.CMD_FIGHT_END, new FightEndResponse { isVictory = true, dropResults = new DropResult { diamond = 20 } });
+        // No enemy general stands in the field, so the fight's 10 s safety net brings the result.
+        Town.Run(10f);
+        Assert.True(Shows("_labelAfterScore \"1030\""));
+        Assert.Contains("_labelChange \"[ADFF2F]+ 20[-]\"", Commands.Show());
+        Assert.Contains("_count \"x20\"", Commands.Show());
+        Click("UI_Battle_Result_Skyladder/_btnContinue");
+        Click("UI_Realtime_Pk_Panel/_btnClose");
+        Assert.True(Shows("    RPGManageUIPanel\n"));
+    }
+
+    [Fact]
+    public void ACancelledLadderSearchStartsNoFight()
+    {
+        TestServer server = Town.Server;
+        OpenLadder(server);
+        int beats = server.Count(CMD.SKY_LADDER_HEART_BEAT);
+        Click("UI_Realtime_Pk_Panel/_btnCancel");
+        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("UI_Realtime_Pk_Panel/_btnSearch") != null; }));
+        Assert.Equal(1, server.Count(CMD.SKY_LADDER_SEARCH_CANCEL));
+        Town.Run(1f);
+        Assert.Equal("RPG", UnityEngine.Application.loadedLevelName);
+        Assert.Equal(beats, server.Count(CMD.SKY_LADDER_HEART_BEAT));
+        Click("UI_Realtime_Pk_Panel/_btnClose");
+        Assert.True(Shows("    RPGManageUIPanel\n"));
+    }
+
     [Fact]
     public void AnArenaChallengeFromTheBattleMenuFightsTheOpponentAndShowsTheRankTheServerGives()
     {
