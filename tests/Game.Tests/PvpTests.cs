@@ -41,7 +41,7 @@ public class PvpTests
         TestServer server = Town.Server;
         OpenLadder(server);
         server.Push(CMD.SKY_LADDER_SEARCH_SUCCESS, new MatchingSuccessResponse { roleName = "Caocao", roleIcon = "2", roleScore = 1200 });
-        Assert.True(Town.RunUntil(delegate { return UnityEngine.GameObject.Find("General 1") != null && Commands.FindObject("UIBattlePanel") != null; }));
+        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("General 1") != null && Commands.FindObject("UIBattlePanel") != null; }));
         Assert.Equal(BattleType.PVP_REAL_TIME, Game.getGame()._battleInfo._type);
         Town.Run(2.5f);
         Assert.True(server.Count(CMD.SKY_LADDER_HEART_BEAT) >= 2);
@@ -73,7 +73,7 @@ public class PvpTests
         Assert.True(Town.RunUntil(delegate { return Commands.FindObject("UI_Realtime_Pk_Panel/_btnSearch") != null; }));
         Assert.Equal(1, server.Count(CMD.SKY_LADDER_SEARCH_CANCEL));
         Town.Run(1f);
-        Assert.Equal("RPG", UnityEngine.Application.loadedLevelName);
+        Assert.Null(Commands.FindObject("UIBattlePanel"));
         Assert.Equal(beats, server.Count(CMD.SKY_LADDER_HEART_BEAT));
         Click("UI_Realtime_Pk_Panel/_btnClose");
         Assert.True(Shows("    RPGManageUIPanel\n"));
@@ -101,10 +101,10 @@ public class PvpTests
 
         Click("UI_Normal_Pk_Panel/_playerList0");
         Click("UIFormationOperatePanel/_btnStart");
-        Assert.True(Town.RunUntil(delegate { return UnityEngine.GameObject.Find("General 3") != null && Commands.FindObject("UIBattlePanel") != null; }));
+        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("General 3") != null && Commands.FindObject("UIBattlePanel") != null; }));
         Assert.Equal(100, server.Requests<FightArenaStartRequest>(CMD.ARENA_BATTLE)[0].rank);
         Assert.Equal(BattleType.PVP_NORMAL, Game.getGame()._battleInfo._type);
-        Assert.NotNull(UnityEngine.GameObject.Find("General 1"));
+        Assert.NotNull(Commands.FindObject("General 1"));
 
         server.Push(CMD.ARENA_BATTLE_RESULT, new ArenaFightResponse { oldRank = 120, currentRank = 100, reward = 30 });
         server.Push(CMD.CMD_FIGHT_END, new FightEndResponse { isVictory = true });
