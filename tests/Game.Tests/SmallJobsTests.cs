@@ -28,7 +28,23 @@ public class SmallJobsTests
         roll.dropResults.Add(new DropResult { hammer = 3 });
         server.Reply(CMD.FORTUNEWHEEL_ROLL, roll);
 
-        Game.getGame()._rpgDelegate.OpenPage(UIPageName.FortuneWheel);
+        // A chat line's mine link leads to the world mine map, whose wheel button opens the wheel.
+        SendChatInfoResponse chat = new SendChatInfoResponse { messageResponse = Town.Ok(), channelType = ChatChannelType.Public };
+        chat.chatInfo.Add(new ChatInfo { chatContent = "[url=mine_guard:33]help[/url]", chatType = PublicChatType.CommonChat, sender = new RoleCardInfo { roleId = 8, roleName = "Zhangfei" } });
+        server.Push(CMD.CHANNEL_SEND_CHAT, chat);
+        Assert.True(Town.RunUntil(delegate { return Commands.Show().Contains("help[/url]"); }));
+        Click("UIChannelSmall");
+        Click("UIChannelPanel/_btnPublic");
+        foreach (UIChannelCell cell in Object.FindObjectsOfType(typeof(UIChannelCell)))
+        {
+            if (cell._labelContent.text.Contains("mine_guard"))
+            {
+                UICamera.Click(cell.gameObject);
+            }
+        }
+        Click("WSMessageBox/Button1");
+        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("mapWorldMine(Clone)/_btnFortuneWheel") != null; }));
+        Click("mapWorldMine(Clone)/_btnFortuneWheel");
         Town.Run(0.5f);
         Click("UIFortuneWheelPanel/_btnRank");
         Assert.True(Town.RunUntil(delegate { return Commands.FindObject("UIFortuneWheelRankPanel") != null; }));
@@ -44,7 +60,7 @@ public class SmallJobsTests
         panel._labelCountdown.text = string.Empty;
         Town.Run(1.1f);
         Assert.Contains("01:00:", panel._labelCountdown.text);
-        panel.Close();
+        Click("UIFortuneWheelRankPanel/_btnClose");
 
         int diamond = Game.getGame()._playerInfo._diamond;
         Click("UIFortuneWheelPanel/_btnRoll");
@@ -55,10 +71,13 @@ public class SmallJobsTests
         screen = Commands.Show();
         Assert.Contains("_name \"x50\"", screen);
         Assert.Contains("_name \"x3\"", screen);
-        rewards.Close();
+        Click("UIFortuneWheelRewards/_btnClose");
         Click("UIFortuneWheelPanel/_btnClose");
         Town.Run(0.5f);
         Assert.Null(Commands.FindObject("UIFortuneWheelPanel"));
+        Click("mapWorldMine(Clone)/_btnClose");
+        Click("UIChannelPanel/_btnClose");
+        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("UIPlayerDataPanel") != null; }));
     }
 
     private static void SetMoney(TestServer server, int diamond)
