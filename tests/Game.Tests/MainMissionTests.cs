@@ -8,7 +8,7 @@ public class MainMissionTests
     /// <summary>
     /// The server's word on the player's main mission step; id 0 (no step) leaves the line over.
     /// </summary>
-    public static void Mission(TestServer server, int id, bool finished = false)
+    internal static void Mission(TestServer server, int id, bool finished = false)
     {
         MissionResponse resp = new MissionResponse();
         resp.missionInfos.Add(new ProtoMissionInfo { type = MissionType.mainMission, id = id, isFinish = finished });
