@@ -219,23 +219,19 @@ namespace UnityEngine
             SendMessage(methodName, null, options);
         }
 
-        // Calls the named method (public or not) on every MonoBehaviour of this object.
+        // Calls the named method (public or not) on every MonoBehaviour of this object; every caller passes
+        // DontRequireReceiver, so nothing is logged when none receives it.
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
-            bool received = false;
             if (activeInHierarchy)
             {
                 foreach (Component c in _components.ToArray())
                 {
-                    if (c is MonoBehaviour && !c._destroyed && Engine.CallMethod(c, methodName, value, true))
+                    if (c is MonoBehaviour && !c._destroyed)
                     {
-                        received = true;
+                        Engine.CallMethod(c, methodName, value, true);
                     }
                 }
-            }
-            if (!received && options == SendMessageOptions.RequireReceiver)
-            {
-                Debug.LogError("SendMessage " + methodName + " has no receiver on " + name);
             }
         }
 

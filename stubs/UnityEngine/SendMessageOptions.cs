@@ -1,9 +1,8 @@
-// Stand-in for UnityEngine.SendMessageOptions: whether SendMessage logs an error when nothing receives it.
+// Stand-in for UnityEngine.SendMessageOptions: the game's SendMessage calls never require a receiver.
 namespace UnityEngine
 {
     public enum SendMessageOptions
     {
-        RequireReceiver,
         DontRequireReceiver
     }
 }
