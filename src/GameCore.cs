@@ -592,7 +592,7 @@ public partial class Game
     }
 
     /// <summary>
-    /// Server time in milliseconds since 1970 (UTC).
+    /// This device's clock in milliseconds since 1970 (UTC), the unit of the server's time stamps.
     /// </summary>
     public long getTimeTag()
     {

@@ -1,6 +1,7 @@
 // Stands in for the game server: the command table (commands.txt: CMD name, request type, response
-// type, taken from the client's source; a reply the client never reads is a bare MessageResponse) and the
-// conversions between wire messages, JSON and bytes.
+// type, taken from the client's source; a reply the client never reads is a bare MessageResponse; a fourth
+// word "noreply" marks a request that is printed but not answered, the player's own moves, whose response
+// type is another player's move pushed from the console) and the conversions between wire messages, JSON and bytes.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,6 +18,7 @@ namespace GameServer
     {
         private readonly Dictionary<int, Type> _requestTypes = new Dictionary<int, Type>();
         private readonly Dictionary<int, Type> _responseTypes = new Dictionary<int, Type>();
+        private readonly HashSet<int> _noReply = new HashSet<int>();
         private readonly JsonSerializerOptions _json;
 
         public Commands(string path)
@@ -31,7 +33,7 @@ namespace GameServer
             foreach (string raw in File.ReadAllLines(path))
             {
                 string[] parts = raw.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
-                if (parts.Length != 3 || parts[0].StartsWith("#"))
+                if (parts.Length < 3 || parts.Length > 4 || parts[0].StartsWith("#"))
                 {
                     continue;
                 }
@@ -43,6 +45,10 @@ namespace GameServer
                 }
                 Add(_requestTypes, game, (int)cmd, parts[1]);
                 Add(_responseTypes, game, (int)cmd, parts[2]);
+                if (parts.Length == 4 && parts[3] == "noreply")
+                {
+                    _noReply.Add((int)cmd);
+                }
             }
         }
 
@@ -89,6 +95,14 @@ namespace GameServer
         {
             Type type;
             return _responseTypes.TryGetValue(cmd, out type) ? type : null;
+        }
+
+        /// <summary>
+        /// Whether a request of this command gets an answer: it has a response type and no "noreply".
+        /// </summary>
+        public bool Answers(int cmd)
+        {
+            return _responseTypes.ContainsKey(cmd) && !_noReply.Contains(cmd);
         }
 
         public string ToJson(object message)

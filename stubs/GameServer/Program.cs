@@ -1,6 +1,6 @@
 // Stands in for the game server: listens on 127.0.0.1:PORT, prints each request and answers it with
 // the response type of its command (state 0, same-named fields copied). A command whose line in
-// commands.txt names no request type is not answered: the player's own moves, which the server
+// commands.txt ends in "noreply" is printed but not answered: the player's own moves, which the server
 // passes on to the other players only. It plays no game rules.
 // Console, one command a line:
 //   <CMD name> <JSON>        sends that message now to every connected client
@@ -111,7 +111,7 @@ namespace GameServer
                 {
                     Console.WriteLine("<- " + name + " (" + data.Length + " bytes)");
                 }
-                if (requestType == null || _commands.ResponseType(cmd) == null)
+                if (requestType == null || !_commands.Answers(cmd))
                 {
                     return;
                 }
