@@ -2644,9 +2644,9 @@ public class GeneralManage : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Each attacker keeps one slot until it is marked dirty. New attackers get the free slot
-	/// nearest them. When no slot is free, the target's target position is returned as an absolute
-	/// point, not a direction.
+	/// Each attacker keeps one slot until it is marked dirty. New attackers get the free or dirty
+	/// slot nearest them. When no slot is free, the direction toward this unit's own target is
+	/// returned.
 	/// </summary>
 	public Vector3 GetAttackDirection(Transform source)
 	{
@@ -2667,7 +2667,7 @@ public class GeneralManage : MonoBehaviour
 		}
 		if (_targetGeneral != null)
 		{
-			return _targetGeneral.MyTransform.position;
+			return (_targetGeneral.MyTransform.position - _myTransform.position).normalized;
 		}
 		return Vector3.zero;
 	}
@@ -2676,7 +2676,7 @@ public class GeneralManage : MonoBehaviour
 		List<GeneralManage.AttackDirectionPos> list = new List<GeneralManage.AttackDirectionPos>();
 		foreach (var attackPos in _attackDirectionPosList)
 		{
-			if (attackPos._source == null)
+			if (attackPos._source == null || attackPos._isDirty)
 			{
 				list.Add(attackPos);
 			}
@@ -2803,7 +2803,7 @@ public class GeneralManage : MonoBehaviour
 		iArgs.Add("scale", Vector3.one * scale);
 		iArgs.Add("delay", 0f);
 		iArgs.Add("islocal", true);
-		iArgs.Add("easytype", iTween.EaseType.easeOutQuad);
+		iArgs.Add("easetype", iTween.EaseType.easeOutQuad);
 		iTween.ScaleTo(_generalModel, iArgs);
 	}
 	private void PlayAniClip(string clipName, float speed, bool immediate = false)
