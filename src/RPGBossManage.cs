@@ -13,6 +13,7 @@ public class RPGBossManage : MonoBehaviour
     GameObject _state;
     GameObject _titlePanel;
     GameObject _title;
+    bool _loading;
     public PGWildBoss _wildBoss;
 
     public void Init(PGWildBoss info, GameObject titlePanel)
@@ -56,10 +57,11 @@ public class RPGBossManage : MonoBehaviour
 
     private IEnumerator LoadModel()
     {
-        if (_model != null)
+        if (_model != null || _loading)
         {
             yield break;
         }
+        _loading = true;
 
         PGResultObject refRes = new PGResultObject();
         yield return StartCoroutine(PGResouceManage.Instance.InstantiateRes(refRes, _wildBoss._baseInfo._model, ".prefab", typeof(GameObject), true));
@@ -127,8 +129,8 @@ public class RPGBossManage : MonoBehaviour
 
     void AutoShowCallBack(bool bShow)
     {
-        // The first show loads the model; later shows and hides only toggle it, leaving title and
-        // marker as they are.
+        // The first show loads the model, once even if shown again while it loads; later shows and
+        // hides only toggle it, leaving title and marker as they are.
         if (bShow)
         {
             if(_model == null)
