@@ -456,7 +456,8 @@ public class ChatManage : MonoBehaviour {
                 pInfo = newInfo;
                 _privateList.Insert(0, newInfo);
 
-                _curPrivateTarget = GetDefPrivateChatInfo();
+                if (_curPrivateTarget == null)
+                { _curPrivateTarget = GetDefPrivateChatInfo(); }
             }
             else
             {

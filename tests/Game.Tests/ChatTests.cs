@@ -51,14 +51,21 @@ public class ChatTests : IDisposable
             Commands.Run("type UIChannelPanel/_input hi all");
             Commands.Run("click UIChannelPanel/_btnSend");
 
-            // The private tab opens the newest conversation and reads it; our line shows at once.
-            Commands.Run("click UIChannelPanel/_btnPersonal");
+            // A line's sender card opens the private tab with him and reads it; our line shows at once.
+            ClickLine("hello town");
+            Commands.Run("click UIContactsCard/_btnChat");
             Commands.Run("type UIChannelPanel/_input hi you");
             Commands.Run("click UIChannelPanel/_btnSend");
             screen = Commands.Show();
             Assert.Contains("_labelTarget \"Zhangfei\"", screen);
             Assert.True(screen.IndexOf("\"psst\"") < screen.IndexOf("\"hi you\""));
-            Assert.True(Town.RunUntil(delegate { return server.Count(CMD.CHANNEL_SEND_CHAT) == sends + 2; }));
+            // A first line from someone else does not take the open conversation's place.
+            server.Push(CMD.CHANNEL_SEND_CHAT, Chat(ChatChannelType.Personal, 13, "Machao", "yo", 0));
+            Assert.True(Town.RunUntil(delegate { return ChatManage.Instance.GetPrivateChatForTarget(13) != null; }));
+            Commands.Run("type UIChannelPanel/_input still you?");
+            Commands.Run("click UIChannelPanel/_btnSend");
+            Assert.True(Town.RunUntil(delegate { return server.Count(CMD.CHANNEL_SEND_CHAT) == sends + 3; }));
+            Assert.Equal(8, server.Requests<SendChatInfoRequest>(CMD.CHANNEL_SEND_CHAT)[sends + 2].roleId);
             SendChatInfoRequest pub = server.Requests<SendChatInfoRequest>(CMD.CHANNEL_SEND_CHAT)[sends];
             SendChatInfoRequest personal = server.Requests<SendChatInfoRequest>(CMD.CHANNEL_SEND_CHAT)[sends + 1];
             Assert.Equal(ChatChannelType.Public, pub.channelType);
@@ -124,13 +131,17 @@ public class ChatTests : IDisposable
         list.screenChatsList.Add(lvbu);
         server.Reply(CMD.CHANNEL_SHIELD_LIST, list);
         server.Reply(CMD.CHANNEL_UNSHIELD_PLAYER, new RemoveScreenChatResponse { messageResponse = Town.Ok(), roleId = 9 });
+        server.Push(CMD.CHANNEL_SEND_CHAT, Chat(ChatChannelType.Public, 9, "Lvbu", "hey all", 0));
         server.Push(CMD.CHANNEL_SEND_CHAT, Chat(ChatChannelType.Personal, 9, "Lvbu", "hey", 0));
         Assert.True(Town.RunUntil(delegate { return chat.GetPrivateChatForTarget(9) != null; }));
         int sends = server.Count(CMD.CHANNEL_SEND_CHAT);
         try
         {
             Commands.Run("click UIChannelSmall");
-            Commands.Run("click UIChannelPanel/_btnPersonal");
+            Commands.Run("click UIChannelPanel/_btnPublic");
+            ClickLine("hey all");
+            Commands.Run("click UIContactsCard/_btnChat");
+            Town.Run(0.1f);
             Commands.Run("click _uiTable/cell0");
             Assert.Contains("_labelShield \"屏蔽\"", Commands.Show());
             Commands.Run("click UIContactsCard/_btnShield");
@@ -263,6 +274,18 @@ public class ChatTests : IDisposable
             bullets.Hide();
             ChatManage.Instance.ClearGroupChatList();
             Town.Run(0.2f);
+        }
+    }
+
+    private static void ClickLine(string text)
+    {
+        foreach (UIChannelCell cell in UnityEngine.Object.FindObjectsOfType(typeof(UIChannelCell)))
+        {
+            if (cell._labelContent.text == text)
+            {
+                UICamera.Click(cell.gameObject);
+                return;
+            }
         }
     }
 
