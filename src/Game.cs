@@ -52,9 +52,8 @@ public partial class Game : SocketClassListener
             case ixteTro.ItemType.equipChip:
                 WSEquipChipInfo pieceInfo = Game.getGame()._wsEquipChipInfoContainer.
                                                     GetPrototypeByItmeId(itemInfo._uniqueId);
-                // pieceInfo is used without a null check, so an equip chip with no chip prototype
-                // throws here.
-                WSEquipInfo eInfo = Game.getGame()._wsEquipInfoContainer.
+                // An equip chip with no chip prototype is returned as it is, like the other kinds.
+                WSEquipInfo eInfo = pieceInfo == null ? null : Game.getGame()._wsEquipInfoContainer.
                                                     GetPrototype(pieceInfo._equipId);
                 if (eInfo != null)
                 {
@@ -1219,10 +1218,8 @@ public partial class Game : SocketClassListener
         XmlSerializer xmlse = new XmlSerializer(obj.GetType());
         MemoryStream stream = new MemoryStream();
         xmlse.Serialize(stream, obj);
-        // GetBuffer returns the whole internal buffer, which can be longer than the written data,
-        // so the string may carry trailing zero characters; Encoding.Default depends on the
-        // platform.
-        byte[] buff = stream.GetBuffer();
+        // ToArray holds only the written data; Encoding.Default depends on the platform.
+        byte[] buff = stream.ToArray();
         string s = System.Text.Encoding.Default.GetString(buff);
         return s;
     }
