@@ -72,7 +72,7 @@ public class BattleManage : BattleManageBase
         }
         else
         {
-            _uiBattleManage.SetAutoFight(true, Game.getGame()._useAutoFight, false,
+            _uiBattleManage.SetAutoFight(true, _autoFight, false,
                 OnAutoFight);
             _uiBattleManage.SetSkill(PlayerSkillPress, PlayerSkillRelease,
                 PlayerSkillDragOut);

@@ -167,6 +167,44 @@ public class BattleTests
     }
 
     [Fact]
+    public void TheAutoButtonShowsAutoOnlyOnceTheServerGrantsIt()
+    {
+        TestServer server = Town.Server;
+        int begins = server.Count(CMD.AUTO_FIGHT_BEGIN);
+        int ends = server.Count(CMD.AUTO_FIGHT_END);
+        OpenFormation(server, new Formation());
+        StartFight(server);
+        server.Reply(CMD.AUTO_FIGHT_BEGIN, new AutoFightBeginResponse { messageResponse = Town.Ok() });
+        server.Reply(CMD.AUTO_FIGHT_END, new AutoFightEndResponse { messageResponse = Town.Ok() });
+        Click("UIBattlePanel/_autoFight");
+        Assert.Equal(begins + 1, server.Count(CMD.AUTO_FIGHT_BEGIN));
+        Assert.Equal("autocombat_on", AutoSprite());
+        server.Push(CMD.CMD_FIGHT_END, new FightEndResponse { isVictory = false });
+        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("UI_Battle_Result_Lose") != null; }));
+        ContinueToTown();
+
+        // The next fight asks again at its start; refused, the button stays off.
+        server.Reply(CMD.AUTO_FIGHT_BEGIN, new AutoFightBeginResponse { messageResponse = new MessageResponse { state = 1, msg = "refused" } });
+        OpenFormation(server, new Formation());
+        StartFight(server);
+        Assert.True(Town.RunUntil(delegate { return server.Count(CMD.AUTO_FIGHT_BEGIN) == begins + 2; }));
+        Town.Run(0.3f);
+        Assert.Equal("autocombat_off", AutoSprite());
+        server.Reply(CMD.AUTO_FIGHT_BEGIN, new AutoFightBeginResponse { messageResponse = Town.Ok() });
+        Click("UIBattlePanel/_autoFight");
+        Click("UIBattlePanel/_autoFight");
+        Assert.Equal(ends + 1, server.Count(CMD.AUTO_FIGHT_END));
+        server.Push(CMD.CMD_FIGHT_END, new FightEndResponse { isVictory = false });
+        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("UI_Battle_Result_Lose") != null; }));
+        ContinueToTown();
+    }
+
+    private static string AutoSprite()
+    {
+        return Commands.FindObject("UIBattlePanel/_autoFight").GetComponent<UISprite>().spriteName;
+    }
+
+    [Fact]
     public void TheBattleStepsFightBeginsWithTheStepsBattleTalk()
     {
         TestServer server = Town.Server;
