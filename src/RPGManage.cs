@@ -1180,7 +1180,7 @@ public class RPGManage : FingerEvent {
 		// Move. The target is the tapped point projected onto _plane.
 		Vector3 moveTarget = WSTools.ScreenPointToWorldPointOnPlane(fingerPos, _plane, Camera.main);
 		_player.Navigation(moveTarget);
-		EndAutoRouting();
+		EndAutoRouting(false);
 
 		if(_fingerClickObj != null) {
 
@@ -1311,7 +1311,7 @@ public class RPGManage : FingerEvent {
 
 		Vector3 moveTarget = WSTools.ScreenPointToWorldPointOnPlane(fingerPos, _plane, Camera.main);
 		_player.Move(moveTarget, Game.getGame()._config._RPGPlayerMoveSpeed);
-		EndAutoRouting();
+		EndAutoRouting(false);
 		return true;
 	}
 	
@@ -1340,7 +1340,7 @@ public class RPGManage : FingerEvent {
 
 		Vector3 moveTarget = WSTools.ScreenPointToWorldPointOnPlane(fingerPos, _plane, Camera.main);
 		_player.Move(moveTarget, Game.getGame()._config._RPGPlayerMoveSpeed);
-		EndAutoRouting();
+		EndAutoRouting(false);
 
 		if(_fingerClickObj != null) {
 			

@@ -57,6 +57,14 @@ public class MainMissionTests
         TestServer server = Town.Server;
         Vector3 back = rpg._player.transform.position;
         Mission(server, 3);
+        // A ground tap on the way walks there instead.
+        Commands.Run("click _btnMainMission");
+        Town.Run(0.2f);
+        Vector3 tapped = rpg._player.transform.position;
+        Commands.Run("touch down 300 100");
+        Commands.Run("touch up 300 100");
+        Assert.True(Town.RunUntil(delegate { return rpg._player.Satus == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE; }));
+        Assert.True(Vector3.Distance(rpg._player.transform.position, tapped) > 1f);
         Commands.Run("click _btnMainMission");
         Vector3 gate = Commands.FindObject("city_gate1").transform.position;
         Assert.True(Town.RunUntil(delegate { return Vector3.Distance(rpg._player.transform.position, gate) < 0.1f; }));
