@@ -72,7 +72,7 @@ public class PlayAnimation : MonoBehaviour {
 		if(Input.GetKeyDown(KeyCode.Keypad2))
 		{
 			character.animation.Play(Anim2.name);
-			yield return new WaitForSeconds(time1);
+			yield return new WaitForSeconds(time2);
 			Instantiate(effect3);
 			enmy.animation.Play("beattack");
 			animation.Play("camera_test");
