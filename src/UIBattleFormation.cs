@@ -381,7 +381,7 @@ public class UIBattleFormation : FingerEvent
     /// <param name="f"></param>
     public void SetSuggest(FormatUnit f)
     {
-        if (_uiOperate != null)
+        if (_uiOperate != null && f._baseGeneralInfo != null)
         {
             switch (f._baseGeneralInfo._armyType)
             {

@@ -269,7 +269,7 @@ public class UIFormationItem
                 // During the mission battle guide only spear units can be picked. The early return
                 // also skips UpdateFormation.
                 if (guideManage.CheckCurGuide(WSGuideType.MISSION_BATTLE)
-                    && unit._baseGeneralInfo._armyType != ArmyType.ARMY_TYPE_QIANG)
+                    && (unit._baseGeneralInfo == null || unit._baseGeneralInfo._armyType != ArmyType.ARMY_TYPE_QIANG))
                 {
                     return;
                 }
@@ -301,7 +301,7 @@ public class UIFormationItem
 					//some guide is active.need block it.
 					PGGuideManage guideManage = Game.getGame()._playerInfo._guideManage;
 					if (guideManage.CheckCurGuide(WSGuideType.MISSION_BATTLE)
-						&& unit._baseGeneralInfo._armyType != ArmyType.ARMY_TYPE_QIANG)
+						&& (unit._baseGeneralInfo == null || unit._baseGeneralInfo._armyType != ArmyType.ARMY_TYPE_QIANG))
 					{
 						return;
 					}

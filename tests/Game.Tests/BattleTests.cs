@@ -148,6 +148,33 @@ public class BattleTests
     }
 
     [Fact]
+    public void TheUnitTheFormationGuidePlacesIsPickedUpWhenTouched()
+    {
+        TestServer server = Town.Server;
+        // Stage 101's first guide step puts a spear unit, which is no general of the player's, on our cell 2_2.
+        server.Reply(CMD.CMD_GET_FORMATION, new ShowFormationResponse { messageResponse = Town.Ok(), formation = new Formation() });
+        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("RPGManageUIPanel/_labelMission") != null; }));
+        Click("RPGManageUIPanel/_labelMission");
+        Click("UI_Task_Map/_btnFight");
+        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("枪兵") != null; }));
+        UnityEngine.Vector3 cell = Commands.FindObject("_ownParent/2_2").transform.position;
+        UnityEngine.Camera camera = ((UIBattleFormation)UnityEngine.Object.FindObjectOfType(typeof(UIBattleFormation)))._camera;
+        Touch("down", camera.WorldToScreenPoint(cell + UnityEngine.Vector3.up * 2f));
+        Assert.Equal(cell + UnityEngine.Vector3.up * 0.5f, Commands.FindObject("枪兵").transform.position);
+        Touch("up", camera.WorldToScreenPoint(cell + UnityEngine.Vector3.up * 2f));
+        Assert.True(Town.RunUntil(delegate
+        {
+            if (Commands.FindObject("UI_Guide_Formation") != null)
+            {
+                Commands.Run("click UI_Guide_Formation");
+            }
+            return Commands.FindObject("UIFormationOperatePanel/_btnClose") != null;
+        }));
+        Click("UIFormationOperatePanel/_btnClose");
+        Click("UI_Task_Map/_btnClose");
+    }
+
+    [Fact]
     public void AFightStartedFromTheFormationRunsUntilTheServerEndsItAndTheWinShowsStarsAndDrops()
     {
         TestServer server = Town.Server;
