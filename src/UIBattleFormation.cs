@@ -1846,6 +1846,10 @@ public class UIBattleFormation : FingerEvent
                             }
                         }
                     }
+                    else
+                    {
+                        WSMessageDlg.DoModal(resp.messageResponse.msg, true);
+                    }
                 }
                 break;
             case CMD.EXPLORE_SAVE_FORMATION:
