@@ -455,10 +455,10 @@ public class UIGroupPanel : UIBase, OWTableViewDelegate
 				_texture.InitTexture(_bossInfo._icon);
 				_labelName.text = response.info.name;
 				_labelBossName.text = _bossInfo._name;
-				// The label shows the boss level, though the check is against _levelLimit.
+				// Only bosses with a level limit show it.
 				if(_bossInfo._levelLimit > 0)
 				{
-					_labelBossLimit.text = Language.Get("限制等级:{0}", _bossInfo._level);
+					_labelBossLimit.text = Language.Get("限制等级:{0}", _bossInfo._levelLimit);
 				}
 				else
 				{

@@ -70,10 +70,13 @@ public class RaidTests
             Find<UIGroupPanel>().CloseNotCallback();
             Town.Run(0.2f);
 
-            // A listed team opens its page; its open slot asks to join.
-            server.Reply(CMD.GROUP_CHECK, Check(Team(11, "Tigers", 2, 7), Member(7, "Zhangfei", 30, true)));
+            // A listed team opens its page, with boss 2's level limit; its open slot asks to join.
+            GroupInfo tigers = Team(11, "Tigers", 2, 7);
+            tigers.boss.id = 2;
+            server.Reply(CMD.GROUP_CHECK, Check(tigers, Member(7, "Zhangfei", 30, true)));
             Commands.Run("click UIBossCell");
             Assert.True(Town.RunUntil(delegate { return Commands.Show().Contains("UIGroupCell2"); }));
+            Assert.Contains("_labelBossLimit \"限制等级:15\"", Commands.Show());
             Commands.Run("click UIGroupCell2");
             Assert.True(Town.RunUntil(delegate { return Asked<GroupJoinRequest>(CMD.GROUP_MEMBER_JOIN, delegate(GroupJoinRequest r) { return r.id == 11; }); }));
         }
