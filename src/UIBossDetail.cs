@@ -49,7 +49,7 @@ public class UIBossDetail : MonoBehaviour, OWTableViewDelegate {
 		string name = _bossInfo._name;
 		// Only bosses with a level limit get the red level note after the name.
 		if (_bossInfo._levelLimit > 0) {
-			name = string.Format ("{0} {1}", name, Global.Red (Language.Get ("限制等级:{0}", new object[] {_bossInfo._level})));
+			name = string.Format ("{0} {1}", name, Global.Red (Language.Get ("限制等级:{0}", new object[] {_bossInfo._levelLimit})));
 		}
 		_labelName.text = name;
 		
@@ -96,6 +96,10 @@ public class UIBossDetail : MonoBehaviour, OWTableViewDelegate {
 
 	// 请求创建队伍
 	private void CreateGroup () {
+		// With no boss shown yet there is no team to create.
+		if (_bossInfo == null) {
+			return;
+		}
 		PlayerInfo info = Game.getGame()._playerInfo;
 		// Creating is refused while in a team; society-only bosses also need the player to be in a
 		// society.
