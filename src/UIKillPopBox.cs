@@ -24,7 +24,7 @@ public class UIKillPopBox : MonoBehaviour
     }
 
     /// <summary>
-    /// Nothing changes when both are null. When only b is given, the killer is named as a generic
+    /// Nothing changes when both are null. When only one is given, the other is named as a generic
     /// general of the other side.
     /// </summary>
     public void UpdateInfo ( GeneralUnitInfo a = null, GeneralUnitInfo b = null )
@@ -59,13 +59,13 @@ public class UIKillPopBox : MonoBehaviour
             {
                 infoA += Green(a._name);
                 infoA += " " + Language.Get("击杀了") + " ";
-                infoA += Red(b._name);
+                infoA += Red(b != null ? b._name : Language.Get("对方武将"));
             }
             else
             {
                 infoA += Red(a._name);
                 infoA += " " + Language.Get("击杀了") + " ";
-                infoA += Green(b._name);
+                infoA += Green(b != null ? b._name : Language.Get("我方武将"));
             }
         }
 

@@ -368,6 +368,9 @@ public class SmallJobsTests
         box.UpdateInfo(new GeneralUnitInfo { _name = "Zhangfei", _isSelf = true, _icon = "g3" }, new GeneralUnitInfo { _name = "Lubu", _icon = "g9" });
         Assert.Equal("[00ff00]Zhangfei[-] 击杀了 [ff0000]Lubu[-]", box._tipsLabel.text);
         Assert.True(box._iconA.transform.localPosition.x < 0 && box._iconB.transform.localPosition.x > 0);
+        box.UpdateInfo(new GeneralUnitInfo { _name = "Zhangfei", _isSelf = true, _icon = "g3" });
+        Assert.Equal("[00ff00]Zhangfei[-] 击杀了 [ff0000]对方武将[-]", box._tipsLabel.text);
+        Assert.False(box._iconB.gameObject.activeSelf);
         box.OnAniFinished();
         Town.Run(0.1f);
         Assert.Equal(1, shown);
