@@ -24,7 +24,7 @@ public class UI_Battle_Result_Arena : MonoBehaviour
         if (resp.currentRank <= 0)
         {
             _labelHistory.text = "10000+";
-            _labelCur.text = resp.oldRank.ToString();
+            _labelCur.text = "10000+";
             _changeUI.SetActive(false);
         }
         else

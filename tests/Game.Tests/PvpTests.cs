@@ -113,6 +113,15 @@ public class PvpTests
         Assert.Contains("_labelChange \"20 )\"", Commands.Show());
         Assert.Contains("_labelReward \"x 30\"", Commands.Show());
         Click("UI_Battle_Result_Win/_btnContinue");
+
+        // After a fight that leaves the player unranked, the new rank reads as unranked too.
+        Click("UI_Normal_Pk_Panel/_playerList0");
+        Click("UIFormationOperatePanel/_btnStart");
+        Assert.True(Town.RunUntil(delegate { return Commands.FindObject("General 3") != null && Commands.FindObject("UIBattlePanel") != null; }));
+        server.Push(CMD.ARENA_BATTLE_RESULT, new ArenaFightResponse { oldRank = 0, currentRank = 0, reward = 10 });
+        server.Push(CMD.CMD_FIGHT_END, new FightEndResponse { isVictory = true });
+        Assert.True(Shows("_labelCur \"10000+\""));
+        Click("UI_Battle_Result_Win/_btnContinue");
         Click("UI_Normal_Pk_Panel/_btnClose");
         Click("UIInstanceOverview/_btnClose");
         Assert.True(Shows("    RPGManageUIPanel\n"));
