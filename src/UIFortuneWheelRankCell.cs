@@ -20,6 +20,7 @@ public class UIFortuneWheelRankCell : OWTableViewCell {
 		// Only the first drop item is shown; with an empty drop list the item square is hidden.
 		List<DropItem> list = Game.getGame().GetItemSharedListByDropId(info.dropId);		
 		if (list.Count > 0) {
+			NGUITools.SetActive(_square.gameObject, true);
 			DropItem dp = list[0];
 			_square._background.atlas = dp._atlas;
 			_square._icon.atlas = dp._atlas;
