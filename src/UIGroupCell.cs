@@ -27,9 +27,10 @@ public class UIGroupCell : OWTableViewCell
 		_delegateObject = objDel;
 
 		// Null info is an empty invite slot; the delegates are stored anyway and the ready
-		// controls stay untouched.
+		// controls are hidden.
 		if( info == null )
 		{
+			SetReadyState();
 			return ;
 		}
 		
