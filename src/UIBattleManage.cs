@@ -55,7 +55,7 @@ public class UIBattleManage : MonoBehaviour
     {
         // Non-animated Disappear moves nothing; the panel is simply deactivated until Appear is
         // called.
-        Disappear(true);
+        Disappear(false);
 		this.gameObject.SetActive(false);
     }
 
