@@ -233,6 +233,7 @@ public class UIRootManage : MonoBehaviour
             list.Add(child);
         }
 
+        Instance.StartCoroutine(Instance.PlaySound(soundPath));
         return go;
     }
 
