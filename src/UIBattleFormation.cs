@@ -381,7 +381,7 @@ public class UIBattleFormation : FingerEvent
     /// <param name="f"></param>
     public void SetSuggest(FormatUnit f)
     {
-        if (_uiOperate != null)
+        if (_uiOperate != null && f._baseGeneralInfo != null)
         {
             switch (f._baseGeneralInfo._armyType)
             {
@@ -1845,6 +1845,10 @@ public class UIBattleFormation : FingerEvent
                                 Game.getGame().SendPvpTestFight(Game.getGame()._battleInfo._enemyRoleId);
                             }
                         }
+                    }
+                    else
+                    {
+                        WSMessageDlg.DoModal(resp.messageResponse.msg, true);
                     }
                 }
                 break;
