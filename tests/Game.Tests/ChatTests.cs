@@ -277,7 +277,7 @@ public class ChatTests : IDisposable
         }
     }
 
-    private static void ClickLine(string text)
+    internal static void ClickLine(string text)
     {
         foreach (UIChannelCell cell in UnityEngine.Object.FindObjectsOfType(typeof(UIChannelCell)))
         {

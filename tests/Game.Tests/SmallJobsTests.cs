@@ -35,13 +35,7 @@ public class SmallJobsTests
         Assert.True(Town.RunUntil(delegate { return Commands.Show().Contains("help[/url]"); }));
         Click("UIChannelSmall");
         Click("UIChannelPanel/_btnPublic");
-        foreach (UIChannelCell cell in Object.FindObjectsOfType(typeof(UIChannelCell)))
-        {
-            if (cell._labelContent.text.Contains("mine_guard"))
-            {
-                UICamera.Click(cell.gameObject);
-            }
-        }
+        ChatTests.ClickLine("[url=mine_guard:33]help[/url]");
         Click("WSMessageBox/Button1");
         Assert.True(Town.RunUntil(delegate { return Commands.FindObject("mapWorldMine(Clone)/_btnFortuneWheel") != null; }));
         Click("mapWorldMine(Clone)/_btnFortuneWheel");
