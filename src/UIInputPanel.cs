@@ -61,11 +61,10 @@ public class UIInputPanel : MonoBehaviour
 		}
 		// Length is measured with Global.CalculateStringLength rather than string.Length, so the
 		// limit is in its units.
-		int charCount = _lengthLimit;
 		int realCharCount = Global.CalculateStringLength(_input.value);
-		if(realCharCount > charCount)
+		if(realCharCount > _lengthLimit)
 		{
-			WSMessageDlg.DoModal(Language.Get("超过限制长度:{0}", charCount), true);
+			WSMessageDlg.DoModal(Language.Get("超过限制长度:{0}", _lengthLimit), true);
 			return;
 		}
 		if(_delegate != null)

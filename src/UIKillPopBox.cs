@@ -34,22 +34,22 @@ public class UIKillPopBox : MonoBehaviour
             return;
         }
 
-        string infoA = string.Empty;
+        string text = string.Empty;
         if (a == null)
         {
             // Own units are green and enemies red; the label shows the killer first, then the
             // victim.
             if (b._isSelf)
             {
-                infoA += Red(Language.Get("对方武将") + " ");
-                infoA += " " + Language.Get("击杀了") + " ";
-                infoA += Green(b._name);
+                text += Red(Language.Get("对方武将") + " ");
+                text += " " + Language.Get("击杀了") + " ";
+                text += Green(b._name);
             }
             else
             {
-                infoA += Green(Language.Get("我方武将") + " ");
-                infoA += " " + Language.Get("击杀了") + " ";
-                infoA += Red(b._name);
+                text += Green(Language.Get("我方武将") + " ");
+                text += " " + Language.Get("击杀了") + " ";
+                text += Red(b._name);
             }
         }
         else
@@ -57,19 +57,19 @@ public class UIKillPopBox : MonoBehaviour
             
             if (a._isSelf)
             {
-                infoA += Green(a._name);
-                infoA += " " + Language.Get("击杀了") + " ";
-                infoA += Red(b != null ? b._name : Language.Get("对方武将"));
+                text += Green(a._name);
+                text += " " + Language.Get("击杀了") + " ";
+                text += Red(b != null ? b._name : Language.Get("对方武将"));
             }
             else
             {
-                infoA += Red(a._name);
-                infoA += " " + Language.Get("击杀了") + " ";
-                infoA += Green(b != null ? b._name : Language.Get("我方武将"));
+                text += Red(a._name);
+                text += " " + Language.Get("击杀了") + " ";
+                text += Green(b != null ? b._name : Language.Get("我方武将"));
             }
         }
 
-        _tipsLabel.text = infoA;
+        _tipsLabel.text = text;
 
 		// Star signs are reset before the icons are filled in.
 		Global.SetStar (_iconA._sign, 0, 0);
@@ -84,8 +84,8 @@ public class UIKillPopBox : MonoBehaviour
 
             // Puts the icon just left of the label: half the frame plus half the label plus 10
             // units of gap.
-            float frameWidth = _iconA._frame.width  / 2 + _tipsLabel.width / 2 + 10;
-            _iconA.transform.localPosition = new Vector3(-frameWidth, 0, 0);
+            float offsetX = _iconA._frame.width  / 2 + _tipsLabel.width / 2 + 10;
+            _iconA.transform.localPosition = new Vector3(-offsetX, 0, 0);
         }
         else
         {
@@ -101,8 +101,8 @@ public class UIKillPopBox : MonoBehaviour
             _iconB._frame.spriteName = Global.GetIconFrame(b._qLevel);
             _iconB._background.spriteName = Global.GetIconBackground(b._qLevel);
 
-            float frameWidth = _iconB._frame.width / 2 + _tipsLabel.width / 2 + 10;
-            _iconB.transform.localPosition = new Vector3(frameWidth, 0, 0);
+            float offsetX = _iconB._frame.width / 2 + _tipsLabel.width / 2 + 10;
+            _iconB.transform.localPosition = new Vector3(offsetX, 0, 0);
         }
         else
         {
