@@ -89,7 +89,7 @@ public class UIRootManage : MonoBehaviour
         {
             if (_instance == null)
             {
-                _instance = (UIRootManage)FindObjectOfType(typeof(UIRootManage)) as UIRootManage;
+                _instance = (UIRootManage)FindObjectOfType(typeof(UIRootManage));
 
                 if (_instance == null)
                 {
@@ -123,7 +123,7 @@ public class UIRootManage : MonoBehaviour
         foreach (UIPanel item in items)
         {
             // Fixed-layer panels (depth 100 and up) are skipped and keep their depths.
-            if (item.depth >= 100)
+            if (item.depth >= (int)UIType.UI_TYPE_DEFAULT_MAX)
                 continue;
             list.Add(item);
         }
@@ -163,12 +163,12 @@ public class UIRootManage : MonoBehaviour
     /// <summary>
     /// Returns the first entry with that page type; duplicates after it are never found.
     /// </summary>
-    public static ResetViewInfo GetChild(UIPageName rt)
+    public static ResetViewInfo GetChild(UIPageName pageType)
     {
         List<ResetViewInfo> list = Instance._viewList;
         foreach (ResetViewInfo item in list)
         {
-            if (item._pageType == rt)
+            if (item._pageType == pageType)
             {
                 return item;
             }
@@ -202,7 +202,7 @@ public class UIRootManage : MonoBehaviour
     /// Clones uiObj under parent and offsets every child panel depth. Returns null when the prefab
     /// or the clone is null.
     /// </summary>
-    public static GameObject AddChild(GameObject parent, GameObject uiObj, string soundPath = null, UIType type = UIType.UI_TYPE_DEFAULT, UIPageName rt = UIPageName.None)
+    public static GameObject AddChild(GameObject parent, GameObject uiObj, string soundPath = null, UIType type = UIType.UI_TYPE_DEFAULT, UIPageName pageType = UIPageName.None)
     {
         if (uiObj == null)
             return null;
@@ -224,13 +224,12 @@ public class UIRootManage : MonoBehaviour
         }
 
         // Only named pages are tracked for hide, restore and level-change handling.
-        if (rt != UIPageName.None)
+        if (pageType != UIPageName.None)
         {
             ResetViewInfo child = new ResetViewInfo();
             child._obj = go;
-            child._pageType = rt;
-            List<ResetViewInfo> list = Instance._viewList;
-            list.Add(child);
+            child._pageType = pageType;
+            Instance._viewList.Add(child);
         }
 
         Instance.StartCoroutine(Instance.PlaySound(soundPath));
@@ -330,8 +329,7 @@ public class UIRootManage : MonoBehaviour
             // Deleted in a second pass so destroying does not disturb the child iteration above.
             for (int i = 0; i < removeList.Count; i++)
             {
-                Transform child = removeList[i];
-                DelChild(child.gameObject);
+                DelChild(removeList[i].gameObject);
             }
             removeList.Clear();
         }
@@ -339,8 +337,7 @@ public class UIRootManage : MonoBehaviour
         // Removed after the loops so the indexed iteration over viewList is not shifted.
         for (int i = 0; i < delList.Count; i++)
         {
-            ResetViewInfo info = delList[i];
-            viewList.Remove(info);
+            viewList.Remove(delList[i]);
         }
         delList.Clear();
     }
