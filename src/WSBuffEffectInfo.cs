@@ -91,8 +91,7 @@ public class WSBuffEffectContainer
             // Each integer is cast to a node type; an empty array leaves the node list empty.
             foreach (int effectNode in effectNodeList)
             {
-                RoleNodeType roleNode = (RoleNodeType)effectNode;
-                info._effectNodeList.Add(roleNode);
+                info._effectNodeList.Add((RoleNodeType)effectNode);
             }
 
             container._prototypeList.Add(info);

@@ -44,13 +44,13 @@ public class WSComboSkillInfoContainer
     public List<WSComboSkillInfo> GetPrototypeList(int gId)
     {
         List<WSComboSkillInfo> lst = new List<WSComboSkillInfo>();
-        foreach (WSComboSkillInfo d in _prototypeList)
+        foreach (WSComboSkillInfo combo in _prototypeList)
         {
-            foreach (int gIdTemp in d._generalIds)
+            foreach (int comboGeneralId in combo._generalIds)
             {
-                if (gIdTemp == gId)
+                if (comboGeneralId == gId)
                 {
-                    lst.Add(d);
+                    lst.Add(combo);
                     break;
                 }
 

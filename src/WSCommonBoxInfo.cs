@@ -104,7 +104,7 @@ public class WSCommonBoxInfoContainer
     public void LoadParentData()
     {
         WSItemSharedContainer container = Game.getGame()._wsItemSharedContainer;
-        foreach (WSCommonBoxInfo info in this._prototypeList)
+        foreach (WSCommonBoxInfo info in _prototypeList)
         {
             WSItemShared itemShared = container.GetPrototype(info._itemId);
             info._uniqueId = itemShared._uniqueId;
