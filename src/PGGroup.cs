@@ -48,7 +48,7 @@ public class PGGroup {
 	/// Matches bosses by uniqueId, not by prototype id, so two copies of the same boss stay
 	/// separate.
 	/// </summary>
-	private PGWildBoss GetWillBoss (int uniqueId) {
+	private PGWildBoss GetWildBoss (int uniqueId) {
 		for (int i = 0; i < _wildBossList.Count; i++) {
 			PGWildBoss obj = _wildBossList[i];
 			if (obj._info.boss.uniqueId == uniqueId) {
@@ -65,12 +65,12 @@ public class PGGroup {
 	public void AddWillBoss (List<ixteTro.WildBossInfo> list) {
 		for (int i = 0; i < list.Count; i++) {
 			ixteTro.WildBossInfo obj = list[i];
-			PGWildBoss punboss = GetWillBoss(obj.boss.uniqueId);
-			if (punboss != null) {
-				_wildBossList.Remove(punboss);
+			PGWildBoss listedBoss = GetWildBoss(obj.boss.uniqueId);
+			if (listedBoss != null) {
+				_wildBossList.Remove(listedBoss);
 			}
-			PGWildBoss willBoss = new PGWildBoss (obj);
-			_wildBossList.Add(willBoss);
+			PGWildBoss wildBoss = new PGWildBoss (obj);
+			_wildBossList.Add(wildBoss);
 		}
 	}
 	
@@ -80,9 +80,9 @@ public class PGGroup {
 	public void RemoveWillBoss (List<ixteTro.WildBossInfo> list) {
 		for (int i = 0; i < list.Count; i++) {
 			ixteTro.WildBossInfo obj = list[i];
-			PGWildBoss willBoss = GetWillBoss(obj.boss.uniqueId);
-			if (willBoss != null) {
-				_wildBossList.Remove (willBoss);
+			PGWildBoss wildBoss = GetWildBoss(obj.boss.uniqueId);
+			if (wildBoss != null) {
+				_wildBossList.Remove (wildBoss);
 			}
 		}
 	}
