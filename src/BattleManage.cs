@@ -111,7 +111,7 @@ public class BattleManage : BattleManageBase
             return;
         }
 
-        if (_resultType != BattleManageBase.BattleResultType.BATTLE_RESULT_RUN)
+        if (_resultType != BattleResultType.BATTLE_RESULT_RUN)
         {
             return;
         }
@@ -166,9 +166,9 @@ public class BattleManage : BattleManageBase
     protected override void OnBattleBeginEnd()
     {
         base.OnBattleBeginEnd();
-        if (this.isPve(_battleInfo._type) && Game.getGame().isStageEqualCurMission(_battleInfo._stageId) && Game.getGame()._playerInfo._mainMissionInfo._baseData._talk2>0)
+        if (isPve(_battleInfo._type) && Game.getGame().isStageEqualCurMission(_battleInfo._stageId) && Game.getGame()._playerInfo._mainMissionInfo._baseData._talk2>0)
         {
-            this.SetStatus(BattleManageBase.BattleStatus.BATTLE_STATUS_BEGIN_TALK);
+            SetStatus(BattleStatus.BATTLE_STATUS_BEGIN_TALK);
         }
         else
         {
@@ -208,7 +208,7 @@ public class BattleManage : BattleManageBase
     /// Battle state machine. Setting the current status again does nothing, so every transition
     /// runs its entry actions once.
     /// </summary>
-    protected override void SetStatus(BattleManageBase.BattleStatus status)
+    protected override void SetStatus(BattleStatus status)
     {
         
         if (_status == status)
@@ -334,7 +334,7 @@ public class BattleManage : BattleManageBase
 
         yield return new WaitForSeconds(time);
         
-        if (_resultType == BattleManageBase.BattleResultType.BATTLE_RESULT_VICTORY)
+        if (_resultType == BattleResultType.BATTLE_RESULT_VICTORY)
         {
             _uiBattleAnim.PlayBattleEnd(true, OnBattleAniEnd);
             foreach (GeneralManage gm in _selfManageList)
@@ -356,7 +356,7 @@ public class BattleManage : BattleManageBase
 
             PlayAudio("/package_Sound_battle/M_War_Cheer");
         }
-        else if (_resultType == BattleManageBase.BattleResultType.BATTLE_RESULT_DEFEAT)
+        else if (_resultType == BattleResultType.BATTLE_RESULT_DEFEAT)
         {
             _uiBattleAnim.PlayBattleEnd(false, OnBattleAniEnd);
             PlayAudio("/package_Sound_battle/M_War_Sad");
@@ -380,7 +380,7 @@ public class BattleManage : BattleManageBase
         }
         else
         {
-            SetStatus(BattleManageBase.BattleStatus.BATTLE_STATUS_END_WAIT);
+            SetStatus(BattleStatus.BATTLE_STATUS_END_WAIT);
         }
     }
 
@@ -390,15 +390,15 @@ public class BattleManage : BattleManageBase
     /// </summary>
     public void OnBattleAniEnd()
     {
-        if (isPve(_battleInfo._type) && _resultType == BattleManageBase.BattleResultType.BATTLE_RESULT_VICTORY &&
+        if (isPve(_battleInfo._type) && _resultType == BattleResultType.BATTLE_RESULT_VICTORY &&
             Game.getGame().isStageEqualCurMission(_battleInfo._stageId) &&
             Game.getGame()._playerInfo._mainMissionInfo._baseData._talk3 > 0)
         {
-            this.SetStatus(BattleManageBase.BattleStatus.BATTLE_STATUS_END_TALK);
+            SetStatus(BattleStatus.BATTLE_STATUS_END_TALK);
         }
         else
         {
-            SetStatus(BattleManageBase.BattleStatus.BATTLE_STATUS_END_RESULT);
+            SetStatus(BattleStatus.BATTLE_STATUS_END_RESULT);
         }
     }
 
@@ -431,7 +431,7 @@ public class BattleManage : BattleManageBase
     /// </summary>
     public void ShowResult()
     {
-        if (_resultType == BattleManageBase.BattleResultType.BATTLE_RESULT_VICTORY)
+        if (_resultType == BattleResultType.BATTLE_RESULT_VICTORY)
         {
             Game.getGame()._isLastBattleLose = false;
         }
@@ -472,7 +472,7 @@ public class BattleManage : BattleManageBase
             }
             Game.getGame()._playerInfo.UpdateItemsByDropresult(dropResp, true);
 
-            if (_resultType == BattleManageBase.BattleResultType.BATTLE_RESULT_VICTORY)
+            if (_resultType == BattleResultType.BATTLE_RESULT_VICTORY)
             {
                 ui.Init(dropResp, OnContinueCallback, skylade._battleResp, true);
             }
@@ -483,7 +483,7 @@ public class BattleManage : BattleManageBase
 
 
             skylade.ResetAll();
-        } else if (_resultType == BattleManageBase.BattleResultType.BATTLE_RESULT_VICTORY)
+        } else if (_resultType == BattleResultType.BATTLE_RESULT_VICTORY)
         {
             prefab = (GameObject) PGResouceManage.Instance.InstantiateRes(
                 "/package_UI/Battle/UI_Battle_Result_Win", ".prefab", typeof (GameObject), false);
@@ -635,7 +635,7 @@ public class BattleManage : BattleManageBase
 
     private void OnRetryCallback()
     {
-        SetStatus(BattleManageBase.BattleStatus.BATTLE_STATUS_END);
+        SetStatus(BattleStatus.BATTLE_STATUS_END);
     }
 
     /// <summary>
@@ -684,8 +684,7 @@ public class BattleManage : BattleManageBase
     void PreviewSkillTargets()
     {
         WSSkillInfo skillInfo = _curPressGeneral.GetSkill(0);
-        List<GeneralManage> targetList = new List<GeneralManage>();
-        targetList = SelectSkillTargets(skillInfo);
+        List<GeneralManage> targetList = SelectSkillTargets(skillInfo);
 
         foreach (GeneralManage gm in targetList)
         {
@@ -733,8 +732,7 @@ public class BattleManage : BattleManageBase
         }
 
         WSSkillInfo skillInfo = _curPressGeneral.GetSkill(0);
-        List<GeneralManage> targetList = new List<GeneralManage>();
-        targetList = SelectSkillTargets(skillInfo);
+        List<GeneralManage> targetList = SelectSkillTargets(skillInfo);
 
         foreach (GeneralManage gm in targetList)
         {
@@ -1195,7 +1193,7 @@ public class BattleManage : BattleManageBase
     /// </summary>
     protected override void UpdateGame()
     {
-        if (_status != BattleManageBase.BattleStatus.BATTLE_STATUS_RUN)
+        if (_status != BattleStatus.BATTLE_STATUS_RUN)
         {
             return;
         }
@@ -1211,11 +1209,11 @@ public class BattleManage : BattleManageBase
 
     public void ShowTalkUIFinish()
     {
-        if (_status == BattleManageBase.BattleStatus.BATTLE_STATUS_END_TALK)
+        if (_status == BattleStatus.BATTLE_STATUS_END_TALK)
         {
-            SetStatus(BattleManageBase.BattleStatus.BATTLE_STATUS_END_RESULT);
+            SetStatus(BattleStatus.BATTLE_STATUS_END_RESULT);
         }
-        else if (_status == BattleManageBase.BattleStatus.BATTLE_STATUS_BEGIN_TALK)
+        else if (_status == BattleStatus.BATTLE_STATUS_BEGIN_TALK)
         {
             PlayAudio("/package_Sound_battle/M_War_Start");
             StartCoroutine(_uiBattleAnim.PlayFrameAnim(0.01f, Language.Get("全军出击"),
@@ -1328,11 +1326,9 @@ public class BattleManage : BattleManageBase
 
             if (Global.LOG)
             {
-                GeneralManage temp;
-
                 foreach (FightInfo temp2 in req.fightInfos)
                 {
-                    temp = FindGeneralManage(temp2.officerId);
+                    GeneralManage temp = FindGeneralManage(temp2.officerId);
 
                     GeneralManage tempgm = FindGeneralManage(temp2.targetOfficerId);
                     string targetName = "null";
@@ -1489,7 +1485,7 @@ public class BattleManage : BattleManageBase
                     Game.DebugPort(CMD.GROUP_BATTLE_ITEM_START, resp);
 
                     PGGroup group = Game.getGame()._playerInfo._group;
-                    group._groupBattleInfo._rollCountDown = (int) resp.countDownTime;
+                    group._groupBattleInfo._rollCountDown = resp.countDownTime;
 
                     // Rolls are rebuilt from scratch with each push. An empty rollInfos leaves the
                     // list empty, and IsShowRoll then skips the roll screen.
@@ -1730,10 +1726,10 @@ public class BattleManage : BattleManageBase
                         // A fight that ends during the opening talk must close the talk UI first,
                         // or its finish callback would start the battle-begin animation after the
                         // fight is over.
-                        if (_status == BattleManageBase.BattleStatus.BATTLE_STATUS_BEGIN_TALK)
+                        if (_status == BattleStatus.BATTLE_STATUS_BEGIN_TALK)
                         {
                             PGTalkManage.DestroyTalkUI();
-                            this.SetStatus(BattleManageBase.BattleStatus.BATTLE_STATUS_END_ANI);
+                            SetStatus(BattleStatus.BATTLE_STATUS_END_ANI);
                         }
                         else if (_status == BattleStatus.BATTLE_STATUS_RUN)
                         {
@@ -1849,8 +1845,7 @@ public class BattleManage : BattleManageBase
                     _uiBattleManage.UnLockCombo();
                     if (resp.messageResponse.state == 0)
                     {
-                        WSComboSkillInfo skillInfo;
-                        skillInfo = _battleInfo.FindSelfComboSkill(resp.comboSkillId);
+                        WSComboSkillInfo skillInfo = _battleInfo.FindSelfComboSkill(resp.comboSkillId);
 
                         // Success alone does not guarantee skillInfo: the _id read here happens
                         // before the null check below.
@@ -1975,16 +1970,14 @@ public class BattleManage : BattleManageBase
 
                     foreach (FightEffectInfo info in resp.fightEffectInfo)
                     {
-                        long officerId = info.officerId;
-                        gm = FindGeneralManage(officerId);
+                        gm = FindGeneralManage(info.officerId);
                         if (gm != null)
                         {
                             gm.PlaySpecialEffect(info.effectType);
 
                             if (gm.TargetGeneral != null)
                             {
-                                float hp = gm.TargetGeneral.CurHP;
-                                gm.TargetGeneral.SetHp(hp + info.changeHp);
+                                gm.TargetGeneral.SetHp(gm.TargetGeneral.CurHP + info.changeHp);
                                 gm.TargetGeneral.PlayNumberEffect(BuffType.hp, (int) info.changeHp, string.Empty);
                                 if (gm.ArmyType == ArmyType.ARMY_TYPE_QIANG)
                                 {
@@ -2087,7 +2080,7 @@ public class BattleManage : BattleManageBase
                 {
                     // Entering ERROR pauses the battle. The error case moves on to the result only
                     // if both the fight-end response and the ladder response are already present.
-                    SetStatus(BattleManageBase.BattleStatus.BATTLE_STATUS_ERROR);
+                    SetStatus(BattleStatus.BATTLE_STATUS_ERROR);
                     WSMessageBox.DoModal(PvpOfflineExistConfirm, 0, Language.Get("提示"),
                         Language.Get("对方已经掉线"), Language.Get("确定"), null, true);
                     WriteBattleLogLine("PVP战斗掉线" + cmd);
@@ -2171,7 +2164,7 @@ public class BattleManage : BattleManageBase
                     // Real-time PVP starts only once both sides have loaded. The countdown is
                     // measured from this moment.
                     _battleBeginTime = Time.realtimeSinceStartup;
-                    SetStatus(BattleManageBase.BattleStatus.BATTLE_STATUS_RUN);
+                    SetStatus(BattleStatus.BATTLE_STATUS_RUN);
                     WriteBattleLogLine("PVP战斗双方都已加载完成的推送" + cmd);
                     GameDontDestroy.Instance.EndSkyLadderHeartBeat();
                 }
@@ -2196,8 +2189,7 @@ public class BattleManage : BattleManageBase
                 {
                     PVPReleaseComboBuffReturnResponse resp =
                         Serializer.Deserialize<PVPReleaseComboBuffReturnResponse>(Game.BytesToStream(data));
-                    WSComboSkillInfo skillInfo;
-                    skillInfo = _battleInfo.FindEnemyComboSkill(resp.comboSkillId);
+                    WSComboSkillInfo skillInfo = _battleInfo.FindEnemyComboSkill(resp.comboSkillId);
                     // The enemy combo uses the enemy role id so its buffs are tied to the other
                     // side.
                     UnitSkillBuffInfo temp = AddComboSkillBuffInfo(_battleInfo._enemyRoleId, skillInfo._id,
@@ -2234,11 +2226,8 @@ public class BattleManage : BattleManageBase
     /// </summary>
     void HandleKillinfos(List<killInfo> killInfoList, bool isOver, bool dieImmediate)
     {
-        GeneralManage gm;
         foreach (killInfo info in killInfoList)
         {
-            gm = FindGeneralManage(info.officerId);
-
             GeneralManage gm2 = FindGeneralManage(info.targetOfficerId);
             if (gm2 == null)
             {
@@ -2356,8 +2345,7 @@ public class BattleManage : BattleManageBase
                         gm.TargetGeneral = FindGeneralManage(info.targetOfficerId);
                     }
 
-                    Vector3 dir;
-                    dir = VectorFormat(gm.MyTransform.forward);
+                    Vector3 dir = VectorFormat(gm.MyTransform.forward);
                     // The time lag times speed per millisecond gives the distance the unit has
                     // moved since the push. Example: lag 200 ms at speed 3 gives length 0.6. This
                     // value is only logged.
@@ -2408,7 +2396,7 @@ public class BattleManage : BattleManageBase
     IEnumerator FinishBattleAuto()
     {
         yield return new WaitForSeconds(10f);
-        if (_status != BattleManageBase.BattleStatus.BATTLE_STATUS_END_TALK)
+        if (_status != BattleStatus.BATTLE_STATUS_END_TALK)
         {
             SetStatus(BattleStatus.BATTLE_STATUS_END_RESULT);
         }
