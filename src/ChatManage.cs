@@ -230,7 +230,7 @@ public class ChatManage : MonoBehaviour {
         get
         {
             // The first access creates a hidden, persistent GameObject to host the manager.
-            if (_instance == null && _instance == null)
+            if (_instance == null)
             {
                 GameObject obj = new GameObject("ChatManage");
                 DontDestroyOnLoad(obj);
@@ -295,7 +295,7 @@ public class ChatManage : MonoBehaviour {
 
     private ixteTro.RoleCardInfo MyRoleCardInfo()
     {
-        ixteTro.RoleCardInfo card = new ixteTro.RoleCardInfo()
+        return new ixteTro.RoleCardInfo()
         {
             roleIcon = Game.getGame()._playerInfo.IconId,
             roleId = Game.getGame()._playerInfo._roleId,
@@ -305,8 +305,6 @@ public class ChatManage : MonoBehaviour {
             titleId = Game.getGame()._playerInfo._playerTitleMG._curTitleID,
             vipLevel = Game.getGame()._playerInfo._VIP
         };
-
-        return card;
     }
 
     public void UpdateChatView()
@@ -503,9 +501,7 @@ public class ChatManage : MonoBehaviour {
     {
         foreach (PGChatInfo info in _publicChatList)
         {
-            DateTime dateTime = info._dTime;
-            DateTime dateTimeNow = DateTime.Now;
-            TimeSpan span = dateTimeNow - dateTime;
+            TimeSpan span = DateTime.Now - info._dTime;
             if (info._chatType == ixteTro.PublicChatType.SystemChat)
             { continue; }
             if (info._sender.roleId != Game.getGame()._playerInfo._roleId)
@@ -612,7 +608,7 @@ public class ChatManage : MonoBehaviour {
         // Rewind the stream so Send reads the serialized bytes from the start.
         stream.Seek(0, SeekOrigin.Begin);
         
-        Game.getGame().Send(17002, stream, false);
+        Game.getGame().Send((int)CMD.CHANNEL_SEND_CHAT, stream, false);
     }
     //是否是屏蔽玩家
     public bool CheckIsShiedlPlayer(long roleId)
@@ -637,7 +633,7 @@ public class ChatManage : MonoBehaviour {
         Stream stream = new MemoryStream();
         Serializer.Serialize(stream, request);
         stream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(17001, stream, true);
+        Game.getGame().Send((int)CMD.CHANNEL_SHIELD_LIST, stream, true);
     }
     /// <summary>
     /// 剩余次数
@@ -736,8 +732,7 @@ public class ChatManage : MonoBehaviour {
     public bool IsSave(PGChatInfo info, int hours)
     {
         DateTime dateTime = WSTools.DateTimeSince1970AddMilliseconds(info._sendTime);
-        DateTime dateTimeNow = DateTime.Now;
-        TimeSpan span = dateTimeNow - dateTime;
+        TimeSpan span = DateTime.Now - dateTime;
         if (span.TotalHours > hours)
         {
             return false;
@@ -754,29 +749,29 @@ public class ChatManage : MonoBehaviour {
     {
         try
         {
-            List<PGChatInfo> temp1 = new List<PGChatInfo>();
+            List<PGChatInfo> publicToSave = new List<PGChatInfo>();
             foreach (PGChatInfo info in _publicChatList)
             {
                 if (IsSave(info, 3))
                 {
-                    temp1.Add(info);
+                    publicToSave.Add(info);
                 }
             }
-            List<PGChatInfo> temp2 = new List<PGChatInfo>();
+            List<PGChatInfo> societyToSave = new List<PGChatInfo>();
             foreach (PGChatInfo info in _societyChatList)
             {
                 if (IsSave(info, 6))
                 {
-                    temp2.Add(info);
+                    societyToSave.Add(info);
                 }
             }
 
             string path = Global.FOLDER_USER + "/" + FileName_Public;
             GenericSerializer<PGChatInfo> serializer = new GenericSerializer<PGChatInfo>(GenericSerializer<PGChatInfo>.Format.XML);
-            serializer.SerializeList(path, temp1);
+            serializer.SerializeList(path, publicToSave);
             path = Global.FOLDER_USER + "/" + FileName_Society;
             GenericSerializer<PGChatInfo> serializer1 = new GenericSerializer<PGChatInfo>(GenericSerializer<PGChatInfo>.Format.XML);
-            serializer1.SerializeList(path, temp2);
+            serializer1.SerializeList(path, societyToSave);
 
             path = Global.FOLDER_USER + "/" + FileName_Private;
             GenericSerializer<PGPrivateChatInfo> serializer3 = new GenericSerializer<PGPrivateChatInfo>(GenericSerializer<PGPrivateChatInfo>.Format.XML);
@@ -899,7 +894,7 @@ public class ChatManage : MonoBehaviour {
         }
     }
 
-    private bool _isOpen;
+    private bool _playerDataShown;
 
     public void OpenRoleCard(ixteTro.RoleCardInfo roleCard)
     {
@@ -954,11 +949,11 @@ public class ChatManage : MonoBehaviour {
             _chatView = go1.GetComponent<UIChannelPanel>();
             _chatView.init(_rpgDelegate);
 
-            // The player data bar is hidden while the chat panel is open. _isOpen remembers
-            // whether to show it again on close.
+            // The player data bar is hidden while the chat panel is open. _playerDataShown
+            // remembers whether to show it again on close.
             if (_rpgDelegate != null)
             {
-                _isOpen = _rpgDelegate._playerDataScript._show;
+                _playerDataShown = _rpgDelegate._playerDataScript._show;
                 _rpgDelegate._playerDataScript.Disappear();
             }
         }
@@ -989,7 +984,7 @@ public class ChatManage : MonoBehaviour {
         if (Game.getGame()._windowCount <= 0)
         {
             OpenSmallChatView();
-            if (_isOpen && _rpgDelegate != null)
+            if (_playerDataShown && _rpgDelegate != null)
             {
                 _rpgDelegate._playerDataScript.Appear(UserMoneyType.Mask);
             }
