@@ -15,8 +15,7 @@ public class UIBossCell : OWTableViewCell {
 		_groupInfo = info;
 
 		int limit = 0;
-		WSBossInfoContainer container = Game.getGame()._wsBossInfoContainer;
-		WSBossInfo wsinfo = container.GetPrototype(info.boss.id);
+		WSBossInfo wsinfo = Game.getGame()._wsBossInfoContainer.GetPrototype(info.boss.id);
 		// With an unknown boss the member count shows against a limit of 0, e.g. "2/0".
 		if (wsinfo != null) {
 			limit = wsinfo._teamLimit;
@@ -27,7 +26,7 @@ public class UIBossCell : OWTableViewCell {
 		_textureIcon.InitTexture(string.Format ("/package_image_icon/{0}_2", icon));
 
 		_labelName.text = info.name;
-		_labelMember.text = Language.Get ("{0}/{1}", new object[] {info.memberCount, limit});
+		_labelMember.text = Language.Get ("{0}/{1}", info.memberCount, limit);
 		gameObject.GetOrAddUIButtonMessage (gameObject, "Click");
 	}
 

@@ -26,11 +26,11 @@ public class UIBossDetail : MonoBehaviour, OWTableViewDelegate {
 	private List<ixteTro.GroupInfo> _infoList = new List<ixteTro.GroupInfo>();
 	
 	public void Close () {
-		UIRootManage.DelChild (this.gameObject);
+		UIRootManage.DelChild (gameObject);
 	}
 
 	public void init () {
-		WSUITools.GetOrAddUIButtonMessage (_btnCreateGroup, this.gameObject, "CreateGroup");
+		WSUITools.GetOrAddUIButtonMessage (_btnCreateGroup, gameObject, "CreateGroup");
 		_tableView.Init (this);
 		_tableView.UpdateTable ();
 	}
@@ -38,8 +38,7 @@ public class UIBossDetail : MonoBehaviour, OWTableViewDelegate {
 	public void UpdateInfo (ixteTro.BossInfo boss) {
 		_boss = boss;
 
-		WSBossInfoContainer container = Game.getGame()._wsBossInfoContainer;
-		WSBossInfo wsinfo = container.GetPrototype(boss.id);	//依据boss的id,用于设置表中数据.
+		WSBossInfo wsinfo = Game.getGame()._wsBossInfoContainer.GetPrototype(boss.id);	//依据boss的id,用于设置表中数据.
 		if (wsinfo == null) {
 			return;
 		}
@@ -49,7 +48,7 @@ public class UIBossDetail : MonoBehaviour, OWTableViewDelegate {
 		string name = _bossInfo._name;
 		// Only bosses with a level limit get the red level note after the name.
 		if (_bossInfo._levelLimit > 0) {
-			name = string.Format ("{0} {1}", name, Global.Red (Language.Get ("限制等级:{0}", new object[] {_bossInfo._levelLimit})));
+			name = string.Format ("{0} {1}", name, Global.Red (Language.Get ("限制等级:{0}", _bossInfo._levelLimit)));
 		}
 		_labelName.text = name;
 		
@@ -83,8 +82,7 @@ public class UIBossDetail : MonoBehaviour, OWTableViewDelegate {
 			UISquareItem ui = _rewards[i];
 			if (i < list.Count) {
 				NGUITools.SetActive(ui.gameObject, true);
-				DropItem dp = list[i];
-				ui.UpdateInfo (dp, i, null);
+				ui.UpdateInfo (list[i], i, null);
 				// The slot name is cleared after UpdateInfo so only the icon shows.
 				ui._name.text = string.Empty;
 			}
@@ -104,11 +102,11 @@ public class UIBossDetail : MonoBehaviour, OWTableViewDelegate {
 		// Creating is refused while in a team; society-only bosses also need the player to be in a
 		// society.
 		if (info._group._groupId > 0) {
-			WSMessageDlg.DoModal(Language.Get("你已经在队伍中了...", new object[0]), true);
+			WSMessageDlg.DoModal(Language.Get("你已经在队伍中了..."), true);
 			return;
 		}
 		if (_bossInfo._sameSocietyOnly && info._societyInfo._baseInfo._id < 1) {
-			WSMessageDlg.DoModal (Language.Get("必须是军团成员才可以创建队伍", new object[0]), true);
+			WSMessageDlg.DoModal (Language.Get("必须是军团成员才可以创建队伍"), true);
 			return;
 		}
 		
@@ -123,7 +121,7 @@ public class UIBossDetail : MonoBehaviour, OWTableViewDelegate {
 		GameObject go = UIRootManage.AddChild (UIRootManage.Instance._anchorCenter.gameObject, prefab);
 		UIInputPanel panel = go.GetComponent<UIInputPanel> ();
 		// The team name defaults to the boss name and level and is limited to 20 characters.
-		panel.Init (Language.Get ("队伍名称", new object[0]), Language.Get ("{0} {1}级", new object[] {_bossInfo._name, _bossInfo._level}), 20, CreateNameCallback);
+		panel.Init (Language.Get ("队伍名称"), Language.Get ("{0} {1}级", _bossInfo._name, _bossInfo._level), 20, CreateNameCallback);
 	}
 
 	// 输入队伍名称回调
@@ -157,7 +155,7 @@ public class UIBossDetail : MonoBehaviour, OWTableViewDelegate {
 		}
 		if (gp != null) {
 			if (gp.isInBattle) {
-				WSMessageDlg.DoModal(Language.Get("队伍已开始战斗", new object[0]), true);
+				WSMessageDlg.DoModal(Language.Get("队伍已开始战斗"), true);
 				return;
 			}
 			// With no boss selected yet the team page is not opened.
@@ -167,13 +165,13 @@ public class UIBossDetail : MonoBehaviour, OWTableViewDelegate {
 			PlayerInfo info = Game.getGame()._playerInfo;
 			if (_bossInfo._sameSocietyOnly) {
 				if (info._societyInfo._baseInfo._id < 1) {
-					WSMessageDlg.DoModal(Language.Get("必须是军团成员才可以参见", new object[0]), true);
+					WSMessageDlg.DoModal(Language.Get("必须是军团成员才可以参见"), true);
 					return;
 				}
 				// Society-only bosses can only be joined through a team led by someone of the
 				// player's own society.
 				if (info._societyInfo._baseInfo._id != gp.roleInfo.sociatyId) {
-					WSMessageDlg.DoModal(Language.Get("请加入本军团的队伍", new object[0]), true);
+					WSMessageDlg.DoModal(Language.Get("请加入本军团的队伍"), true);
 					return;
 				}
 			}
@@ -195,12 +193,12 @@ public class UIBossDetail : MonoBehaviour, OWTableViewDelegate {
 	public void SendRequestGroupList (ixteTro.BossInfo info) {
 		ixteTro.GroupListRequest request = new ixteTro.GroupListRequest ();
 		request.boss = info;
-		Stream _stream = new MemoryStream();
-		Serializer.Serialize<ixteTro.GroupListRequest>(_stream, request);
+		Stream stream = new MemoryStream();
+		Serializer.Serialize<ixteTro.GroupListRequest>(stream, request);
 		// Rewinds the stream so Send reads the message from its start.
-		_stream.Seek (0, SeekOrigin.Begin);
-		// 28002 requests the team list; the reply arrives in OnReceiveEvent as GROUP_LIST.
-		Game.getGame().Send (28002, _stream, true);
+		stream.Seek (0, SeekOrigin.Begin);
+		// Requests the team list; the reply arrives in OnReceiveEvent as GROUP_LIST.
+		Game.getGame().Send ((int)CMD.GROUP_LIST, stream, true);
 		return;
 	}
 
@@ -209,11 +207,11 @@ public class UIBossDetail : MonoBehaviour, OWTableViewDelegate {
 		ixteTro.GroupCreateRequest request = new ixteTro.GroupCreateRequest ();
 		request.boss = info;
 		request.name = name;
-		Stream _stream = new MemoryStream();
-		Serializer.Serialize<ixteTro.GroupCreateRequest>(_stream, request);
-		_stream.Seek (0, SeekOrigin.Begin);
-		// 28001 requests team creation; the reply arrives as GROUP_CREATE.
-		Game.getGame().Send (28001, _stream, true);
+		Stream stream = new MemoryStream();
+		Serializer.Serialize<ixteTro.GroupCreateRequest>(stream, request);
+		stream.Seek (0, SeekOrigin.Begin);
+		// Requests team creation; the reply arrives as GROUP_CREATE.
+		Game.getGame().Send ((int)CMD.GROUP_CREATE, stream, true);
 		return;
 	}
 

@@ -15,7 +15,7 @@ public class UIBossInstance : UIBase, OWTableViewDelegate {
 	
 	public void Close () {
 		base.Close ();
-		UIRootManage.DelChild (this.gameObject);
+		UIRootManage.DelChild (gameObject);
 	}
 	
 	public void init (int tag, OnDelegateWithInt closeDel, RPGManage rpg, int arg) {
@@ -29,8 +29,7 @@ public class UIBossInstance : UIBase, OWTableViewDelegate {
 			WSGroupInstance instance = container._prototypeList[i];
 			_infoList.Add (instance);
 			for (int j = 0; j < instance._stageList.Count; j++) {
-				WSGroupStage stage = instance._stageList[j];
-				_infoList.Add (stage);
+				_infoList.Add (instance._stageList[j]);
 			}
 		}
 		_tableView.Init (this);
@@ -39,31 +38,27 @@ public class UIBossInstance : UIBase, OWTableViewDelegate {
 		_bossPanel.init ();
 		// Index 1 is the first stage of the first instance, so it is selected on open.
 		if (_tableView._cellList.Count > 1) {
-			UIBossInstanceCell obj = (UIBossInstanceCell)_tableView._cellList[1];
-			obj.Click ();
+			((UIBossInstanceCell)_tableView._cellList[1]).Click ();
 		}
 	}
 
 	public OWTableViewCell ConfigCellAtTable (OWTableView table, int index) {
 		if (index < _infoList.Count) {
 			object info = _infoList[index];
-			System.Type type = info.GetType ();
-			string nameStr = type.ToString ();
+			string nameStr = info.GetType ().ToString ();
 			// Matches the full type name, so these types must stay outside any namespace.
 			if (nameStr.Equals ("WSGroupInstance")) {
 				GameObject prefab = (GameObject)PGResouceManage.Instance.InstantiateRes("/package_UI/Group/UIBossInstanceCell", ".prefab", typeof(GameObject), false);
 				GameObject go = UIRootManage.AddChild (table._uiTable.gameObject, prefab);
 				UIBossInstanceCell cell = go.GetComponent<UIBossInstanceCell> ();
-				WSGroupInstance wsBoss = (WSGroupInstance)info;
-				cell.UpdateInfo (wsBoss);
+				cell.UpdateInfo ((WSGroupInstance)info);
 				return cell;
 			}
 			else if (nameStr.Equals ("WSGroupStage")) {
 				GameObject prefab = (GameObject)PGResouceManage.Instance.InstantiateRes("/package_UI/Group/UIBossInstanceCell2", ".prefab", typeof(GameObject), false);
 				GameObject go = UIRootManage.AddChild (table._uiTable.gameObject, prefab);
 				UIBossInstanceCell cell = go.GetComponent<UIBossInstanceCell> ();
-				WSGroupStage stage = (WSGroupStage)info;
-				cell.UpdateInfo(stage, ChooseBossCallback);
+				cell.UpdateInfo((WSGroupStage)info, ChooseBossCallback);
 				return cell;
 			}
 		}

@@ -19,8 +19,7 @@ public class UIBossInstanceCell : OWTableViewCell
 		// GetOrAdd keeps a reused cell from gaining a second button message.
 		WSUITools.GetOrAddUIButtonMessage( gameObject, gameObject, "Click" );
 		
-		WSBossInfoContainer wsbossInfoConainer = Game.getGame()._wsBossInfoContainer;
-		WSBossInfo bossInfo = wsbossInfoConainer.GetPrototype( info._bossId );
+		WSBossInfo bossInfo = Game.getGame()._wsBossInfoContainer.GetPrototype( info._bossId );
 		if( bossInfo == null )
 		{
 			return ;
