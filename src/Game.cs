@@ -351,7 +351,7 @@ public partial class Game : SocketClassListener
         {
             if (showMsg)
             {
-                WSMessageDlg.DoModal(Language.Get("君主等级达到{0}级开启", new object[] { limitLevel.ToString() }), true);
+                WSMessageDlg.DoModal(Language.Get("君主等级达到{0}级开启", limitLevel.ToString()), true);
             }
             return false;
         }
@@ -386,10 +386,10 @@ public partial class Game : SocketClassListener
     public string GetIconNameWithIconId(int n)
     {
         WSGeneralInfoContainer container = Game.getGame()._wsGeneralInfoContainer;
-        WSGeneralInfo noteInfo = container.GetPrototype(n);
-        if (noteInfo != null)
+        WSGeneralInfo info = container.GetPrototype(n);
+        if (info != null)
         {
-            return noteInfo._icon;
+            return info._icon;
         }
         return "xiong_mao_ren";
     }
@@ -669,8 +669,7 @@ public partial class Game : SocketClassListener
         // A deadline in the past gives a negative span; callers must handle that.
         DateTime startTime = WSTools.DateTimeSince1970AddMilliseconds(Game.getGame().getTimeTag());
         DateTime endTime = WSTools.DateTimeSince1970AddMilliseconds(deadline);
-        TimeSpan spacing = endTime - startTime;
-        return spacing;
+        return endTime - startTime;
     }
 
     /// <summary>
@@ -682,10 +681,10 @@ public partial class Game : SocketClassListener
         UnityEngine.Object res = PGResouceManage.Instance.
                                                 InstantiateRes(soundPath, ".mp3",
                                                 typeof(AudioClip), true);
-        AudioClip prefab = (AudioClip)res;
-        SoundManage.PlaySound(prefab);
+        AudioClip clip = (AudioClip)res;
+        SoundManage.PlaySound(clip);
         // The clip is released after its own length, so it is not freed while playing.
-        PGResouceManage.Instance.DestroyRes(res, prefab.length);
+        PGResouceManage.Instance.DestroyRes(res, clip.length);
     }
 
     public bool IsSendCenterServer()
@@ -778,7 +777,7 @@ public partial class Game : SocketClassListener
         Stream memStream = new MemoryStream();
         Serializer.Serialize<ixteTro.GroupBattleItemSelectRequest>(memStream, req);
         memStream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(28025, memStream, true);
+        Game.getGame().Send((int)CMD.GROUP_BATTLE_ITEM_SELECT, memStream, true);
     }
 
     /// <summary>
@@ -790,7 +789,7 @@ public partial class Game : SocketClassListener
         Stream memStream = new MemoryStream();
         Serializer.Serialize<ixteTro.GroupStartBattleRequest>(memStream, req);
         memStream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(28023, memStream, true);
+        Game.getGame().Send((int)CMD.GROUP_START_BATTLE, memStream, true);
     }
 
     /// <summary>
@@ -804,7 +803,7 @@ public partial class Game : SocketClassListener
         Stream memStream = new MemoryStream();
         Serializer.Serialize<ixteTro.GroupChangeFormatRequest>(memStream, req);
         memStream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(28021, memStream, false);
+        Game.getGame().Send((int)CMD.GROUP_CHANGE_FORMAT, memStream, false);
     }
 
     /// <summary>
@@ -820,7 +819,7 @@ public partial class Game : SocketClassListener
         Stream memStream = new MemoryStream();
         Serializer.Serialize<ixteTro.GroupMemberReadyRequest>(memStream, req);
         memStream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(28014, memStream, true);
+        Game.getGame().Send((int)CMD.GROUP_MEMBER_READY, memStream, true);
     }
 
     /// <summary>
@@ -832,7 +831,7 @@ public partial class Game : SocketClassListener
         Stream memStream = new MemoryStream();
         Serializer.Serialize<ixteTro.GroupMemberCancelReadyRequest>(memStream, req);
         memStream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(28015, memStream, true);
+        Game.getGame().Send((int)CMD.GROUP_MEMBER_CANCEL_READY, memStream, true);
     }
 
     /// <summary>
@@ -846,7 +845,7 @@ public partial class Game : SocketClassListener
         Stream memStream = new MemoryStream();
         Serializer.Serialize<ixteTro.GroupJoinRequest>(memStream, req);
         memStream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(28012, memStream, true);
+        Game.getGame().Send((int)CMD.GROUP_MEMBER_JOIN, memStream, true);
     }
 
     /// <summary>
@@ -861,7 +860,7 @@ public partial class Game : SocketClassListener
         Stream memStream = new MemoryStream();
         Serializer.Serialize<ixteTro.GroupResignRequest>(memStream, req);
         memStream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(28013, memStream, true);
+        Game.getGame().Send((int)CMD.GROUP_MEMBER_RESIGN, memStream, true);
     }
 
     /// <summary>
@@ -873,7 +872,7 @@ public partial class Game : SocketClassListener
         Stream memStream = new MemoryStream();
         Serializer.Serialize<ixteTro.GroupStartFormatRequest>(memStream, req);
         memStream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(28020, memStream, false);
+        Game.getGame().Send((int)CMD.GROUP_ENTER_FORMAT, memStream, false);
     }
 
 
@@ -906,20 +905,20 @@ public partial class Game : SocketClassListener
                     if (resp.reason == 2)
                     {
                         Game.getGame().SendRequestPlayerMoney(true);
-                        string text = Language.Get("队长主动解散了队伍", new object[0]);
-                        WSMessageBox.DoModal(null, (int)123, Language.Get("提示", new object[0]), text, Language.Get("关闭", new object[0]), null, false);
+                        string text = Language.Get("队长主动解散了队伍");
+                        WSMessageBox.DoModal(null, 123, Language.Get("提示"), text, Language.Get("关闭"), null, false);
                     }
                     else if (resp.reason == 3)
                     {
                         Game.getGame().SendRequestPlayerMoney(true);
-                        string text = Language.Get("队长离线队伍被解散了", new object[0]);
-                        WSMessageBox.DoModal(null, (int)123, Language.Get("提示", new object[0]), text, Language.Get("关闭", new object[0]), null, false);
+                        string text = Language.Get("队长离线队伍被解散了");
+                        WSMessageBox.DoModal(null, 123, Language.Get("提示"), text, Language.Get("关闭"), null, false);
                     }
                     else if (resp.reason == 4)
                     {
                         Game.getGame().SendRequestPlayerMoney(true);
-                        string text = Language.Get("你被队长请出了队伍", new object[0]);
-                        WSMessageBox.DoModal(null, (int)123, Language.Get("提示", new object[0]), text, Language.Get("关闭", new object[0]), null, false);
+                        string text = Language.Get("你被队长请出了队伍");
+                        WSMessageBox.DoModal(null, 123, Language.Get("提示"), text, Language.Get("关闭"), null, false);
                     }
                     
                 }
@@ -960,7 +959,7 @@ public partial class Game : SocketClassListener
         Stream memStream = new MemoryStream();
         Serializer.Serialize<ixteTro.MineHoleInfoRequest>(memStream, req);
         memStream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(27010, memStream, true);
+        Game.getGame().Send((int)CMD.MINE_HOLE_CHECK, memStream, true);
     }
 
     private void DeliverToMineReceiver(int cmd, byte[] data)
@@ -990,7 +989,7 @@ public partial class Game : SocketClassListener
         Stream memStream = new MemoryStream();
         Serializer.Serialize<ixteTro.PyramidGetRewardRequest>(memStream, req);
         memStream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(31007, memStream, true);
+        Game.getGame().Send((int)CMD.PYRAMID_GET_REWARD, memStream, true);
     }
 
     /// <summary>
@@ -1002,7 +1001,7 @@ public partial class Game : SocketClassListener
         Stream memStream = new MemoryStream();
         Serializer.Serialize<ixteTro.PyramidBindStateRequest>(memStream, req);
         memStream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(31004, memStream, true);
+        Game.getGame().Send((int)CMD.PYRAMID_BIND_STATE, memStream, true);
     }
 
     /// <summary>
@@ -1014,7 +1013,7 @@ public partial class Game : SocketClassListener
         Stream memStream = new MemoryStream();
         Serializer.Serialize<ixteTro.PyramidParentRewardListRequest>(memStream, req);
         memStream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(31006, memStream, true);
+        Game.getGame().Send((int)CMD.PYRAMID_PARENT_REWARD_LIST, memStream, true);
     }
 
     /// <summary>
@@ -1026,7 +1025,7 @@ public partial class Game : SocketClassListener
         Stream memStream = new MemoryStream();
         Serializer.Serialize<ixteTro.PyramidChildListRequest>(memStream, req);
         memStream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(31005, memStream, true);
+        Game.getGame().Send((int)CMD.PYRAMID_CHILD_LIST, memStream, true);
     }
 
     private void DeliverToPyramidReceiver(int cmd, byte[] data)
@@ -1085,7 +1084,7 @@ public partial class Game : SocketClassListener
                                 break;
                             }
                         }
-                        ShowAwardUI(Language.Get("推荐奖励", new object[0]), resp.dropResult, null);
+                        ShowAwardUI(Language.Get("推荐奖励"), resp.dropResult, null);
                     }
                     else
                     {
@@ -1197,8 +1196,7 @@ public partial class Game : SocketClassListener
     /// </summary>
     public static Stream BytesToStream(byte[] bytes)
     {
-        Stream stream = new MemoryStream(bytes);
-        return stream;
+        return new MemoryStream(bytes);
     }
 
     public static byte[] StreamToBytes(Stream stream)
@@ -1220,8 +1218,7 @@ public partial class Game : SocketClassListener
         xmlse.Serialize(stream, obj);
         // ToArray holds only the written data; Encoding.Default depends on the platform.
         byte[] buff = stream.ToArray();
-        string s = System.Text.Encoding.Default.GetString(buff);
-        return s;
+        return System.Text.Encoding.Default.GetString(buff);
     }
 
     public void Send(int cmd, Stream stream, bool doWaiting = false)
