@@ -24,7 +24,7 @@ namespace ixteTro
         /// reads as zero. The same name is field 11 in ShowArenaResponse but number 2 here.
         /// </summary>
         [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"buyArenaCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue(default(int))]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int buyArenaCount
         {
             get { return _buyArenaCount; }

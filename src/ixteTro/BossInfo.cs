@@ -29,9 +29,9 @@ namespace ixteTro
         /// Optional with default 0: a zero uniqueId is not written, so the receiver cannot tell
         /// zero from absent.
         /// </summary>
-        private int _uniqueId = default(int);
+        private int _uniqueId;
         [ProtoMember(2, IsRequired = false, Name=@"uniqueId", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue(default(int))]
+        [DefaultValue(0)]
         public int uniqueId
         {
             get { return _uniqueId; }

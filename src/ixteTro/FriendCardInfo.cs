@@ -19,7 +19,7 @@ namespace ixteTro
     /// Zero is omitted on the wire. As a plain varint, a negative count would take 10 bytes.
     /// </summary>
     private int _sendPhyCount;
-    [DefaultValue(default(int))]
+    [DefaultValue(0)]
     [ProtoMember(2, IsRequired = false, Name = "sendPhyCount", DataFormat = DataFormat.TwosComplement)]
     public int sendPhyCount
     {
@@ -44,7 +44,7 @@ namespace ixteTro
     /// A login time of 0 is not written, so a missing time reads back as 0.
     /// </summary>
     private long _lastLoginTime;
-    [DefaultValue(default(long))]
+    [DefaultValue(0L)]
     [ProtoMember(4, IsRequired = false, Name = "lastLoginTime", DataFormat = DataFormat.TwosComplement)]
     public long lastLoginTime
     {

@@ -25,7 +25,7 @@ namespace ixteTro
     /// number fixed. The numbers, not the property names, are what both sides match on the wire.
     /// </summary>
     private long _CommDoubleEndTime;
-    [DefaultValue(default(long))]
+    [DefaultValue(0L)]
     [ProtoMember(2, IsRequired = false, Name = "CommDoubleEndTime", DataFormat = DataFormat.TwosComplement)]
     public long CommDoubleEndTime
     {
@@ -34,7 +34,7 @@ namespace ixteTro
     }
 
     private long _EliteDoubleEndTime;
-    [DefaultValue(default(long))]
+    [DefaultValue(0L)]
     [ProtoMember(3, IsRequired = false, Name = "EliteDoubleEndTime", DataFormat = DataFormat.TwosComplement)]
     public long EliteDoubleEndTime
     {
@@ -43,7 +43,7 @@ namespace ixteTro
     }
 
     private long _ProvingDoubleEndTime;
-    [DefaultValue(default(long))]
+    [DefaultValue(0L)]
     [ProtoMember(4, IsRequired = false, Name = "ProvingDoubleEndTime", DataFormat = DataFormat.TwosComplement)]
     public long ProvingDoubleEndTime
     {
@@ -52,7 +52,7 @@ namespace ixteTro
     }
 
     private long _HeroDoubleEndTime;
-    [DefaultValue(default(long))]
+    [DefaultValue(0L)]
     [ProtoMember(5, IsRequired = false, Name = "HeroDoubleEndTime", DataFormat = DataFormat.TwosComplement)]
     public long HeroDoubleEndTime
     {
@@ -61,7 +61,7 @@ namespace ixteTro
     }
 
     private long _ExploreDoubleEndTime;
-    [DefaultValue(default(long))]
+    [DefaultValue(0L)]
     [ProtoMember(6, IsRequired = false, Name = "ExploreDoubleEndTime", DataFormat = DataFormat.TwosComplement)]
     public long ExploreDoubleEndTime
     {
@@ -70,7 +70,7 @@ namespace ixteTro
     }
 
     private long _TacticsDoubleEndTime;
-    [DefaultValue(default(long))]
+    [DefaultValue(0L)]
     [ProtoMember(7, IsRequired = false, Name = "TacticsDoubleEndTime", DataFormat = DataFormat.TwosComplement)]
     public long TacticsDoubleEndTime
     {

@@ -20,7 +20,7 @@ namespace ixteTro
     /// back the same.
     /// </summary>
     private int _id;
-    [DefaultValue(default(int))]
+    [DefaultValue(0)]
     [ProtoMember(2, IsRequired = false, Name = "id", DataFormat = DataFormat.TwosComplement)]
     public int id
     {

@@ -12,7 +12,7 @@ namespace ixteTro
   public class GroupPlayerStateResponse : IExtensible
   {
     private int _groupId;
-    [DefaultValue(default(int))]
+    [DefaultValue(0)]
     [ProtoMember(1, IsRequired = false, Name = "groupId", DataFormat = DataFormat.TwosComplement)]
     public int groupId
     {
@@ -21,7 +21,7 @@ namespace ixteTro
     }
 
     private int _reason;
-    [DefaultValue(default(int))]
+    [DefaultValue(0)]
     [ProtoMember(2, IsRequired = false, Name = "reason", DataFormat = DataFormat.TwosComplement)]
     public int reason
     {
@@ -30,7 +30,7 @@ namespace ixteTro
     }
 
     private int _bossId;
-    [DefaultValue(default(int))]
+    [DefaultValue(0)]
     [ProtoMember(3, IsRequired = false, Name = "bossId", DataFormat = DataFormat.TwosComplement)]
     public int bossId
     {

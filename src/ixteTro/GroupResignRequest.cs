@@ -12,7 +12,7 @@ namespace ixteTro
     /// written.
     /// </summary>
     private long _roleId;
-    [DefaultValue(default(long))]
+    [DefaultValue(0L)]
     [ProtoMember(1, IsRequired = false, Name = "roleId", DataFormat = DataFormat.TwosComplement)]
     public long roleId
     {

@@ -36,9 +36,9 @@ namespace ixteTro
         /// <summary>
         /// Optional with default 0: a 0 timeLimit is not sent, so 0 and absent read the same.
         /// </summary>
-        private int _timeLimit = default(int);
+        private int _timeLimit;
         [ProtoMember(3, IsRequired = false, Name=@"timeLimit", DataFormat = DataFormat.TwosComplement)]
-        [DefaultValue(default(int))]
+        [DefaultValue(0)]
         public int timeLimit
         {
             get { return _timeLimit; }

@@ -24,7 +24,7 @@ namespace ixteTro
         /// so the two cannot be told apart.
         /// </summary>
         [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"matchingTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue(default(int))]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int matchingTime
         {
             get { return _matchingTime; }

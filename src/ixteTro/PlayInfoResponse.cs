@@ -218,7 +218,7 @@ namespace ixteTro
 
         private int _signCount;
 
-        [DefaultValue((int)0)]
+        [DefaultValue(0)]
         [ProtoMember(19, IsRequired = false, Name = "signCount", DataFormat = DataFormat.TwosComplement)]
         public int signCount
         {

@@ -33,7 +33,7 @@ namespace ixteTro
         /// 11.
         /// </summary>
         [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name=@"rankOrder", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue(default(int))]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int rankOrder
         {
             get { return _rankOrder; }
@@ -41,7 +41,7 @@ namespace ixteTro
         }
         private int _maxRankOrder;
         [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"maxRankOrder", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue(default(int))]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int maxRankOrder
         {
             get { return _maxRankOrder; }
@@ -53,7 +53,7 @@ namespace ixteTro
         /// negative value would take ten bytes.
         /// </summary>
         [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name=@"nextAwardTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue(default(long))]
+        [global::System.ComponentModel.DefaultValue(0L)]
         public long nextAwardTime
         {
             get { return _nextAwardTime; }
@@ -61,7 +61,7 @@ namespace ixteTro
         }
         private int _attackCount;
         [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name=@"attackCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue(default(int))]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int attackCount
         {
             get { return _attackCount; }
@@ -69,7 +69,7 @@ namespace ixteTro
         }
         private int _maxAttackCount;
         [global::ProtoBuf.ProtoMember(6, IsRequired = false, Name=@"maxAttackCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue(default(int))]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int maxAttackCount
         {
             get { return _maxAttackCount; }
@@ -77,7 +77,7 @@ namespace ixteTro
         }
         private long _nextAttackTime;
         [global::ProtoBuf.ProtoMember(7, IsRequired = false, Name=@"nextAttackTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue(default(long))]
+        [global::System.ComponentModel.DefaultValue(0L)]
         public long nextAttackTime
         {
             get { return _nextAttackTime; }
@@ -85,7 +85,7 @@ namespace ixteTro
         }
         private int _addAttackCountCost;
         [global::ProtoBuf.ProtoMember(8, IsRequired = false, Name=@"addAttackCountCost", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue(default(int))]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int addAttackCountCost
         {
             get { return _addAttackCountCost; }
@@ -93,7 +93,7 @@ namespace ixteTro
         }
         private int _cleanAttackTimeCost;
         [global::ProtoBuf.ProtoMember(9, IsRequired = false, Name=@"cleanAttackTimeCost", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue(default(int))]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int cleanAttackTimeCost
         {
             get { return _cleanAttackTimeCost; }
@@ -112,7 +112,7 @@ namespace ixteTro
   
         private int _buyArenaCount;
         [global::ProtoBuf.ProtoMember(11, IsRequired = false, Name=@"buyArenaCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue(default(int))]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int buyArenaCount
         {
             get { return _buyArenaCount; }

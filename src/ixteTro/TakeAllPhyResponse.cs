@@ -34,7 +34,7 @@ namespace ixteTro
     /// <summary>
     /// Zero is not written, so a count of 0 and an unset count look the same to the reader.
     /// </summary>
-    [DefaultValue(default(int))]
+    [DefaultValue(0)]
     [ProtoMember(3, IsRequired = false, Name = "takeFriendPhyCount", DataFormat = DataFormat.TwosComplement)]
     public int takeFriendPhyCount
     {
