@@ -76,7 +76,7 @@ public class UIBattleFormation : FingerEvent
         _ownItem = new UIFormationItem();
         _enemyItem = new UIFormationItem();
 
-        _ownItem.Init(_ownParent, _camera, new OnDelegateWithLong(this.ClickGeneral), this);
+        _ownItem.Init(_ownParent, _camera, ClickGeneral, this);
         _enemyItem.Init(_enemyParent, _camera, null, this);
 
         InitGuideCamera();
@@ -434,10 +434,10 @@ public class UIBattleFormation : FingerEvent
     {
         ShowFormationRequest req = new ShowFormationRequest();
 
-        MemoryStream tream = new MemoryStream();
-        Serializer.Serialize<ShowFormationRequest>(tream, req);
-        tream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(2001, tream, true);
+        MemoryStream stream = new MemoryStream();
+        Serializer.Serialize<ShowFormationRequest>(stream, req);
+        stream.Seek(0, SeekOrigin.Begin);
+        Game.getGame().Send((int)CMD.CMD_GET_FORMATION, stream, true);
     }
 
     /// <summary>
@@ -447,10 +447,10 @@ public class UIBattleFormation : FingerEvent
     {
         ExploreGetFormationRequest req = new ExploreGetFormationRequest();
 
-        MemoryStream tream = new MemoryStream();
-        Serializer.Serialize<ExploreGetFormationRequest>(tream, req);
-        tream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(16003, tream, true);
+        MemoryStream stream = new MemoryStream();
+        Serializer.Serialize<ExploreGetFormationRequest>(stream, req);
+        stream.Seek(0, SeekOrigin.Begin);
+        Game.getGame().Send((int)CMD.EXPLORE_GET_FORMATION, stream, true);
     }
 
     public void ShowSelf()
@@ -853,7 +853,7 @@ public class UIBattleFormation : FingerEvent
 
         // The direction step is skipped when the drag guide names no direction, or when the unit
         // already faces the required one.
-        if (_guideDragInfo._targetUnit == null || _guideDragInfo._baseInfo._teamType == default(TeamType) || _guideDragInfo._baseInfo._teamType == _guideDragInfo._targetUnit._rushType)
+        if (_guideDragInfo._targetUnit == null || _guideDragInfo._baseInfo._teamType == TeamType.INVALID || _guideDragInfo._baseInfo._teamType == _guideDragInfo._targetUnit._rushType)
         {
             EndDragGuide();
             yield break;
@@ -1032,7 +1032,7 @@ public class UIBattleFormation : FingerEvent
         //计算敌方理论中线        
         int enemySum = 0;
         int centerLineX = 0;
-        int sumLineX = 0;
+        int enemyLineX = 0;
 
         foreach (WSStageUnitInfo info in _enemyList)
         {
@@ -1040,31 +1040,30 @@ public class UIBattleFormation : FingerEvent
         }
 
         //敌方阵列理论中线
-        sumLineX = Mathf.RoundToInt(1f * enemySum / _enemyList.Count);
+        enemyLineX = Mathf.RoundToInt(1f * enemySum / _enemyList.Count);
         // The enemy grid is read as mirrored, so its average column is flipped onto our side. With
         // a max X of 8 and enemy columns averaging 5, the target centre line is 8 - 5 - 1 = 2.
-        centerLineX = conf._battleFormationMaxX - sumLineX - 1;
+        centerLineX = conf._battleFormationMaxX - enemyLineX - 1;
 
         int selfSum = 0;
         int selfLineX = 0;
         // This starts at the largest column and the next line starts at 0, so the loop below finds
         // the true minimum and maximum occupied columns.
-        int minusX = conf._battleFormationMaxX - 1;
-        int plusX = 0;
+        int leftmostX = conf._battleFormationMaxX - 1;
+        int rightmostX = 0;
 
-        enemySum = 0;
         foreach (FormatUnit unit in _ownItem._unitList)
         {
-            enemySum += unit._formation._x;
-            if (unit._formation._x < minusX)
-                minusX = unit._formation._x;
+            selfSum += unit._formation._x;
+            if (unit._formation._x < leftmostX)
+                leftmostX = unit._formation._x;
 
-            if (unit._formation._x > plusX)
-                plusX = unit._formation._x;
+            if (unit._formation._x > rightmostX)
+                rightmostX = unit._formation._x;
         }
 
         //己方阵列理论中线
-        selfLineX = Mathf.RoundToInt(1f * enemySum / _ownItem._unitList.Count);
+        selfLineX = Mathf.RoundToInt(1f * selfSum / _ownItem._unitList.Count);
 
         // This is the shift that would move our average column onto the mirrored enemy centre. For
         // example, a target of 2 against our average of 4 gives -2.
@@ -1078,13 +1077,13 @@ public class UIBattleFormation : FingerEvent
         // The shift is clamped so that no unit leaves the grid. The leftmost unit may move at most
         // to column 0, and the rightmost at most to column maxX - 1. With a leftmost column of 1,
         // a wanted shift of -2 is cut to -1.
-        if (offsetX < -minusX)
+        if (offsetX < -leftmostX)
         {
-            finalOfffsetX = -minusX;
+            finalOfffsetX = -leftmostX;
         }
-        else if (offsetX > (conf._battleFormationMaxX - plusX - 1))
+        else if (offsetX > (conf._battleFormationMaxX - rightmostX - 1))
         {
-            finalOfffsetX = (conf._battleFormationMaxX - plusX - 1);
+            finalOfffsetX = (conf._battleFormationMaxX - rightmostX - 1);
         }
         else
         {
@@ -1317,7 +1316,7 @@ public class UIBattleFormation : FingerEvent
         MemoryStream stream = new MemoryStream();
         Serializer.Serialize<SetUpFormationRequest>(stream, request);
         stream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(2002, stream, true);
+        Game.getGame().Send((int)CMD.CMD_SAVE_FORMATION, stream, true);
     }
 
     /// <summary>
@@ -1344,7 +1343,7 @@ public class UIBattleFormation : FingerEvent
         MemoryStream stream = new MemoryStream();
         Serializer.Serialize<ExploreSaveFormationRequest>(stream, req);
         stream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(16004, stream, true);
+        Game.getGame().Send((int)CMD.EXPLORE_SAVE_FORMATION, stream, true);
     }
 
     /// <summary>
@@ -1377,7 +1376,7 @@ public class UIBattleFormation : FingerEvent
         MemoryStream stream = new MemoryStream();
         Serializer.Serialize<SetUpArenaFormationRequest>(stream, request);
         stream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(2031, stream, true);
+        Game.getGame().Send((int)CMD.ARENA_FORMATION_SET_UP, stream, true);
     }
     #endregion
 
@@ -1539,7 +1538,7 @@ public class UIBattleFormation : FingerEvent
         MemoryStream stream = new MemoryStream();
         Serializer.Serialize<FightStartRequest>(stream, req);
         stream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(2003, stream, true);
+        Game.getGame().Send((int)CMD.CMD_PVE_START, stream, true);
     }
 
     private void SendStartFiefNpc()
@@ -1549,7 +1548,7 @@ public class UIBattleFormation : FingerEvent
         MemoryStream stream = new MemoryStream();
         Serializer.Serialize<FightCityStartRequest>(stream, req);
         stream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(7002, stream, true);
+        Game.getGame().Send((int)CMD.FIEF_NPC_FIGHT, stream, true);
     }
 
     private void SendStartFiefPlayer()
@@ -1560,7 +1559,7 @@ public class UIBattleFormation : FingerEvent
         MemoryStream stream = new MemoryStream();
         Serializer.Serialize<FightRobCityStartRequest>(stream, req);
         stream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(7008, stream, true);
+        Game.getGame().Send((int)CMD.FIEF_ROB_FIGHT, stream, true);
     }
 
     private void SendStartExplore()
@@ -1570,7 +1569,7 @@ public class UIBattleFormation : FingerEvent
         MemoryStream stream = new MemoryStream();
         Serializer.Serialize<ExploreStartRequest>(stream, req);
         stream.Seek(0, SeekOrigin.Begin);
-        Game.getGame().Send(16007, stream, true);
+        Game.getGame().Send((int)CMD.EXPLORE_FIGHT, stream, true);
     }
     #endregion
 
