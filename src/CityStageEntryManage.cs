@@ -22,10 +22,10 @@ public class CityStageEntryManage : MonoBehaviour
 
         PGResultObject refRes = new PGResultObject();
         yield return StartCoroutine(PGResouceManage.Instance.InstantiateRes(refRes, path, ".prefab", typeof(GameObject), true));
-        GameObject npcObj = (GameObject)refRes.Obj;
+        GameObject portalObj = (GameObject)refRes.Obj;
         // Parent to this object, centred and unrotated.
-        npcObj.transform.parent = gameObject.transform;
-        npcObj.transform.localPosition = Vector3.zero;
-        npcObj.transform.localRotation = Quaternion.identity;
+        portalObj.transform.parent = gameObject.transform;
+        portalObj.transform.localPosition = Vector3.zero;
+        portalObj.transform.localRotation = Quaternion.identity;
     }
 }
