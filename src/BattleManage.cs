@@ -103,7 +103,7 @@ public class BattleManage : BattleManageBase
     /// Ignored unless the battle is still running. The global preference is saved before the server
     /// confirms; the UI state changes only when the server replies.
     /// </summary>
-    private void OnAutoFight(bool temp)
+    private void OnAutoFight(bool isAuto)
     {
         if (!canAutoFight())
         {
@@ -117,7 +117,7 @@ public class BattleManage : BattleManageBase
         }
 
 
-        if (temp)
+        if (isAuto)
         {
             SendAutoFightBegin();
         }
@@ -126,7 +126,7 @@ public class BattleManage : BattleManageBase
             SendAutoFightEnd();
         }
 
-        Game.getGame()._useAutoFight = temp;
+        Game.getGame()._useAutoFight = isAuto;
     }
 
     /// <summary>
@@ -463,26 +463,26 @@ public class BattleManage : BattleManageBase
             go = UIRootManage.AddChild(UIRootManage.Instance._anchorCenter.gameObject, prefab, null);
             UI_Battle_Result_Skyladder ui = go.GetComponent<UI_Battle_Result_Skyladder>();
 
-            PGSkyLadderInfo skylade = Game.getGame()._playerInfo._skyLadderInfo;
+            PGSkyLadderInfo skyLadder = Game.getGame()._playerInfo._skyLadderInfo;
 
             DropResult dropResp = null;
-            if (skylade._dropResp != null)
+            if (skyLadder._dropResp != null)
             {
-                dropResp = skylade._dropResp.dropResults;
+                dropResp = skyLadder._dropResp.dropResults;
             }
             Game.getGame()._playerInfo.UpdateItemsByDropresult(dropResp, true);
 
             if (_resultType == BattleResultType.BATTLE_RESULT_VICTORY)
             {
-                ui.Init(dropResp, OnContinueCallback, skylade._battleResp, true);
+                ui.Init(dropResp, OnContinueCallback, skyLadder._battleResp, true);
             }
             else
             {
-                ui.Init(dropResp, OnContinueCallback, skylade._battleResp, false);
+                ui.Init(dropResp, OnContinueCallback, skyLadder._battleResp, false);
             }
 
 
-            skylade.ResetAll();
+            skyLadder.ResetAll();
         } else if (_resultType == BattleResultType.BATTLE_RESULT_VICTORY)
         {
             prefab = (GameObject) PGResouceManage.Instance.InstantiateRes(
@@ -896,165 +896,165 @@ public class BattleManage : BattleManageBase
                 break;
 
             case WSSkillTargetType2.FORCE_MAX:
-                GeneralManage tempManage = null;
+                GeneralManage picked = null;
                 foreach (GeneralManage gm in backList)
                 {
                     // Ties keep the first unit in list order, because the comparison is strict.
-                    if (tempManage == null || gm.CurForce > tempManage.CurForce)
+                    if (picked == null || gm.CurForce > picked.CurForce)
                     {
-                        tempManage = gm;
+                        picked = gm;
                     }
                 }
-                if (tempManage != null)
+                if (picked != null)
                 {
                     if (skillInfo._param4 <= 0)
                     {
-                        resultList.Add(tempManage);
+                        resultList.Add(picked);
                     }
                     else
                     {
-                        tempManage.ShowSkillCircle(skillInfo._param4, Color.blue);
-                        CalculateSkillTargets(resultList, backList, tempManage.MyTransform.position, skillInfo._param4);
+                        picked.ShowSkillCircle(skillInfo._param4, Color.blue);
+                        CalculateSkillTargets(resultList, backList, picked.MyTransform.position, skillInfo._param4);
                     }
                 }
                 break;
             case WSSkillTargetType2.INTELLECT_MAX:
-                tempManage = null;
+                picked = null;
                 foreach (GeneralManage gm in backList)
                 {
-                    if (tempManage == null || gm.CurIntelligence > tempManage.CurIntelligence)
+                    if (picked == null || gm.CurIntelligence > picked.CurIntelligence)
                     {
-                        tempManage = gm;
+                        picked = gm;
                     }
                 }
-                if (tempManage != null)
+                if (picked != null)
                 {
                     if (skillInfo._param4 <= 0)
                     {
-                        resultList.Add(tempManage);
+                        resultList.Add(picked);
                     }
                     else
                     {
-                        tempManage.ShowSkillCircle(skillInfo._param4, Color.blue);
-                        CalculateSkillTargets(resultList, backList, tempManage.MyTransform.position, skillInfo._param4);
+                        picked.ShowSkillCircle(skillInfo._param4, Color.blue);
+                        CalculateSkillTargets(resultList, backList, picked.MyTransform.position, skillInfo._param4);
                     }
                 }
                 break;
             case WSSkillTargetType2.TROOPS_MAX:
-                tempManage = null;
+                picked = null;
                 foreach (GeneralManage gm in backList)
                 {
-                    if (tempManage == null || gm.GeneralInfoBase._troops > tempManage.GeneralInfoBase._troops)
+                    if (picked == null || gm.GeneralInfoBase._troops > picked.GeneralInfoBase._troops)
                     {
-                        tempManage = gm;
+                        picked = gm;
                     }
                 }
-                if (tempManage != null)
+                if (picked != null)
                 {
                     if (skillInfo._param4 <= 0)
                     {
-                        resultList.Add(tempManage);
+                        resultList.Add(picked);
                     }
                     else
                     {
-                        tempManage.ShowSkillCircle(skillInfo._param4, Color.blue);
-                        CalculateSkillTargets(resultList, backList, tempManage.MyTransform.position, skillInfo._param4);
+                        picked.ShowSkillCircle(skillInfo._param4, Color.blue);
+                        CalculateSkillTargets(resultList, backList, picked.MyTransform.position, skillInfo._param4);
                     }
                 }
                 break;
 
             case WSSkillTargetType2.FAR_SELF:
-                tempManage = null;
+                picked = null;
                 foreach (GeneralManage gm in backList)
                 {
-                    if (tempManage == null || _curPressGeneral.SqrDistance(gm.MyTransform.position) >
-                        _curPressGeneral.SqrDistance(tempManage.MyTransform.position))
+                    if (picked == null || _curPressGeneral.SqrDistance(gm.MyTransform.position) >
+                        _curPressGeneral.SqrDistance(picked.MyTransform.position))
                     {
-                        tempManage = gm;
+                        picked = gm;
                     }
                 }
-                if (tempManage != null)
+                if (picked != null)
                 {
                     if (skillInfo._param4 <= 0)
                     {
-                        resultList.Add(tempManage);
+                        resultList.Add(picked);
                     }
                     else
                     {
-                        tempManage.ShowSkillCircle(skillInfo._param4, Color.blue);
-                        CalculateSkillTargets(resultList, backList, tempManage.MyTransform.position, skillInfo._param4);
+                        picked.ShowSkillCircle(skillInfo._param4, Color.blue);
+                        CalculateSkillTargets(resultList, backList, picked.MyTransform.position, skillInfo._param4);
                     }
                 }
                 break;
 
             case WSSkillTargetType2.FAR_ENEMY:
-                tempManage = null;
+                picked = null;
                 foreach (GeneralManage gm in backList)
                 {
-                    if (tempManage == null || _curPressGeneral.SqrDistance(gm.MyTransform.position) >
-                        _curPressGeneral.SqrDistance(tempManage.MyTransform.position))
+                    if (picked == null || _curPressGeneral.SqrDistance(gm.MyTransform.position) >
+                        _curPressGeneral.SqrDistance(picked.MyTransform.position))
                     {
-                        tempManage = gm;
+                        picked = gm;
                     }
                 }
-                if (tempManage != null)
+                if (picked != null)
                 {
                     if (skillInfo._param4 <= 0)
                     {
-                        resultList.Add(tempManage);
+                        resultList.Add(picked);
                     }
                     else
                     {
-                        tempManage.ShowSkillCircle(skillInfo._param4, Color.blue);
-                        CalculateSkillTargets(resultList, backList, tempManage.MyTransform.position, skillInfo._param4);
+                        picked.ShowSkillCircle(skillInfo._param4, Color.blue);
+                        CalculateSkillTargets(resultList, backList, picked.MyTransform.position, skillInfo._param4);
                     }
                 }
                 break;
 
             case WSSkillTargetType2.CLOSE_SELF:
-                tempManage = null;
+                picked = null;
                 foreach (GeneralManage gm in backList)
                 {
-                    if (tempManage == null || _curPressGeneral.SqrDistance(gm.MyTransform.position) <
-                        _curPressGeneral.SqrDistance(tempManage.MyTransform.position))
+                    if (picked == null || _curPressGeneral.SqrDistance(gm.MyTransform.position) <
+                        _curPressGeneral.SqrDistance(picked.MyTransform.position))
                     {
-                        tempManage = gm;
+                        picked = gm;
                     }
                 }
-                if (tempManage != null)
+                if (picked != null)
                 {
                     if (skillInfo._param4 <= 0)
                     {
-                        resultList.Add(tempManage);
+                        resultList.Add(picked);
                     }
                     else
                     {
-                        tempManage.ShowSkillCircle(skillInfo._param4, Color.blue);
-                        CalculateSkillTargets(resultList, backList, tempManage.MyTransform.position, skillInfo._param4);
+                        picked.ShowSkillCircle(skillInfo._param4, Color.blue);
+                        CalculateSkillTargets(resultList, backList, picked.MyTransform.position, skillInfo._param4);
                     }
                 }
                 break;
 
             case WSSkillTargetType2.CLOSE_ENEMY:
-                tempManage = null;
+                picked = null;
                 foreach (GeneralManage gm in backList)
                 {
-                    if (tempManage == null || _curPressGeneral.SqrDistance(gm.MyTransform.position) <
-                        _curPressGeneral.SqrDistance(tempManage.MyTransform.position))
+                    if (picked == null || _curPressGeneral.SqrDistance(gm.MyTransform.position) <
+                        _curPressGeneral.SqrDistance(picked.MyTransform.position))
                     {
-                        tempManage = gm;
+                        picked = gm;
                     }
                 }
-                if (tempManage != null)
+                if (picked != null)
                 {
                     if (skillInfo._param4 <= 0)
                     {
-                        resultList.Add(tempManage);
+                        resultList.Add(picked);
                     }
                     else
                     {
-                        tempManage.ShowSkillCircle(skillInfo._param4, Color.blue);
-                        CalculateSkillTargets(resultList, backList, tempManage.MyTransform.position, skillInfo._param4);
+                        picked.ShowSkillCircle(skillInfo._param4, Color.blue);
+                        CalculateSkillTargets(resultList, backList, picked.MyTransform.position, skillInfo._param4);
                     }
                 }
                 break;
@@ -1228,7 +1228,7 @@ public class BattleManage : BattleManageBase
     /// </summary>
     private List<GeneralManage> NeedToNotifyServer()
     {
-        List<GeneralManage> tempList = new List<GeneralManage>();
+        List<GeneralManage> changedList = new List<GeneralManage>();
         GeneralLastState lastState = null;
         foreach (GeneralManage gm in _selfManageList)
         {
@@ -1240,7 +1240,7 @@ public class BattleManage : BattleManageBase
                 if (ConvertUnitStatus(gm.Status) != lastState._status ||
                     gm.TargetGeneral != lastState._target)
                 {
-                    tempList.Add(gm);
+                    changedList.Add(gm);
                 }
             }
         }
@@ -1254,13 +1254,13 @@ public class BattleManage : BattleManageBase
                     if (ConvertUnitStatus(gm.Status) != lastState._status ||
                         gm.TargetGeneral != lastState._target)
                     {
-                        tempList.Add(gm);
+                        changedList.Add(gm);
                     }
                 }
             }
         }
 
-        return tempList;
+        return changedList;
     }
 
     /// <summary>
@@ -1288,12 +1288,12 @@ public class BattleManage : BattleManageBase
         }
 
         // Only an empty list skips the send. Each of the other units costs one FightInfo entry.
-        List<GeneralManage> tempList = NeedToNotifyServer();
-        if (tempList.Count > 0)
+        List<GeneralManage> changedList = NeedToNotifyServer();
+        if (changedList.Count > 0)
         {
             FightInfoChangeRequest req = new FightInfoChangeRequest();
             req.timestamp = Game.getGame().getTimeTag();
-            foreach (GeneralManage gm in tempList)
+            foreach (GeneralManage gm in changedList)
             {
                 FightInfo info = new FightInfo();
                 info.officerId = gm.BattleUnitId;
@@ -1326,19 +1326,19 @@ public class BattleManage : BattleManageBase
 
             if (Global.LOG)
             {
-                foreach (FightInfo temp2 in req.fightInfos)
+                foreach (FightInfo sentInfo in req.fightInfos)
                 {
-                    GeneralManage temp = FindGeneralManage(temp2.officerId);
+                    GeneralManage unit = FindGeneralManage(sentInfo.officerId);
 
-                    GeneralManage tempgm = FindGeneralManage(temp2.targetOfficerId);
+                    GeneralManage target = FindGeneralManage(sentInfo.targetOfficerId);
                     string targetName = "null";
 
-                    if (tempgm != null)
+                    if (target != null)
                     {
-                        targetName = tempgm.name;
+                        targetName = target.name;
                     }
 
-                    WriteBattleLogLine("发送战斗单元状态改变----" + temp.name + "---status:" + temp2.unitStatus + "---target:" + targetName);
+                    WriteBattleLogLine("发送战斗单元状态改变----" + unit.name + "---status:" + sentInfo.unitStatus + "---target:" + targetName);
                 }
             }
 
@@ -1611,25 +1611,25 @@ public class BattleManage : BattleManageBase
                     // target.
                     foreach (FightBuffInfo info in resp.fightBuffInfos)
                     {
-                        ReleaseBuffInfo temp = null;
+                        ReleaseBuffInfo queuedBuff = null;
                         UnitSkillBuffInfo unitBuffInfo = FindSkillBuffInfo(info.officerId);
                         if (unitBuffInfo != null)
                         {
-                            foreach (ReleaseBuffInfo tempBuff in unitBuffInfo._buffList)
+                            foreach (ReleaseBuffInfo buff in unitBuffInfo._buffList)
                             {
                                 // In the queued list, officerId holds the buff's target, so it is
                                 // compared against targetOfficerId from the server.
-                                if (tempBuff.buffId == info.buffId && tempBuff.officerId == info.targetOfficerId)
+                                if (buff.buffId == info.buffId && buff.officerId == info.targetOfficerId)
                                 {
-                                    temp = tempBuff;
+                                    queuedBuff = buff;
                                     break;
                                 }
                             }
                         }
 
-                        if (temp != null)
+                        if (queuedBuff != null)
                         {
-                            unitBuffInfo._buffList.Remove(temp);
+                            unitBuffInfo._buffList.Remove(queuedBuff);
                         }
                         else
                         {
@@ -1796,12 +1796,12 @@ public class BattleManage : BattleManageBase
 
                     if (resp.messageResponse.state == 0)
                     {
-                        UnitSkillBuffInfo temp = AddSkillBuffInfo(resp.officerId, resp.releaseBuffInfos,
+                        UnitSkillBuffInfo skillBuff = AddSkillBuffInfo(resp.officerId, resp.releaseBuffInfos,
                             resp.targetOfficerIds);
                         HandleKillinfos(resp.killInfos, resp.isOver, false);
                         if (resp.isOver)
                         {
-                            HandleEndSlow(false, resp.killInfos, temp);
+                            HandleEndSlow(false, resp.killInfos, skillBuff);
                         }
 
                         OnSkillAnimStart(resp.officerId);
@@ -1811,21 +1811,21 @@ public class BattleManage : BattleManageBase
                         // On rejection, the skill-playing flag and morale spent by the local press
                         // are rolled back, and the battle resumes for that general.
                         WSMessageDlg.DoModal(resp.messageResponse.msg, true);
-                        GeneralManage temp = FindGeneralManage(resp.officerId);
-                        if (temp != null)
+                        GeneralManage caster = FindGeneralManage(resp.officerId);
+                        if (caster != null)
                         {
                             //恢复成以前的状态
-                            temp.SetIsPlayingSkill(false);
-                            temp.ResetMorale();
-                            TryResumeBattle(temp);
+                            caster.SetIsPlayingSkill(false);
+                            caster.ResetMorale();
+                            TryResumeBattle(caster);
                         }
 
                         if (Global.LOG)
                         {
                             string teamName = string.Empty;
-                            if (temp != null)
+                            if (caster != null)
                             {
-                                teamName = GetTeamNameLog(temp) + temp._name;
+                                teamName = GetTeamNameLog(caster) + caster._name;
                             }
                             WriteBattleLogLine(teamName + " 技能释放失败 原因：" +
                                                        resp.messageResponse.msg + cmd);
@@ -1849,12 +1849,12 @@ public class BattleManage : BattleManageBase
 
                         // Success alone does not guarantee skillInfo: the _id read here happens
                         // before the null check below.
-                        UnitSkillBuffInfo temp = AddComboSkillBuffInfo(_battleInfo._selfRoleId, skillInfo._id,
+                        UnitSkillBuffInfo skillBuff = AddComboSkillBuffInfo(_battleInfo._selfRoleId, skillInfo._id,
                             resp.releaseBuffInfos, resp.targetOfficerIds);
                         HandleKillinfos(resp.killInfos, resp.isOver, false);
                         if (resp.isOver)
                         {
-                            HandleEndSlow(false, resp.killInfos, temp);
+                            HandleEndSlow(false, resp.killInfos, skillBuff);
                         }
                         if (skillInfo != null)
                         {
@@ -1887,12 +1887,12 @@ public class BattleManage : BattleManageBase
                     }
                     // An AI combo may belong to either side. The lookup table is chosen by
                     // comparing roleId with this player's role.
-                    UnitSkillBuffInfo temp = AddComboSkillBuffInfo(resp.roleId, skillInfo._id,
+                    UnitSkillBuffInfo skillBuff = AddComboSkillBuffInfo(resp.roleId, skillInfo._id,
                         resp.releaseBuffInfos, resp.targetOfficerIds);
                     HandleKillinfos(resp.killInfos, resp.isOver, false);
                     if (resp.isOver)
                     {
-                        HandleEndSlow(false, resp.killInfos, temp);
+                        HandleEndSlow(false, resp.killInfos, skillBuff);
                     }
 
                     if (resp.roleId == _battleInfo._selfRoleId)
@@ -2028,13 +2028,13 @@ public class BattleManage : BattleManageBase
                         }
                         // Buffs are queued before the skill starts playing, so the animation can
                         // apply them as it plays.
-                        UnitSkillBuffInfo temp = AddSkillBuffInfo(resp.officerId, resp.releaseBuffInfos,
+                        UnitSkillBuffInfo skillBuff = AddSkillBuffInfo(resp.officerId, resp.releaseBuffInfos,
                             resp.targetOfficerIds, resp.skillId);
                         AIPlaySkill(resp.officerId, resp.skillId);
                         HandleKillinfos(resp.killInfos, resp.isOver, false);
                         if (resp.isOver)
                         {
-                            HandleEndSlow(false, resp.killInfos, temp);
+                            HandleEndSlow(false, resp.killInfos, skillBuff);
                         }
                         OnSkillAnimStart(resp.officerId, resp.skillId);
                     }
@@ -2065,13 +2065,13 @@ public class BattleManage : BattleManageBase
                         Serializer.Deserialize<PVPReleaseBuffReturnResponse>(Game.BytesToStream(data));
                     Game.DebugPort(CMD.CMD_PVP_ENEMY_SKILL, resp);
 
-                    UnitSkillBuffInfo temp = AddSkillBuffInfo(resp.officerId, resp.releaseBuffInfos,
+                    UnitSkillBuffInfo skillBuff = AddSkillBuffInfo(resp.officerId, resp.releaseBuffInfos,
                         resp.targetOfficerIds);
                     AIPlaySkill(resp.officerId);
                     HandleKillinfos(resp.killInfos, resp.isOver, false);
                     if (resp.isOver)
                     {
-                        HandleEndSlow(false, resp.killInfos, temp);
+                        HandleEndSlow(false, resp.killInfos, skillBuff);
                     }
                     OnSkillAnimStart(resp.officerId);
                 }
@@ -2192,13 +2192,13 @@ public class BattleManage : BattleManageBase
                     WSComboSkillInfo skillInfo = _battleInfo.FindEnemyComboSkill(resp.comboSkillId);
                     // The enemy combo uses the enemy role id so its buffs are tied to the other
                     // side.
-                    UnitSkillBuffInfo temp = AddComboSkillBuffInfo(_battleInfo._enemyRoleId, skillInfo._id,
+                    UnitSkillBuffInfo skillBuff = AddComboSkillBuffInfo(_battleInfo._enemyRoleId, skillInfo._id,
                         resp.releaseBuffInfos,
                         resp.targetOfficerIds);
                     HandleKillinfos(resp.killInfos, resp.isOver, false);
                     if (resp.isOver)
                     {
-                        HandleEndSlow(false, resp.killInfos, temp);
+                        HandleEndSlow(false, resp.killInfos, skillBuff);
                     }
                     ShowComboSkill(skillInfo, false);
                 }
@@ -2228,21 +2228,21 @@ public class BattleManage : BattleManageBase
     {
         foreach (killInfo info in killInfoList)
         {
-            GeneralManage gm2 = FindGeneralManage(info.targetOfficerId);
-            if (gm2 == null)
+            GeneralManage target = FindGeneralManage(info.targetOfficerId);
+            if (target == null)
             {
                 continue;
             }
             GeneralDie(info.officerId, info.targetOfficerId, dieImmediate);
             if (Global.LOG)
             {
-                string TeamName = "敌方:";
-                if (gm2._battleGeneralType == BattleGeneralType.BATTLE_GENERAL_SELF ||
-                    gm2._battleGeneralType == BattleGeneralType.BATTLE_GENERAL_FRIEND)
+                string teamName = "敌方:";
+                if (target._battleGeneralType == BattleGeneralType.BATTLE_GENERAL_SELF ||
+                    target._battleGeneralType == BattleGeneralType.BATTLE_GENERAL_FRIEND)
                 {
-                    TeamName = "我方:";
+                    teamName = "我方:";
                 }
-                WriteBattleLogLine(TeamName + gm2.name + "死亡");
+                WriteBattleLogLine(teamName + target.name + "死亡");
             }
         }
 
@@ -2268,11 +2268,11 @@ public class BattleManage : BattleManageBase
                 gm.LostHp += buff.buffValue;
 
                 gm.AddAttackDropHp(buff.officerId, (int) buff.buffValue, buff.specialTalentId);
-                GeneralManage gm2 = FindGeneralManage(buff.officerId);
+                GeneralManage attacker = FindGeneralManage(buff.officerId);
                 // Physic damage is kept as pending HP drop while the attacker is still fighting
                 // this target. It is released at once if the attacker has already switched to
                 // another target.
-                if (gm2 != null && gm2.TargetGeneral != gm)
+                if (attacker != null && attacker.TargetGeneral != gm)
                 {
                     gm.ReleaseAttackDropHp(buff.officerId, 0f);
                 }
@@ -2293,10 +2293,10 @@ public class BattleManage : BattleManageBase
 
             if (buff.specialTalentId > 0)
             {
-                GeneralManage gm2 = FindGeneralManage(buff.talentTargetId);
-                if (gm2 != null)
+                GeneralManage talentTarget = FindGeneralManage(buff.talentTargetId);
+                if (talentTarget != null)
                 {
-                    gm2.PlaySpecialEffect(buff.specialTalentId);
+                    talentTarget.PlaySpecialEffect(buff.specialTalentId);
                 }
             }
 
@@ -2375,10 +2375,10 @@ public class BattleManage : BattleManageBase
                     break;
             }
 
-            GeneralManage gm2 = FindGeneralManage(info.targetOfficerId);
-            if (gm2 != null)
+            GeneralManage target = FindGeneralManage(info.targetOfficerId);
+            if (target != null)
             {
-                WriteBattleLogLine("PVP中接收对方状态改变:" + gm.name + "   状态:" + info.unitStatus + "   目标:" + gm2.name);
+                WriteBattleLogLine("PVP中接收对方状态改变:" + gm.name + "   状态:" + info.unitStatus + "   目标:" + target.name);
             }
         }
     }
