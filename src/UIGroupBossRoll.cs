@@ -102,38 +102,38 @@ public class UIGroupBossRoll : MonoBehaviour
 			}
 			break;
 		case CMD.GROUP_BATTLE_ITEM_SELECT_PUSH :
-			GroupBattleItemSelectResultResponse resp2 = Serializer.Deserialize<GroupBattleItemSelectResultResponse>( Game.BytesToStream(data) );
-			Game.DebugPort( CMD.GROUP_BATTLE_ITEM_SELECT_PUSH, resp2, 1 );
+			GroupBattleItemSelectResultResponse selectResult = Serializer.Deserialize<GroupBattleItemSelectResultResponse>( Game.BytesToStream(data) );
+			Game.DebugPort( CMD.GROUP_BATTLE_ITEM_SELECT_PUSH, selectResult, 1 );
 			
 			// The shared roll data is updated before the cells refresh, since cells sort and read
 			// that list.
 			PGGroup group = Game.getGame()._playerInfo._group;
-			PGGroupRollInfo rollInfo = group._groupBattleInfo.FindRollInfo( resp2.id );
-			rollInfo.AddSelect( resp2.roleId, resp2.isWant, resp2.rollNumber );
+			PGGroupRollInfo rollInfo = group._groupBattleInfo.FindRollInfo( selectResult.id );
+			rollInfo.AddSelect( selectResult.roleId, selectResult.isWant, selectResult.rollNumber );
 			
-			foreach( UIGroupBossRollCell i in _cellList )
+			foreach( UIGroupBossRollCell cell in _cellList )
 			{
-				i.UpdateSelect( resp2.roleId, resp2.id, resp2.isWant );
+				cell.UpdateSelect( selectResult.roleId, selectResult.id, selectResult.isWant );
 			}
 			break;
 		case CMD.GROUP_BATTLE_ITEM_END :
-			GroupBattleItemEndResponse resp3 = Serializer.Deserialize<GroupBattleItemEndResponse>( Game.BytesToStream(data) );
-			Game.DebugPort( CMD.GROUP_BATTLE_ITEM_END, resp3, 1 );
+			GroupBattleItemEndResponse itemEnd = Serializer.Deserialize<GroupBattleItemEndResponse>( Game.BytesToStream(data) );
+			Game.DebugPort( CMD.GROUP_BATTLE_ITEM_END, itemEnd, 1 );
 			//item notify
-			if( resp3.roleId == Game.getGame()._playerInfo._roleId )
+			if( itemEnd.roleId == Game.getGame()._playerInfo._roleId )
 			{
-				PGGroupRollTip.GetInstance().Show( resp3 );
+				PGGroupRollTip.GetInstance().Show( itemEnd );
 			}
 			//table notify
-			foreach( UIGroupBossRollCell i in _cellList )
+			foreach( UIGroupBossRollCell cell in _cellList )
 			{
-				i.NotifyRollResult( resp3.id, resp3.roleId );
+				cell.NotifyRollResult( itemEnd.id, itemEnd.roleId );
 			}
 			
 			break;
 		case CMD.GROUP_BATTLE_END :
-			GroupBattleEndResponse resp4 = Serializer.Deserialize<GroupBattleEndResponse>( Game.BytesToStream(data) );
-			Game.DebugPort( CMD.GROUP_BATTLE_END, resp4, 1 );
+			GroupBattleEndResponse battleEnd = Serializer.Deserialize<GroupBattleEndResponse>( Game.BytesToStream(data) );
+			Game.DebugPort( CMD.GROUP_BATTLE_END, battleEnd, 1 );
 			
 			// Battle end enables the continue button and shuts the scrolling chat and chat window.
 			_btnContinue.SetActive( true );

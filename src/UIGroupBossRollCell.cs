@@ -132,9 +132,9 @@ public class UIGroupBossRollCell : MonoBehaviour, OWTableViewDelegate
 		
 		NotifyRollEnd();
 		
-		foreach( OWTableViewCell i in _table._cellList )
+		foreach( OWTableViewCell row in _table._cellList )
 		{
-			UIGroupBossRollResultCell cell = i.gameObject.GetComponent<UIGroupBossRollResultCell>();
+			UIGroupBossRollResultCell cell = row.gameObject.GetComponent<UIGroupBossRollResultCell>();
 			if( cell != null )
 			{
 				cell.NotifyRollResult( roleId );

@@ -18,7 +18,7 @@ public class UIGroupBossRollTip : MonoBehaviour
 	
 	public void Init( OnDelegateWithNoArgs closeDel )
 	{
-		this._closeDel = closeDel;
+		_closeDel = closeDel;
 	}
 	
 	public void AddTip( GroupBattleItemEndResponse resp )
@@ -65,10 +65,10 @@ public class UIGroupBossRollTip : MonoBehaviour
 	{
 		PGGroup group = Game.getGame()._playerInfo._group;
 		PGGroupRollInfo rollInfo = group._groupBattleInfo.FindRollInfo( resp.id );
-		RoleCardInfo roleIno = group.GetMemberInfo( resp.roleId );
-		if( roleIno != null )
+		RoleCardInfo roleInfo = group.GetMemberInfo( resp.roleId );
+		if( roleInfo != null )
 		{
-			_labelName.text = roleIno.roleName;
+			_labelName.text = roleInfo.roleName;
 		}
 		// Expects the roll info for resp.id to exist in the group's battle info.
 		DropItem item = Game.getGame().GetItemDisplayInfo( rollInfo._itemId );

@@ -13,7 +13,7 @@ public class UIGroupCell : OWTableViewCell
 	public UISprite _spriteReady;
 	public List<UISquareItem> _suqares = new List<UISquareItem>();
 	
-	ixteTro.GroupMemberInfo _curupMemberInfo;
+	ixteTro.GroupMemberInfo _memberInfo;
 	OnDelegateWithLong _delegateLong;
 	OnDelegateWithObject _delegateGenerals;
 	OnDelegateWithObject _delegateObject;
@@ -21,7 +21,7 @@ public class UIGroupCell : OWTableViewCell
 	public void UpdateInfo( WSBossInfo bossInfo, long captainRoleId, ixteTro.GroupMemberInfo info, OnDelegateWithLong del, OnDelegateWithObject generalsDel
 		                   , OnDelegateWithObject objDel )
 	{
-		_curupMemberInfo = info;
+		_memberInfo = info;
 		_delegateLong = del;
 		_delegateGenerals = generalsDel;
 		_delegateObject = objDel;
@@ -90,7 +90,7 @@ public class UIGroupCell : OWTableViewCell
 	{
 		WSUITools.GetOrAddUIButtonMessage( _btnReady, gameObject, "Ready" );
 		
-		if( _curupMemberInfo == null )//invite
+		if( _memberInfo == null )//invite
 		{
 			NGUITools.SetActive( _btnReady, false );
 			NGUITools.SetActive( _markLabel, false );
@@ -99,7 +99,7 @@ public class UIGroupCell : OWTableViewCell
 		else
 		{
 			NGUITools.SetActive( _btnReady, true );
-			if( _curupMemberInfo.isReady )
+			if( _memberInfo.isReady )
 			{
 				NGUITools.SetActive( _markLabel, false );
 				NGUITools.SetActive( _markSprite, true );
@@ -116,7 +116,7 @@ public class UIGroupCell : OWTableViewCell
 			
 			PlayerInfo playerInfo = Game.getGame()._playerInfo;
 			// Other members' ready buttons are greyed; only the local player may toggle.
-			if( _curupMemberInfo.roleInfo.roleId != playerInfo._roleId )
+			if( _memberInfo.roleInfo.roleId != playerInfo._roleId )
 			{
 				NGUITools.SetGrey( _btnReady, true, true );
 			}
@@ -131,7 +131,7 @@ public class UIGroupCell : OWTableViewCell
 	{
 		if( _delegateObject != null )
 		{
-			_delegateObject( _curupMemberInfo );
+			_delegateObject( _memberInfo );
 		}
 	}
 	
@@ -139,7 +139,7 @@ public class UIGroupCell : OWTableViewCell
 	{
 		if( _delegateLong != null )
 		{
-			_delegateLong( _curupMemberInfo.roleInfo.roleId );
+			_delegateLong( _memberInfo.roleInfo.roleId );
 		}
 	}
 	
@@ -147,7 +147,7 @@ public class UIGroupCell : OWTableViewCell
 	{
 		if( _delegateGenerals != null )
 		{
-			_delegateGenerals( _curupMemberInfo );
+			_delegateGenerals( _memberInfo );
 		}
 	}
 	

@@ -105,8 +105,7 @@ public class UIGroupChat : MonoBehaviour, OWTableViewDelegate
 	{
 		if( n < _infoList.Count )
 		{
-			ixteTro.RoleCardInfo roleInfo = _infoList[n]._sender;
-			ChatManage.Instance.OpenRoleCard( roleInfo );
+			ChatManage.Instance.OpenRoleCard( _infoList[n]._sender );
 		}
 	}
 	

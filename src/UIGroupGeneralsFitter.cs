@@ -51,8 +51,7 @@ public class UIGroupGeneralsFitter : MonoBehaviour
 			_selectedSquares.RemoveRange(limit, _selectedSquares.Count - limit);
 			for(int i = 0; i < list.Count; i ++)
 			{
-				UISquareItem2 item = list[i];
-				NGUITools.SetActive(item.gameObject, false);
+				NGUITools.SetActive(list[i].gameObject, false);
 			}
 			list.Clear();
 		}

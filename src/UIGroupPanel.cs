@@ -203,11 +203,11 @@ public class UIGroupPanel : UIBase, OWTableViewDelegate
 		Game.getGame().SendRequestGroupMemberJoin(_curGroupId);
 	}
 
-	void Invit()
+	void Invite()
 	{
 		GameObject obj = (GameObject)PGResouceManage.Instance.InstantiateRes("/package_UI/Group/UIInputPanel", ".prefab", typeof(GameObject));
-		GameObject component = UIRootManage.AddChild(UIRootManage.Instance._anchorCenter.gameObject, obj);
-		UIInputPanel panel = component.GetComponent<UIInputPanel>();
+		GameObject go = UIRootManage.AddChild(UIRootManage.Instance._anchorCenter.gameObject, obj);
+		UIInputPanel panel = go.GetComponent<UIInputPanel>();
 
 		// The team name prefills the invite text; the player may edit it, up to 20 length units.
 		string defaultStr = Language.Get("{0}", _groupName);
@@ -253,8 +253,8 @@ public class UIGroupPanel : UIBase, OWTableViewDelegate
 			return;
 		}
 		GameObject obj = (GameObject)PGResouceManage.Instance.InstantiateRes("/package_UI/Group/UIRolePopup", ".prefab", typeof(GameObject));
-		GameObject component = UIRootManage.AddChild(UIRootManage.Instance._anchorCenter.gameObject, obj);
-		UIRolePopup panel = component.GetComponent<UIRolePopup>();
+		GameObject go = UIRootManage.AddChild(UIRootManage.Instance._anchorCenter.gameObject, obj);
+		UIRolePopup panel = go.GetComponent<UIRolePopup>();
 		panel.SetDelegate(info._group.isMeLeader(), roleId, AddFriend, Kick);
 	}
 	
@@ -321,7 +321,7 @@ public class UIGroupPanel : UIBase, OWTableViewDelegate
 		{
 			if(info._group.isMeLeader())
 			{
-				Invit();
+				Invite();
 			}
 		}
 		else
@@ -333,8 +333,8 @@ public class UIGroupPanel : UIBase, OWTableViewDelegate
 	void OpenFitter()
 	{
 		GameObject obj = (GameObject)PGResouceManage.Instance.InstantiateRes("/package_UI/Group/UIGroupGeneralsFitter", ".prefab", typeof(GameObject));
-		GameObject component = UIRootManage.AddChild(UIRootManage.Instance._anchorCenter.gameObject, obj);
-		UIGroupGeneralsFitter panel = component.GetComponent<UIGroupGeneralsFitter>();
+		GameObject go = UIRootManage.AddChild(UIRootManage.Instance._anchorCenter.gameObject, obj);
+		UIGroupGeneralsFitter panel = go.GetComponent<UIGroupGeneralsFitter>();
 		panel.Init(_generalsIds, _bossInfo._onePlayerCardLimit, FitterCallback);
 	}
 
@@ -364,18 +364,18 @@ public class UIGroupPanel : UIBase, OWTableViewDelegate
 			if(_infoList.Count > index)
 			{
 				GameObject obj = (GameObject)PGResouceManage.Instance.InstantiateRes("/package_UI/Group/UIGroupCell", ".prefab", typeof(GameObject));
-				GameObject component = UIRootManage.AddChild(table._uiTable.gameObject, obj);
-				UIGroupCell group = component.GetComponent<UIGroupCell>();
-				group.UpdateInfo(_bossInfo, _captainRoleId, _infoList[index], OnClickIconCallback, OnClickGeneralsCallback, OnClickReadyCallback);
-				return group;
+				GameObject go = UIRootManage.AddChild(table._uiTable.gameObject, obj);
+				UIGroupCell cell = go.GetComponent<UIGroupCell>();
+				cell.UpdateInfo(_bossInfo, _captainRoleId, _infoList[index], OnClickIconCallback, OnClickGeneralsCallback, OnClickReadyCallback);
+				return cell;
 			}
 			else
 			{
 				GameObject obj = (GameObject)PGResouceManage.Instance.InstantiateRes("/package_UI/Group/UIGroupCell2", ".prefab", typeof(GameObject));
-				GameObject component = UIRootManage.AddChild(table._uiTable.gameObject, obj);
-				UIGroupCell group = component.GetComponent<UIGroupCell>();
-				group.UpdateInfo(OnClickCellCallback);
-				return group;
+				GameObject go = UIRootManage.AddChild(table._uiTable.gameObject, obj);
+				UIGroupCell cell = go.GetComponent<UIGroupCell>();
+				cell.UpdateInfo(OnClickCellCallback);
+				return cell;
 			}
 		}
 		return null;
@@ -389,7 +389,7 @@ public class UIGroupPanel : UIBase, OWTableViewDelegate
 		Stream stream = new MemoryStream();
 		Serializer.Serialize(stream, request);
 		stream.Seek(0, SeekOrigin.Begin);
-		Game.getGame().Send(28010, stream);
+		Game.getGame().Send((int)CMD.GROUP_CHECK, stream);
 	}
 
 	public void SendRequestGroupDisband()
@@ -398,7 +398,7 @@ public class UIGroupPanel : UIBase, OWTableViewDelegate
 		Stream stream = new MemoryStream();
 		Serializer.Serialize(stream, request);
 		stream.Seek(0, SeekOrigin.Begin);
-		Game.getGame().Send(28016, stream);
+		Game.getGame().Send((int)CMD.GROUP_DISBAND, stream);
 	}
 
 	public void SendRequestGroupEnterFormat()
@@ -407,7 +407,7 @@ public class UIGroupPanel : UIBase, OWTableViewDelegate
 		Stream stream = new MemoryStream();
 		Serializer.Serialize(stream, request);
 		stream.Seek(0, SeekOrigin.Begin);
-		Game.getGame().Send(28020, stream);
+		Game.getGame().Send((int)CMD.GROUP_ENTER_FORMAT, stream);
 	}
 
 	/// <summary>
@@ -435,8 +435,7 @@ public class UIGroupPanel : UIBase, OWTableViewDelegate
 			if(response.messageResponse.state == 0)
 			{
 				PlayerInfo info = Game.getGame()._playerInfo;
-				WSBossInfoContainer container = Game.getGame()._wsBossInfoContainer;
-				_bossInfo = container.GetPrototype(response.info.boss.id);
+				_bossInfo = Game.getGame()._wsBossInfoContainer.GetPrototype(response.info.boss.id);
 				info._group._bossInfo = _bossInfo;
 				// The group's info role is taken as the captain; the local leader flag follows
 				// from comparing it to the player's id.
