@@ -84,13 +84,13 @@ public class UIFormationItem
             unit._name = card.Name;
             unit._formation = new BattleFormation(card._posX, card._posY);
             unit._goPath = card._baseGeneralInfo._model;
-            FormatModelTitleType fmtt = FormatModelTitleType.NAME;
+            FormatModelTitleType titleType = FormatModelTitleType.NAME;
             if (card._showHpMorale)
             {
-                fmtt = FormatModelTitleType.HP_AND_MORALE;
+                titleType = FormatModelTitleType.HP_AND_MORALE;
                 
             }
-            unit._model = GetModel(unit._goPath, card._baseGeneralInfo._armyType, unit._name, fmtt);
+            unit._model = GetModel(unit._goPath, card._baseGeneralInfo._armyType, unit._name, titleType);
             // The HP and morale prefab carries UIProgressHp on its root, while the name prefab has
             // UI3DLabel on a child, hence the different lookups.
             if (card._showHpMorale)
@@ -215,8 +215,8 @@ public class UIFormationItem
                     float d = (b._go.transform.position - unit._model._myTransform.position).sqrMagnitude;
                     if (d < dis)
                     {
-                        FormatUnit unitTmp = GetFormatUnit(b._formation);
-                        if (unitTmp == null || unitTmp == unit)
+                        FormatUnit occupant = GetFormatUnit(b._formation);
+                        if (occupant == null || occupant == unit)
                         {
                             dis = d;
                             match = b;
@@ -244,8 +244,7 @@ public class UIFormationItem
                     }
                     unit._formation = match._formation;
                 }
-                Vector3 othersPos = GetFormatBox(unit._formation).transform.position;
-				_formationDelegate.UpdateActiveMarkState(true,othersPos);
+				_formationDelegate.UpdateActiveMarkState(true,GetFormatBox(unit._formation).transform.position);
                 _formationDelegate.SetSuggestActive(false);
                 break;
             }
@@ -274,8 +273,7 @@ public class UIFormationItem
                     return;
                 }
                 unit._select = true;
-                Vector3 othersPos = GetFormatBox(unit._formation).transform.position;
-				_formationDelegate.UpdateActiveMarkState(true,othersPos);
+				_formationDelegate.UpdateActiveMarkState(true,GetFormatBox(unit._formation).transform.position);
                 if (_clickCallback != null)
                     _clickCallback(unit._unitGid);
                 break;
@@ -306,8 +304,7 @@ public class UIFormationItem
 						return;
 					}
 					unit._select = true;
-					Vector3 othersPos = GetFormatBox(unit._formation).transform.position;
-					_formationDelegate.UpdateActiveMarkState(true,othersPos);
+					_formationDelegate.UpdateActiveMarkState(true,GetFormatBox(unit._formation).transform.position);
 					_formationDelegate.SetSuggestActive(true);
 
 					_formationDelegate.SetSuggest(unit);
@@ -381,8 +378,7 @@ public class UIFormationItem
             if (unit._select)
             {
                 // The mark uses the cell position taken before the 0.5 lift.
-                Vector3 othersPos = unit._model._myTransform.position;
-				_formationDelegate.UpdateActiveMarkState(true,othersPos);
+				_formationDelegate.UpdateActiveMarkState(true,unit._model._myTransform.position);
                 //选中模型比平时往上偏移0.5f
                 unit._model._myTransform.position += new Vector3(0, 0.5f, 0);
 

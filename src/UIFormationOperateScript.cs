@@ -203,8 +203,7 @@ public class UIFormationOperateScript : MonoBehaviour {
 	{
 		if(_delegate != null)
 		{
-			GameObject gameObj = _btnNormal.gameObject;
-			UpdateBtnSelect(gameObj);
+			UpdateBtnSelect(_btnNormal.gameObject);
 
 			_delegate.UpdateNav(_gID, ixteTro.TeamType.common);
 
@@ -235,8 +234,7 @@ public class UIFormationOperateScript : MonoBehaviour {
 				_delegate.EndDragGuide();
 			}
 
-			GameObject gameObj = _btnForward.gameObject;
-			UpdateBtnSelect(gameObj);
+			UpdateBtnSelect(_btnForward.gameObject);
 		}
 	}
 	
@@ -246,8 +244,7 @@ public class UIFormationOperateScript : MonoBehaviour {
 		if(_delegate != null)
 		{
 			
-			GameObject gameObj = _btnLeft.gameObject;
-			UpdateBtnSelect(gameObj);
+			UpdateBtnSelect(_btnLeft.gameObject);
 			_delegate.UpdateNav(_gID, ixteTro.TeamType.leftAttack);
 
 			if(_delegate._guideDragInfo != null)
@@ -263,8 +260,7 @@ public class UIFormationOperateScript : MonoBehaviour {
 		if(_delegate != null)
 		{
 
-			GameObject gameObj = _btnRight.gameObject;
-			UpdateBtnSelect(gameObj);
+			UpdateBtnSelect(_btnRight.gameObject);
 			_delegate.UpdateNav(_gID, ixteTro.TeamType.rightAttack);
 
 			if(_delegate._guideDragInfo != null)

@@ -49,8 +49,7 @@ public class UIGuideFormation : MonoBehaviour
             Destroy(gameObject);
             return;
         }
-        WSGuideFormationInfo info = _infoList[_index - 1];
-        _label.text = info._intro;
+        _label.text = _infoList[_index - 1]._intro;
         _label.transform.localPosition = _posList[_index - 1];
         _label.transform.localScale = new Vector3(_sideList[_index - 1] ? 1 : -1, 1, 1);
         _clickLock = true;
