@@ -56,7 +56,7 @@ public class UIBattleManage : MonoBehaviour
         // Non-animated Disappear moves nothing; the panel is simply deactivated until Appear is
         // called.
         Disappear(false);
-		this.gameObject.SetActive(false);
+		gameObject.SetActive(false);
     }
 
     void AddPingUI()
@@ -186,8 +186,7 @@ public class UIBattleManage : MonoBehaviour
     {
         if (_autoFightDel != null)
         {
-            bool isAutoNow = !_isAutoFightNow;
-            _autoFightDel(isAutoNow);
+            _autoFightDel(!_isAutoFightNow);
         }
     }
 
@@ -415,7 +414,6 @@ public class UIBattleManage : MonoBehaviour
     /// </summary>
     public void ShowCd(string tag)
     {
-        UIBattleGroupItem item = FindItem(tag);
         UpdateGeneralMorale(tag, 0);
 
         foreach (UIBattleGroupItem value in _selfItems)
@@ -550,15 +548,15 @@ public class UIBattleManage : MonoBehaviour
     /// </summary>
     public void ShowKillTips(GeneralUnitInfo a = null, GeneralUnitInfo b = null)
     {
-        Vector3 _spanPos = new Vector3(0, 210, 0);
+        Vector3 spawnPos = new Vector3(0, 210, 0);
         GameObject killTipPrefab = (GameObject)PGResouceManage.Instance.InstantiateRes("/package_UI/Battle/KillPopBox", ".prefab", typeof(GameObject), false);
         GameObject killTipObj = UIRootManage.AddChild(gameObject, killTipPrefab, null, UIRootManage.UIType.UI_TYPE_DEFAULT, UIPageName.None);
-        killTipObj.transform.localPosition = _spanPos;
+        killTipObj.transform.localPosition = spawnPos;
 
         UIKillPopBox killTipDialog = killTipObj.GetComponent<UIKillPopBox>();
         killTipDialog.UpdateInfo(a, b);
         // The tween starts from the spawn point so every notice animates from the same place.
-        killTipDialog._tweenPosition.from = _spanPos;
+        killTipDialog._tweenPosition.from = spawnPos;
 
         killTipObj.SetActive(false);
 
@@ -597,8 +595,7 @@ public class UIBattleManage : MonoBehaviour
         _simpleTips.SetActive(true);
         _tipsAni.enabled = true;
 
-        UILabel _label = _simpleTips.GetComponentInChildren<UILabel>();
-        _label.text = str;
+        _simpleTips.GetComponentInChildren<UILabel>().text = str;
     }
 
     /// <summary>

@@ -89,11 +89,11 @@ public class UIBulletScreen : MonoBehaviour
 	{
 		long time = Game.getGame().getTimeTag();
 		List<BulletLineInfo> tempList = new List<BulletLineInfo>();
-		foreach( BulletLineInfo i in _lineList )
+		foreach( BulletLineInfo line in _lineList )
 		{
-			if( time - i._time > 2000 )
+			if( time - line._time > 2000 )
 			{
-				tempList.Add( i );
+				tempList.Add( line );
 			}
 		}
 		if( tempList.Count > 0 )
@@ -158,8 +158,7 @@ public class UIBulletScreen : MonoBehaviour
 	{
 		if( type == ixteTro.ChatChannelType.Group )
 		{
-			ChatManage.PGChatInfo info = ChatManage.Instance.GroupChatList[0];
-			Add( info._content );
+			Add( ChatManage.Instance.GroupChatList[0]._content );
 		}
 	}
 	

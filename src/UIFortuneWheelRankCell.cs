@@ -28,7 +28,7 @@ public class UIFortuneWheelRankCell : OWTableViewCell {
 			_square._background.spriteName = dp.background;
 			_square._icon.spriteName = dp.icon;
 			_square._frame.spriteName = dp.frame;
-			_square._name.text = Language.Get("{0}x{1}", new object[]{dp._baseItem._name, dp.count});
+			_square._name.text = Language.Get("{0}x{1}", dp._baseItem._name, dp.count);
 		}
 		else {
 			NGUITools.SetActive(_square.gameObject, false);

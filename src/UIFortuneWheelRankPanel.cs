@@ -13,7 +13,7 @@ public class UIFortuneWheelRankPanel : MonoBehaviour, OWTableViewDelegate {
 	private List<ixteTro.FortuneWheelRankInfo> _infoList = new List<ixteTro.FortuneWheelRankInfo>();
 	
 	public void Close () {
-		UIRootManage.DelChild (this.gameObject);
+		UIRootManage.DelChild (gameObject);
 	}
 
 	public void Init (ixteTro.FortuneWheelRankResponse info) {
@@ -35,8 +35,7 @@ public class UIFortuneWheelRankPanel : MonoBehaviour, OWTableViewDelegate {
 		// Remaining milliseconds; after the deadline this goes negative and the formatter gets a
 		// negative value.
 		long ts = _deadlineTime - Game.getGame().getTimeTag ();
-		string timeStr = Global.FormatMillisecondsToString (ts);
-		_labelCountdown. text = Language.Get ("奖励发放倒计时 {0}", new object[] {timeStr});
+		_labelCountdown. text = Language.Get ("奖励发放倒计时 {0}", Global.FormatMillisecondsToString (ts));
 	}
 
 	public OWTableViewCell ConfigCellAtTable (OWTableView table, int index) {

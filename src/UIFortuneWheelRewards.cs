@@ -15,7 +15,7 @@ public class UIFortuneWheelRewardCell : OWTableViewCell {
 		_background.spriteName = dt.background;
 		_icon.spriteName = dt.icon;
 		_frame.spriteName = dt.frame;
-		_name.text = Language.Get ("x{0}", new object[] {dt.count});
+		_name.text = Language.Get ("x{0}", dt.count);
 	}
 }
 
@@ -82,6 +82,6 @@ public class UIFortuneWheelRewards : MonoBehaviour, OWTableViewDelegate {
 	}
 
 	public void Close () {
-		UIRootManage.DelChild (this.gameObject);
+		UIRootManage.DelChild (gameObject);
 	}
 }
