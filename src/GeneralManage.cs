@@ -303,8 +303,7 @@ public class GeneralManage : MonoBehaviour
 		{
 			// Ratio of morale to its maximum, in [0, 1] when the values are in range. Integer
 			// fields are promoted to float first, so 30 / 60 gives 0.5, not 0.
-			float val = 1f * _morale / _moraleMax;
-			return val;
+			return 1f * _morale / _moraleMax;
 		}
 	}
 	//武力
@@ -847,9 +846,9 @@ public class GeneralManage : MonoBehaviour
 			_audioSkillList.Add(audioSkillInfo);
 		}
 
-		// Soldiers are spawned only at quality level 2, outside explore PvP and boss PvE, and for
+		// Soldiers are spawned only at high quality, outside explore PvP and boss PvE, and for
 		// boss effects that allow an army.
-		if (Global.CurGameQuality != 2)
+		if (Global.CurGameQuality != (int)GameQuality.high)
 		{
 			_loadResFinish = true;
 			yield break;
@@ -1029,8 +1028,9 @@ public class GeneralManage : MonoBehaviour
 			UnityEngine.Debug.LogError("find scrpit RoleNodeManage fail !");
 			return;
 		}
-		// Probes every node type id below 102. Only the nodes the model actually has are kept.
-		for (int typeInt = 0; typeInt < 102; ++typeInt)
+		// Probes every node type id below ROLE_NODE_COUNT. Only the nodes the model actually has
+		// are kept.
+		for (int typeInt = 0; typeInt < (int)RoleNodeType.ROLE_NODE_COUNT; ++typeInt)
 		{
 			RoleNode node = rnm.GetRoleNode((RoleNodeType)typeInt);
 			if (node != null)
@@ -1066,8 +1066,8 @@ public class GeneralManage : MonoBehaviour
 		GameObject gObject = UIRootManage.AddChild(parent, prefab, null, UIRootManage.UIType.UI_TYPE_DEFAULT, UIPageName.None);
 		NGUITools.SetLayer(gObject, parent.layer);
 		
-		// Node 1 anchors the HP bar. The model must define it, or node is null here.
-		RoleNode node = GetRoleNode(1);
+		// The head node anchors the HP bar. The model must define it, or node is null here.
+		RoleNode node = GetRoleNode((int)RoleNodeType.ROLE_NODE_HEAD);
 		gObject.transform.position = node._tranform.position;
 		
 		UIPanel uipanel = gObject.GetComponent<UIPanel>();
@@ -1146,8 +1146,8 @@ public class GeneralManage : MonoBehaviour
 			fPoint = _bornPosition;
 			// Example: pathLength 20 gives waypoints at 17 and 20 along the forward direction,
 			// then a far point at 100.
-			nPoint = _bornForward * ((float)pathLength - 3.0f) + _bornPosition;
-			targetPosPvE = _bornForward * (float)pathLength + _bornPosition;
+			nPoint = _bornForward * (pathLength - 3.0f) + _bornPosition;
+			targetPosPvE = _bornForward * pathLength + _bornPosition;
 			_navigationList.Clear();
 			_navigationList.Add(fPoint + new Vector3(0, 0.3f, 0));
 			_navigationList.Add(nPoint + new Vector3(0, 0.3f, 0));
@@ -1157,20 +1157,20 @@ public class GeneralManage : MonoBehaviour
 		else
 		{
 			fPoint = _bornPosition;
-			nPoint = _bornForward* (float)_armyInfo._pathLengthBeforeTurn + _bornPosition;
+			nPoint = _bornForward* _armyInfo._pathLengthBeforeTurn + _bornPosition;
 			Vector3 ePoint = Vector3.zero;
 			Vector3 tPoint = Vector3.zero;
 			if (_navigationType == TeamType.leftAttack)
 			{
-				targetPosPvE =nPoint + Quaternion.Euler(0, (float)_armyInfo._pathTurnAngle,0) * _bornForward * (float)(_armyInfo._pathTurnLength - 3);
-				ePoint = nPoint + Quaternion.Euler(0,(float)_armyInfo._pathTurnAngle,0) * _bornForward * (float)_armyInfo._pathTurnLength;
-				tPoint = nPoint + Quaternion.Euler(0,(float)_armyInfo._pathTurnAngle,0) * _bornForward * (float)(_armyInfo._pathTurnLength + 100);
+				targetPosPvE =nPoint + Quaternion.Euler(0, _armyInfo._pathTurnAngle,0) * _bornForward * (_armyInfo._pathTurnLength - 3);
+				ePoint = nPoint + Quaternion.Euler(0,_armyInfo._pathTurnAngle,0) * _bornForward * _armyInfo._pathTurnLength;
+				tPoint = nPoint + Quaternion.Euler(0,_armyInfo._pathTurnAngle,0) * _bornForward * (_armyInfo._pathTurnLength + 100);
 			}
 			else if (_navigationType == TeamType.rightAttack)
 			{
-				targetPosPvE = nPoint + Quaternion.Euler(0,(float)-_armyInfo._pathTurnAngle,0) * _bornForward * (float)(_armyInfo._pathTurnLength - 3);
-				ePoint = nPoint + Quaternion.Euler(0,(float)-_armyInfo._pathTurnAngle,0) * _bornForward * (float)_armyInfo._pathTurnLength;
-				tPoint = nPoint + Quaternion.Euler(0,(float)-_armyInfo._pathTurnAngle,0) * _bornForward * (float)(_armyInfo._pathTurnLength + 100);
+				targetPosPvE = nPoint + Quaternion.Euler(0,(float)-_armyInfo._pathTurnAngle,0) * _bornForward * (_armyInfo._pathTurnLength - 3);
+				ePoint = nPoint + Quaternion.Euler(0,(float)-_armyInfo._pathTurnAngle,0) * _bornForward * _armyInfo._pathTurnLength;
+				tPoint = nPoint + Quaternion.Euler(0,(float)-_armyInfo._pathTurnAngle,0) * _bornForward * (_armyInfo._pathTurnLength + 100);
 			}
 			_navigationList.Clear();
 			_navigationList.Add(fPoint + new Vector3(0, 0.3f, 0));
@@ -1280,16 +1280,16 @@ public class GeneralManage : MonoBehaviour
 	{
 		// Spreads _attackDirectionCount slots evenly around the unit. With 8 slots they are 45°
 		// apart, as unit offsets in the xz plane.
-		float x = 360f / (float)_attackDirectionCount;
+		float x = 360f / _attackDirectionCount;
 		for (int i = 0; i < _attackDirectionCount; ++i)
 		{
-			float angle = (float)i * x * 3.1415927f / 180f;
+			float angle = i * x * 3.1415927f / 180f;
 			Vector3 offset = new Vector3(Mathf.Cos(angle), 0f, Mathf.Sin(angle));
 			GeneralManage.AttackDirectionPos temp = new GeneralManage.AttackDirectionPos();
 			temp._offset = offset;
-			if (this._attackDirectionPosList != null)
+			if (_attackDirectionPosList != null)
 			{
-				this._attackDirectionPosList.Add(temp);
+				_attackDirectionPosList.Add(temp);
 			}
 		}
 	}
@@ -1662,7 +1662,7 @@ public class GeneralManage : MonoBehaviour
 		// Shows any HP left as one final damage number and sets HP to 0.
 		if (_curHP > 0f)
 		{
-			PlayAttackDropHp((-(int)_curHP));
+			PlayAttackDropHp(-(int)_curHP);
 		}
 		PauseAudioSource();
 		PlaySound(GSoundType.ARMY_SOUND_DIE);
@@ -2318,9 +2318,9 @@ public class GeneralManage : MonoBehaviour
 					{
 						if (!string.IsNullOrEmpty(evt._effectPath))
 						{
-							// Bullets fly from the attacker's configured node to the target's node
-							// 2.
-							RoleNode hitNode = TargetGeneral.GetRoleNode(2);
+							// Bullets fly from the attacker's configured node to the target's body
+							// node.
+							RoleNode hitNode = TargetGeneral.GetRoleNode((int)RoleNodeType.ROLE_NODE_BODY);
 							RoleNode bornNode = GetRoleNode(evt._enumType);
 							PlayBulletDelay(evt._effectPath, bornNode._tranform, evt._time, 0.35f, hitNode._tranform, evt._type, cancelOnPause);
 						}
@@ -2409,7 +2409,7 @@ public class GeneralManage : MonoBehaviour
 						{
 							if (!string.IsNullOrEmpty(evt._effectPath))
 							{
-								RoleNode hitNode = TargetGeneral.GetRoleNode(2);
+								RoleNode hitNode = TargetGeneral.GetRoleNode((int)RoleNodeType.ROLE_NODE_BODY);
 								RoleNode bornNode = GetRoleNode(evt._enumType);
 								PlayBulletBase(evt._effectPath, bornNode._tranform, 0.30f, hitNode._tranform, evt._type);
 							}
@@ -2596,23 +2596,22 @@ public class GeneralManage : MonoBehaviour
 	{
 		//左上
 		int InterLenth = 100;
-		Vector3 p11 = new Vector3(-_bornForward.z, 0f, _bornForward.x) * (float)InterLenth + _myTransform.position;
-		Vector3 p12 = new Vector3(_bornForward.z, 0f, -_bornForward.x) * (float)InterLenth + _myTransform.position;
+		Vector3 p11 = new Vector3(-_bornForward.z, 0f, _bornForward.x) * InterLenth + _myTransform.position;
+		Vector3 p12 = new Vector3(_bornForward.z, 0f, -_bornForward.x) * InterLenth + _myTransform.position;
 		// Rectangle 200 wide and 100 deep ahead of the current position along the spawn direction.
-		Vector3 p21 = _bornForward * (float)InterLenth + p11;
-		Vector3 p22 = _bornForward * (float)InterLenth + p12;
-		bool result = WSTools.IsInRect(p, p11, p12, p22, p21);
-		return result;
+		Vector3 p21 = _bornForward * InterLenth + p11;
+		Vector3 p22 = _bornForward * InterLenth + p12;
+		return WSTools.IsInRect(p, p11, p12, p22, p21);
 	}
 	public bool IsInBornRect()
 	{
 		Vector3 p11, p12, p21, p22;
-		float lenth = (float)_armyInfo._pathForwardLength;
+		float lenth = _armyInfo._pathForwardLength;
 		if (_navigationType == TeamType.naturalArray || _navigationType == TeamType.advancedPike || _navigationType == TeamType.advancedArcher || _navigationType == TeamType.frontAttack)
 		{
 			if (_navigationType == TeamType.naturalArray)
 			{
-				lenth = (float)_armyInfo._pathNormalLength;
+				lenth = _armyInfo._pathNormalLength;
 			}
 		}
 		else
@@ -2620,7 +2619,7 @@ public class GeneralManage : MonoBehaviour
 			// Side routes count only the forward part of the turned leg toward the rect depth. For
 			// example, with a 10 forward path, a 60° turn and a 20 turn length, the depth is 10 +
 			// 0.5 × 20 = 20.
-			lenth = _armyInfo._pathLengthBeforeTurn + Mathf.Cos(_armyInfo._pathTurnAngle * 3.1415927f / 180f) * (float)_armyInfo._pathTurnLength;
+			lenth = _armyInfo._pathLengthBeforeTurn + Mathf.Cos(_armyInfo._pathTurnAngle * 3.1415927f / 180f) * _armyInfo._pathTurnLength;
 		}
 		p11 = new Vector3(-_bornForward.z, 0f, _bornForward.x) * lenth + _bornPosition;
 		p12 = new Vector3(_bornForward.z, 0f, -_bornForward.x) * lenth + _bornPosition;
@@ -2630,8 +2629,7 @@ public class GeneralManage : MonoBehaviour
 		// and back and lenth to each side.
 		Vector3 vt1 = p11 - _bornForward * lenth;
 		Vector3 vt2 = p12 - _bornForward * lenth;
-		bool result = WSTools.IsInRect(_myTransform.position, p21, vt1, vt2, p22);
-		return result;
+		return WSTools.IsInRect(_myTransform.position, p21, vt1, vt2, p22);
 	}
 	public void MarkAttackDirectionAsDirty(Transform source)
 	{
@@ -2784,7 +2782,6 @@ public class GeneralManage : MonoBehaviour
 
 	public IEnumerator PlayComboPreAnimContinue(float scaleTime)
 	{
-		float aniSpeed = 1f;
 		_actionMove.Stop();
 		PlayAniClip("idle", _actionSpeed, true);
 		SetEffectJiantou(false);
