@@ -66,13 +66,13 @@ public class WSGuideFormationContainer
     }
 
     // 按照stageId找到当前关卡的引导条目
-    public List<WSGuideFormationInfo> GetPrototypeList(int id)
+    public List<WSGuideFormationInfo> GetPrototypeList(int stageId)
     {
         // Entries come back ascending by _order; the list is empty when the stage has none.
         List<WSGuideFormationInfo> formationList = new List<WSGuideFormationInfo>();
         foreach (WSGuideFormationInfo proto in _prototypeList)
         {
-            if (proto._stageId == id)
+            if (proto._stageId == stageId)
             {
                 formationList.Add(proto);
             }

@@ -55,7 +55,7 @@ public class WSMessageBox : MonoBehaviour
 
     void OnButton1()
     {
-        Close(1);
+        Close(WSMessageBoxDefines.ButtonIndex1);
     }
 
     void OnButton2()

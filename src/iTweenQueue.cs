@@ -11,7 +11,7 @@ public class iTweenQueue : MonoBehaviour {
     private GameObject _target;
     private List<Hashtable> _htlist = new List<Hashtable>();
     private float _waitSeconds = 0;
-    private OnDelegateWithGO _delgate;
+    private OnDelegateWithGO _callback;
 
     // Use this for initialization
 	void Start () {
@@ -40,7 +40,7 @@ public class iTweenQueue : MonoBehaviour {
             _htlist.Add(hlist[i]);
         }
 
-        _delgate = callback;
+        _callback = callback;
 
         StartCoroutine("RunCycle");
     }
@@ -73,11 +73,11 @@ public class iTweenQueue : MonoBehaviour {
         }
         else
         {
-            if (_delgate != null)
-                _delgate(null);
+            if (_callback != null)
+                _callback(null);
             _waitSeconds = 0;
             // This destroys the whole GameObject, not just this component.
-            Destroy(this.gameObject);
+            Destroy(gameObject);
         }
     }
 }
