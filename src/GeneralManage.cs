@@ -95,7 +95,7 @@ public class GeneralManage : MonoBehaviour
 	private ActionDrawLine _actionDrawLine;
 	//运动状态，战略布置的方式
 	private TeamType _navigationType;
-	private DynamicLeader _dynmicLeader;
+	private DynamicLeader _dynamicLeader;
 	private GameObject _effect_jiantou;
 	private bool _isPause = false;
 
@@ -144,12 +144,12 @@ public class GeneralManage : MonoBehaviour
 		}
 		if (!find)
 		{
-			GeneralManage.AttackDropHp temp = new GeneralManage.AttackDropHp();
-			temp._attackerId = attackerId;
-			temp._dropHp = dropHp;
-			temp._time = Time.realtimeSinceStartup;
-			temp._talentId = talentId;
-			_beAttackDropHpList.Add(temp);
+			GeneralManage.AttackDropHp entry = new GeneralManage.AttackDropHp();
+			entry._attackerId = attackerId;
+			entry._dropHp = dropHp;
+			entry._time = Time.realtimeSinceStartup;
+			entry._talentId = talentId;
+			_beAttackDropHpList.Add(entry);
 		}
 	}
 	public GeneralManage.AttackDropHp GetAttackDropHp(long attackerId)
@@ -864,12 +864,12 @@ public class GeneralManage : MonoBehaviour
 			_loadResFinish = true;
 			yield break;
 		}
-		GameObject moveNote = new GameObject("armyNote");
-		moveNote.transform.parent = _myTransform;
-		moveNote.transform.localPosition = Vector3.zero;
-		GameObject attackNote = new GameObject("armyNote");
-		attackNote.transform.parent = _myTransform;
-		attackNote.transform.localPosition = Vector3.zero;
+		GameObject moveNodes = new GameObject("armyNote");
+		moveNodes.transform.parent = _myTransform;
+		moveNodes.transform.localPosition = Vector3.zero;
+		GameObject attackNodes = new GameObject("armyNote");
+		attackNodes.transform.parent = _myTransform;
+		attackNodes.transform.localPosition = Vector3.zero;
 		if (_armyInfo == null)
 		{
 			_loadResFinish = true;
@@ -915,12 +915,12 @@ public class GeneralManage : MonoBehaviour
 				attackOffset.z = -attackOffset.z;
 			}
 			
-			GameObject note = new GameObject("moveNote" + i);
-			note.transform.parent = moveNote.transform;
-			note.transform.localPosition = offset;
-			GameObject attack_note = new GameObject("attackNote" + i);
-			attack_note.transform.parent = attackNote.transform;
-			attack_note.transform.localPosition = attackOffset;
+			GameObject moveNode = new GameObject("moveNote" + i);
+			moveNode.transform.parent = moveNodes.transform;
+			moveNode.transform.localPosition = offset;
+			GameObject attackNode = new GameObject("attackNote" + i);
+			attackNode.transform.parent = attackNodes.transform;
+			attackNode.transform.localPosition = attackOffset;
 			
 			resObj = PreLoadResources.Instance.GetObject(path);
 			GameObject go = resObj._object;
@@ -934,7 +934,7 @@ public class GeneralManage : MonoBehaviour
 			armyManage._id = i;
 			if (armyManage != null)
 			{
-				armyManage.Init(_armyInfo, note.transform, attack_note.transform, changeShader, outlineShader, transparentShader);
+				armyManage.Init(_armyInfo, moveNode.transform, attackNode.transform, changeShader, outlineShader, transparentShader);
 				_armyList.Add(armyManage);
 			}
 		}
@@ -1082,10 +1082,10 @@ public class GeneralManage : MonoBehaviour
 		UISprite[] uiSprite = gObject.GetComponentsInChildren<UISprite>();
 		// Raises sprite depth by the number of bars already created so later bars draw above
 		// earlier ones.
-		int bloddProgressCount = BattleManageBase.GetBloodProgressCount();
+		int bloodProgressCount = BattleManageBase.GetBloodProgressCount();
 		foreach (var sp in uiSprite)
 		{
-			sp.depth += bloddProgressCount;
+			sp.depth += bloodProgressCount;
 		}
 		_headTitleBar = gObject.GetComponent<UIProgressHp>();
 		
@@ -1198,12 +1198,12 @@ public class GeneralManage : MonoBehaviour
 		GameObject go = (GameObject)PGResouceManage.Instance.InstantiateRes("/package_Share_2/Line2/DynamicLeader", ".prefab", typeof(GameObject), true);
 		go.transform.position = Vector3.zero;
 		go.transform.parent = gameObject.transform.parent;
-		_dynmicLeader = go.GetComponent<DynamicLeader>();
+		_dynamicLeader = go.GetComponent<DynamicLeader>();
 	}
 	
 	private void DrawLine()
 	{
-		if (_dynmicLeader == null)
+		if (_dynamicLeader == null)
 		{
 			return;
 		}
@@ -1227,16 +1227,16 @@ public class GeneralManage : MonoBehaviour
 				}
 			}
 		}
-		_dynmicLeader.DrawLine(list);
+		_dynamicLeader.DrawLine(list);
 	}
 	//隐藏
 	private void DestroyNavLine()
 	{
-		if (_dynmicLeader != null)
+		if (_dynamicLeader != null)
 		{
-			_dynmicLeader.gameObject.SetActive(false);
-			PGResouceManage.Instance.DestroyRes(_dynmicLeader.gameObject, 0f);
-			_dynmicLeader = null;
+			_dynamicLeader.gameObject.SetActive(false);
+			PGResouceManage.Instance.DestroyRes(_dynamicLeader.gameObject, 0f);
+			_dynamicLeader = null;
 		}
 	}
 	//隐藏+销毁
@@ -1245,11 +1245,11 @@ public class GeneralManage : MonoBehaviour
 		// Clearing the auto-routing flag here is the only thing that ends planned-route drawing.
 		// DestroyNavLine does not clear it.
 		_isInAutoRouting = false;
-		if (_dynmicLeader != null)
+		if (_dynamicLeader != null)
 		{
-			_dynmicLeader.gameObject.SetActive(false);
-			PGResouceManage.Instance.DestroyRes(_dynmicLeader.gameObject, 0f);
-			_dynmicLeader = null;
+			_dynamicLeader.gameObject.SetActive(false);
+			PGResouceManage.Instance.DestroyRes(_dynamicLeader.gameObject, 0f);
+			_dynamicLeader = null;
 		}
 	}
 	
@@ -1285,11 +1285,11 @@ public class GeneralManage : MonoBehaviour
 		{
 			float angle = i * x * 3.1415927f / 180f;
 			Vector3 offset = new Vector3(Mathf.Cos(angle), 0f, Mathf.Sin(angle));
-			GeneralManage.AttackDirectionPos temp = new GeneralManage.AttackDirectionPos();
-			temp._offset = offset;
+			GeneralManage.AttackDirectionPos directionPos = new GeneralManage.AttackDirectionPos();
+			directionPos._offset = offset;
 			if (_attackDirectionPosList != null)
 			{
-				_attackDirectionPosList.Add(temp);
+				_attackDirectionPosList.Add(directionPos);
 			}
 		}
 	}
@@ -2426,11 +2426,11 @@ public class GeneralManage : MonoBehaviour
 			}
 		}
 	}
-	public void PlayAniEffectDelay(string effectPath, int effectNote, float time, bool cancelOnPause = false)
+	public void PlayAniEffectDelay(string effectPath, int effectNode, float time, bool cancelOnPause = false)
 	{
-		StartCoroutine(PlayAniEffect(effectPath, effectNote, time, cancelOnPause));
+		StartCoroutine(PlayAniEffect(effectPath, effectNode, time, cancelOnPause));
 	}
-	private IEnumerator PlayAniEffect(string effectPath, int effectNote, float yieldTime, bool cancelOnPause = false)
+	private IEnumerator PlayAniEffect(string effectPath, int effectNode, float yieldTime, bool cancelOnPause = false)
 	{
 		yield return new WaitForSeconds(yieldTime);
 		if (cancelOnPause)
@@ -2440,7 +2440,7 @@ public class GeneralManage : MonoBehaviour
 				yield break;
 			}
 		}
-		PlayEffectBase(effectPath, effectNote);
+		PlayEffectBase(effectPath, effectNode);
 	}
 	//播放效果
 	public EffectManage PlayTheEffect(string effectPath, RoleNodeType roleNode = RoleNodeType.ROLE_NODE_BODY)
@@ -2595,23 +2595,23 @@ public class GeneralManage : MonoBehaviour
 	public bool IsInBornForwardRect(Vector3 p)
 	{
 		//左上
-		int InterLenth = 100;
-		Vector3 p11 = new Vector3(-_bornForward.z, 0f, _bornForward.x) * InterLenth + _myTransform.position;
-		Vector3 p12 = new Vector3(_bornForward.z, 0f, -_bornForward.x) * InterLenth + _myTransform.position;
+		int length = 100;
+		Vector3 p11 = new Vector3(-_bornForward.z, 0f, _bornForward.x) * length + _myTransform.position;
+		Vector3 p12 = new Vector3(_bornForward.z, 0f, -_bornForward.x) * length + _myTransform.position;
 		// Rectangle 200 wide and 100 deep ahead of the current position along the spawn direction.
-		Vector3 p21 = _bornForward * InterLenth + p11;
-		Vector3 p22 = _bornForward * InterLenth + p12;
+		Vector3 p21 = _bornForward * length + p11;
+		Vector3 p22 = _bornForward * length + p12;
 		return WSTools.IsInRect(p, p11, p12, p22, p21);
 	}
 	public bool IsInBornRect()
 	{
 		Vector3 p11, p12, p21, p22;
-		float lenth = _armyInfo._pathForwardLength;
+		float length = _armyInfo._pathForwardLength;
 		if (_navigationType == TeamType.naturalArray || _navigationType == TeamType.advancedPike || _navigationType == TeamType.advancedArcher || _navigationType == TeamType.frontAttack)
 		{
 			if (_navigationType == TeamType.naturalArray)
 			{
-				lenth = _armyInfo._pathNormalLength;
+				length = _armyInfo._pathNormalLength;
 			}
 		}
 		else
@@ -2619,16 +2619,16 @@ public class GeneralManage : MonoBehaviour
 			// Side routes count only the forward part of the turned leg toward the rect depth. For
 			// example, with a 10 forward path, a 60° turn and a 20 turn length, the depth is 10 +
 			// 0.5 × 20 = 20.
-			lenth = _armyInfo._pathLengthBeforeTurn + Mathf.Cos(_armyInfo._pathTurnAngle * 3.1415927f / 180f) * _armyInfo._pathTurnLength;
+			length = _armyInfo._pathLengthBeforeTurn + Mathf.Cos(_armyInfo._pathTurnAngle * 3.1415927f / 180f) * _armyInfo._pathTurnLength;
 		}
-		p11 = new Vector3(-_bornForward.z, 0f, _bornForward.x) * lenth + _bornPosition;
-		p12 = new Vector3(_bornForward.z, 0f, -_bornForward.x) * lenth + _bornPosition;
-		p21 = _bornForward * lenth + p11;
-		p22 = _bornForward * lenth + p12;
-		// Checks whether the unit is still inside a box centred on spawn, reaching lenth forward
-		// and back and lenth to each side.
-		Vector3 vt1 = p11 - _bornForward * lenth;
-		Vector3 vt2 = p12 - _bornForward * lenth;
+		p11 = new Vector3(-_bornForward.z, 0f, _bornForward.x) * length + _bornPosition;
+		p12 = new Vector3(_bornForward.z, 0f, -_bornForward.x) * length + _bornPosition;
+		p21 = _bornForward * length + p11;
+		p22 = _bornForward * length + p12;
+		// Checks whether the unit is still inside a box centred on spawn, reaching length forward
+		// and back and length to each side.
+		Vector3 vt1 = p11 - _bornForward * length;
+		Vector3 vt2 = p12 - _bornForward * length;
 		return WSTools.IsInRect(_myTransform.position, p21, vt1, vt2, p22);
 	}
 	public void MarkAttackDirectionAsDirty(Transform source)
@@ -2658,10 +2658,10 @@ public class GeneralManage : MonoBehaviour
 		List<GeneralManage.AttackDirectionPos> list = GetEmptyOrDirtyAttackDirections(source);
 		if (list != null && list.Count > 0)
 		{
-			GeneralManage.AttackDirectionPos temp = GetNearestAttackDirectionPosition(source, list);
-			temp._source = source;
-			temp._isDirty = false;
-			return temp._offset;
+			GeneralManage.AttackDirectionPos nearest = GetNearestAttackDirectionPosition(source, list);
+			nearest._source = source;
+			nearest._isDirty = false;
+			return nearest._offset;
 		}
 		if (_targetGeneral != null)
 		{
@@ -2683,25 +2683,25 @@ public class GeneralManage : MonoBehaviour
 	}
 	private GeneralManage.AttackDirectionPos GetNearestAttackDirectionPosition(Transform source, List<GeneralManage.AttackDirectionPos> posList)
 	{
-		GeneralManage.AttackDirectionPos temp = null;
+		GeneralManage.AttackDirectionPos nearest = null;
 		if (posList == null || posList.Count == 0)
 		{
-			return temp;
+			return nearest;
 		}
-		temp = posList[0];
-		foreach (var nearestPos in posList)
+		nearest = posList[0];
+		foreach (var candidate in posList)
 		{
-			if (nearestPos == temp)
+			if (candidate == nearest)
 			{
 				continue;
 			}
 			// A positive compare means a is closer to the source than b.
-			if (CompareAttackDirectionPos(nearestPos, temp, source.position, _myTransform.position) > 0)
+			if (CompareAttackDirectionPos(candidate, nearest, source.position, _myTransform.position) > 0)
 			{
-				temp = nearestPos;
+				nearest = candidate;
 			}
 		}
-		return temp;
+		return nearest;
 	}
 	
 	public int CompareAttackDirectionPos(GeneralManage.AttackDirectionPos a, GeneralManage.AttackDirectionPos b, Vector3 sourcePos, Vector3 myPosTo)
@@ -2715,17 +2715,17 @@ public class GeneralManage : MonoBehaviour
 			return -1;
 		}
 		Vector2 p1 = new Vector2(sourcePos.x, sourcePos.z);
-		Vector3 temp = a._offset + myPosTo;
-		Vector2 p2 = new Vector2(temp.x, temp.z);
-		float rect1 = (p2 - p1).SqrMagnitude();
-		temp = b._offset + myPosTo;
-		Vector2 p3 = new Vector2(temp.x, temp.z);
-		float rect2 = (p3 - p1).SqrMagnitude();
-		if (rect1 > rect2)
+		Vector3 slotPos = a._offset + myPosTo;
+		Vector2 p2 = new Vector2(slotPos.x, slotPos.z);
+		float sqrDistanceA = (p2 - p1).SqrMagnitude();
+		slotPos = b._offset + myPosTo;
+		Vector2 p3 = new Vector2(slotPos.x, slotPos.z);
+		float sqrDistanceB = (p3 - p1).SqrMagnitude();
+		if (sqrDistanceA > sqrDistanceB)
 		{
 			return -1;
 		}
-		if (rect1 < rect2)
+		if (sqrDistanceA < sqrDistanceB)
 		{
 			return 1;
 		}
