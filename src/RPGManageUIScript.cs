@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Debuger = NDebuger;
 
 public class RPGManageUIScript : MonoBehaviour
 {
@@ -725,7 +724,7 @@ public class RPGManageUIScript : MonoBehaviour
 
 	TweenPosition _missionTween;
 	bool _missionTweenFlag = false;
-	bool _flagflag = false;
+	bool _showMissionTitle = false;
 	float _px;
 	/// <summary>
 	/// Receives finish events from the mission label tween and alternates two phases. On one finish
@@ -748,8 +747,8 @@ public class RPGManageUIScript : MonoBehaviour
 		CancelInvoke("NextMissionAni");
 		if (_missionTweenFlag)
 		{
-			_flagflag = !_flagflag;
-			if (_flagflag)
+			_showMissionTitle = !_showMissionTitle;
+			if (_showMissionTitle)
 			{
 				_labelMission.text = Language.Get("主线任务");
 			}
@@ -821,11 +820,11 @@ public class RPGManageUIScript : MonoBehaviour
 		Global.SetObjectUpdateState(_btnArmy, b);
 	}
 
-	public void ShowAutoRouting(bool temp)
+	public void ShowAutoRouting(bool show)
 	{
-		if (_autoRoutingUI._isShow != temp)
+		if (_autoRoutingUI._isShow != show)
 		{
-			_autoRoutingUI.Show(temp);
+			_autoRoutingUI.Show(show);
 		}
 	}
 
@@ -1007,10 +1006,10 @@ public class RPGManageUIScript : MonoBehaviour
 
 				if(p.btn != null)
 				{
-					int tempIndex = i - 1;
-					if(tempIndex >= 0)
+					int prevIndex = i - 1;
+					if(prevIndex >= 0)
 					{
-						BtnPos t = list[tempIndex];
+						BtnPos t = list[prevIndex];
 						if(t.btn == null)
 						{
 							t.btn = p.btn;
