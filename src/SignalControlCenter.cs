@@ -38,7 +38,7 @@ public class SignalControlCenter : MonoBehaviour {
 		if(_target == null || _delegate == null)
 			return;
 
-		BaseStation tmp = null;
+		BaseStation targetStation = null;
 		for(int i = 0; i < _stations.Count; i++)
 		{
 			BaseStation station = _stations[i];
@@ -47,21 +47,21 @@ public class SignalControlCenter : MonoBehaviour {
 			vec2.y = _target.position.z;
 			if(station.IsCatchedPoint(vec2))
 			{
-				tmp = station;
+				targetStation = station;
 				break;
 			}
 		}
 
-		if(_curStation != tmp)
+		if(_curStation != targetStation)
 		{
-			_curStation = tmp;
-			if(tmp == null)
+			_curStation = targetStation;
+			if(targetStation == null)
 			{
 				_delegate(_defStation);
 			}
 			else
 			{
-				_delegate(tmp.gameObject);
+				_delegate(targetStation.gameObject);
 			}
 		}
 	}
