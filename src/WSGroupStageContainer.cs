@@ -54,16 +54,16 @@ public class WSGroupStageContainer
     /// </summary>
     public List<WSGroupStage> GetStageList(int instanceId)
     {
-        List<WSGroupStage> allList = new List<WSGroupStage>();
+        List<WSGroupStage> stageList = new List<WSGroupStage>();
         for (int i = 0; i < _prototypeList.Count; i++)
         {
             WSGroupStage stage = _prototypeList[i];
             if (stage._instanceId == instanceId)
             {
-                allList.Add(stage);
+                stageList.Add(stage);
             }
         }
-        return allList;
+        return stageList;
     }
 
     /// <summary>
