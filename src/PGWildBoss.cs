@@ -12,14 +12,14 @@ public class PGWildBoss {
 	public PGWildBoss (ixteTro.WildBossInfo info) {
 		_info = info;
 		
-		WSBossInfoContainer wsBoss = Game.getGame()._wsBossInfoContainer;
-		if (wsBoss != null){
-			_baseInfo = wsBoss.GetPrototype(info.boss.id);
+		WSBossInfoContainer bossContainer = Game.getGame()._wsBossInfoContainer;
+		if (bossContainer != null){
+			_baseInfo = bossContainer.GetPrototype(info.boss.id);
 		}
 		
-		WSWildBossContainer wildBoss = Game.getGame()._wsWildBossContainer;
-		if (wildBoss != null) {
-			_positionInfo = wildBoss.GetPrototype(info.posId);
+		WSWildBossContainer wildBossContainer = Game.getGame()._wsWildBossContainer;
+		if (wildBossContainer != null) {
+			_positionInfo = wildBossContainer.GetPrototype(info.posId);
 		}
 	}
 }
