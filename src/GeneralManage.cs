@@ -882,7 +882,6 @@ public class GeneralManage : MonoBehaviour
 		Material outlineShader = new Material(oShader);
 		tShader = Shader.Find("Mobile/Transparent/Vertex Color");
 		Material transparentShader = new Material(tShader);
-		PlayerInfo py = Game.getGame()._playerInfo;
 		string path = string.Empty;
 		if (_battleGeneralType == BattleGeneralType.BATTLE_GENERAL_SELF || _battleGeneralType == BattleGeneralType.BATTLE_GENERAL_FRIEND)
 		{
