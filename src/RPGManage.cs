@@ -49,8 +49,8 @@ public class RPGManage : FingerEvent {
 	private UIFirstChargePanel _firstChargePanel;
 	private GameObject _noticeUI;
     public UIJadePanel _jadeUI;
-	private RPGArenaFirst _arenaFrist;
-	private List<RPGBossManage> _rppBossList = new List<RPGBossManage>();
+	private RPGArenaFirst _arenaFirst;
+	private List<RPGBossManage> _wildBossList = new List<RPGBossManage>();
 	private Camera _mainCamera;
 	private bool _running = false;
 	bool _LookAtPage = false;
@@ -289,8 +289,8 @@ public class RPGManage : FingerEvent {
 		taizi.transform.localScale = Vector3.one;
 		taizi.transform.localRotation = Quaternion.identity;
 
-		_arenaFrist = taizi.GetComponent<RPGArenaFirst>();
-		_arenaFrist.Init(_playerTitlePanel);
+		_arenaFirst = taizi.GetComponent<RPGArenaFirst>();
+		_arenaFirst.Init(_playerTitlePanel);
 	}
 
 	private void InitTimeActivity() {
@@ -357,7 +357,7 @@ public class RPGManage : FingerEvent {
 			
 			RPGBossManage manage = obj.AddComponent<RPGBossManage>();
 			manage.Init(data, _npcTitlePanel);
-			_rppBossList.Add(manage);
+			_wildBossList.Add(manage);
 		}
 	}
 
@@ -369,7 +369,7 @@ public class RPGManage : FingerEvent {
 			RPGBossManage boss = FindWildBoss(data.boss.uniqueId);
 			if(boss != null){
 
-				_rppBossList.Remove(boss);
+				_wildBossList.Remove(boss);
 				boss.Remove();
 			}
 		}
@@ -377,9 +377,9 @@ public class RPGManage : FingerEvent {
 
 	private RPGBossManage FindWildBoss(int uniqueId){
 
-		for(int i=0;i<_rppBossList.Count;i++){
+		for(int i=0;i<_wildBossList.Count;i++){
 
-			RPGBossManage bm = _rppBossList[i];
+			RPGBossManage bm = _wildBossList[i];
 			if(uniqueId == bm._wildBoss._info.boss.uniqueId) {
 
 				return bm;
@@ -415,8 +415,7 @@ public class RPGManage : FingerEvent {
 			}
 		} else {
 
-			bool needWaiteContinueGuide = false;
-			needWaiteContinueGuide = UpdateBlackBusinessman();
+			bool needWaiteContinueGuide = UpdateBlackBusinessman();
 
 			//检查任务是否完成
 			CMainMission missionInfo = Game.getGame()._playerInfo._mainMissionInfo;
@@ -1028,16 +1027,16 @@ public class RPGManage : FingerEvent {
 				Vector3 direction = _player.gameObject.transform.position - Camera.main.transform.position;
 				float distance = Vector3.Distance(_player.gameObject.transform.position, Camera.main.transform.position);
 
-				RaycastHit hit = new RaycastHit ();
+				RaycastHit hit;
 				//射线碰撞到场景中的物体，进行处理
 				if(Physics.Raycast(Camera.main.transform.position, direction.normalized, out hit, distance)){
 
 					//场景物体的layer是否为场景layer
 					if(hit.transform.gameObject.layer == 0){
-						UICameraCollider scameraCollider = hit.transform.gameObject.GetComponent("UICameraCollider") as UICameraCollider;
-						if(scameraCollider != null){
+						UICameraCollider cameraCollider = hit.transform.gameObject.GetComponent("UICameraCollider") as UICameraCollider;
+						if(cameraCollider != null){
 
-							scameraCollider.ChangeLook();
+							cameraCollider.ChangeLook();
 						}
 					}
 				}
@@ -1285,7 +1284,7 @@ public class RPGManage : FingerEvent {
 
 			_isFingerEventIntercepted = true;
 				
-				if(_arenaFrist != null) _arenaFrist.ShowDetailUI();
+				if(_arenaFirst != null) _arenaFirst.ShowDetailUI();
 			} else {
 
 				Vector3 moveTarget = WSTools.ScreenPointToWorldPointOnPlane(fingerPos, _plane, Camera.main);
@@ -1635,8 +1634,8 @@ public class RPGManage : FingerEvent {
 			_armyManage = script;
 			break;
 		case UIPageName.AllCards:
-			GameObject ariticPrefab = (GameObject)PGResouceManage.Instance.InstantiateRes("/package_UI/Card/UIAllCardsPanel", ".prefab", typeof(GameObject));
-			GameObject item = UIRootManage.AddChild(UIRootManage.Instance._anchorCenter.gameObject, ariticPrefab, null, UIRootManage.UIType.UI_TYPE_DEFAULT, UIPageName.AllCards);
+			GameObject allCardsPrefab = (GameObject)PGResouceManage.Instance.InstantiateRes("/package_UI/Card/UIAllCardsPanel", ".prefab", typeof(GameObject));
+			GameObject item = UIRootManage.AddChild(UIRootManage.Instance._anchorCenter.gameObject, allCardsPrefab, null, UIRootManage.UIType.UI_TYPE_DEFAULT, UIPageName.AllCards);
 			UIAllCardsScript cardsScri = item.GetComponent("UIAllCardsScript") as UIAllCardsScript;
 			cardsScri.init((int)t, ClosePageCallback, this);
 			break;
@@ -2552,35 +2551,35 @@ public class RPGManage : FingerEvent {
 		switch ((CMD)cmd) {
 			case CMD.GROUP_WILD_BOSS_LIST : {
 
-				ixteTro.GroupWildBossListResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.GroupWildBossListResponse> (Game.BytesToStream (data));
+				ixteTro.GroupWildBossListResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.GroupWildBossListResponse> (Game.BytesToStream (data));
 
 				PlayerInfo info = Game.getGame()._playerInfo;
 				// Operates 0 and 1 rebuild from the group's whole list, updating bosses already
 				// shown. Operate 2 removes only the bosses listed in the message.
-				if(responst.operate == 0  || responst.operate == 1){
+				if(response.operate == 0  || response.operate == 1){
 
 					AddWildBoss(info._group.GetWildBossList());
-				} else if(responst.operate == 2) {
+				} else if(response.operate == 2) {
 
-					RemoveWildBoss(responst.bosses);
+					RemoveWildBoss(response.bosses);
 				}
 			}
 				break;
 			case CMD.GROUP_PLAYER_STATE:{
 
-				ixteTro.GroupPlayerStateResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.GroupPlayerStateResponse>(Game.BytesToStream(data));
+				ixteTro.GroupPlayerStateResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.GroupPlayerStateResponse>(Game.BytesToStream(data));
 				SetGroupState();
 				break;
 			}
 				
 			case CMD.GROUP_ENTER_FORMAT:{
 				
-				ixteTro.GroupStartFormatResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.GroupStartFormatResponse>(Game.BytesToStream(data));
-				Game.DebugPort(CMD.GROUP_ENTER_FORMAT, responst, 1);
+				ixteTro.GroupStartFormatResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.GroupStartFormatResponse>(Game.BytesToStream(data));
+				Game.DebugPort(CMD.GROUP_ENTER_FORMAT, response, 1);
 
-				if(responst.messageResponse.state != 0){
+				if(response.messageResponse.state != 0){
 					
-					WSMessageDlg.DoModal(responst.messageResponse.msg, true);
+					WSMessageDlg.DoModal(response.messageResponse.msg, true);
 				}
 
 				break;
@@ -2588,12 +2587,12 @@ public class RPGManage : FingerEvent {
 				
 			case CMD.GROUP_START_FORMAT_PUSH:{
 				
-				ixteTro.GroupStartFormatPushResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.GroupStartFormatPushResponse>(Game.BytesToStream(data));
-				Game.DebugPort(CMD.GROUP_START_FORMAT_PUSH, responst, 1);
+				ixteTro.GroupStartFormatPushResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.GroupStartFormatPushResponse>(Game.BytesToStream(data));
+				Game.DebugPort(CMD.GROUP_START_FORMAT_PUSH, response, 1);
 				
-				PGGroup ins = Game.getGame()._playerInfo._group;
-				ins._groupBattleInfo._bossCountDownTime = responst.countDownTime;
-				ins._groupBattleInfo._formatUnitList = responst.units;
+				PGGroup playerGroup = Game.getGame()._playerInfo._group;
+				playerGroup._groupBattleInfo._bossCountDownTime = response.countDownTime;
+				playerGroup._groupBattleInfo._formatUnitList = response.units;
 
 				//为这次战斗做准备
 				BattleInfo battle = new BattleInfo();
@@ -2602,20 +2601,20 @@ public class RPGManage : FingerEvent {
 
 				// The battle info is set before this check. It stays set even when no boss info
 				// arrives and no formation opens.
-				if(ins._bossInfo == null){
+				if(playerGroup._bossInfo == null){
 
 					Debug.LogError("WSBossInfo is null:");
 				} else {
 					
 					//打开阵型
-					List<WSStageUnitInfo> stageUnitList = Game.getGame()._wsStageUnitContainer.GetPrototypeListByStageId(ins._bossInfo._stageUnitId);
+					List<WSStageUnitInfo> stageUnitList = Game.getGame()._wsStageUnitContainer.GetPrototypeListByStageId(playerGroup._bossInfo._stageUnitId);
 					OpenFormation(UIFormationType.Boss, stageUnitList);
 
 					PGBulletScreen.GetInstance().Show();
 					GroupChatManage.Instance.Open();
 				}
 
-				BattleDataAnalysis.GetInstance().InitGroupBoss(responst.units);
+				BattleDataAnalysis.GetInstance().InitGroupBoss(response.units);
 				break;
 			}
 
@@ -2631,17 +2630,17 @@ public class RPGManage : FingerEvent {
 				
 			case CMD.ACTIVITY_SOCIETY_BUFF:{
 
-				ixteTro.ActivitySocietyBuffResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.ActivitySocietyBuffResponse>(Game.BytesToStream(data));
-				Game.DebugPort(CMD.ACTIVITY_SOCIETY_BUFF, responst, 1);
+				ixteTro.ActivitySocietyBuffResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.ActivitySocietyBuffResponse>(Game.BytesToStream(data));
+				Game.DebugPort(CMD.ACTIVITY_SOCIETY_BUFF, response, 1);
 
 				PGActivitySocietyBuffInfo societyBuffInfo = Game.getGame()._playerInfo._activityInfo._societyBuffInfo;
 				
 				// Only a successful reply with isOpen shows the buff icon. Any other reply hides
 				// the icon and marks the buff closed.
-				if (responst.messageResponse.state == 0 && responst.isOpen) {
+				if (response.messageResponse.state == 0 && response.isOpen) {
 					
 					societyBuffInfo._isOpen = true;
-					societyBuffInfo._addBuff = responst.addBuff;
+					societyBuffInfo._addBuff = response.addBuff;
 
 					_rpgManageUIScript._activitySocietyBuff.SetActive(true);
 
@@ -2655,11 +2654,11 @@ public class RPGManage : FingerEvent {
 			}
 
 			case CMD.ACTIVITY_ONLINE_CHECK:{
-				ixteTro.ActivityOnlineResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.ActivityOnlineResponse>(Game.BytesToStream(data));
-				Game.DebugPort(CMD.ACTIVITY_ONLINE_CHECK, responst, 1);
-				if (responst.messageResponse.state == 0 && responst.isOpen) {
+				ixteTro.ActivityOnlineResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.ActivityOnlineResponse>(Game.BytesToStream(data));
+				Game.DebugPort(CMD.ACTIVITY_ONLINE_CHECK, response, 1);
+				if (response.messageResponse.state == 0 && response.isOpen) {
 					
-					_rpgManageUIScript.InitActivityOnline(responst.endTime, responst.curId);
+					_rpgManageUIScript.InitActivityOnline(response.endTime, response.curId);
 				} else if(_rpgManageUIScript != null) {
 					
 					_rpgManageUIScript.ShowOneTimeActivity(_rpgManageUIScript._activityOnline.gameObject, false);
@@ -2669,18 +2668,18 @@ public class RPGManage : FingerEvent {
 			}
 
 			case CMD.ACTIVITY_ONLINE_GET:{
-				ixteTro.ActivityOnlineAwardResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.ActivityOnlineAwardResponse>(Game.BytesToStream(data));
-				Game.DebugPort(CMD.ACTIVITY_ONLINE_GET, responst, 1);
-				if (responst.messageResponse.state == 0) {
+				ixteTro.ActivityOnlineAwardResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.ActivityOnlineAwardResponse>(Game.BytesToStream(data));
+				Game.DebugPort(CMD.ACTIVITY_ONLINE_GET, response, 1);
+				if (response.messageResponse.state == 0) {
 					
 					PlayerInfo info = Game.getGame()._playerInfo;
-					info.UpdateItemsByDropresult(responst.dropResult, true);
+					info.UpdateItemsByDropresult(response.dropResult, true);
 
-					Game.getGame().ShowAwardUI(Language.Get("在线奖励"), responst.dropResult, null);
+					Game.getGame().ShowAwardUI(Language.Get("在线奖励"), response.dropResult, null);
 					Game.getGame().SendActivityOnlineCheck();
 				} else {
 					
-					WSMessageDlg.DoModal(responst.messageResponse.msg, true);
+					WSMessageDlg.DoModal(response.messageResponse.msg, true);
 
 					if(_rpgManageUIScript != null) {
 
@@ -2693,8 +2692,8 @@ public class RPGManage : FingerEvent {
 
 			case CMD.Tencent_Query:{
 
-				ixteTro.TencentQueryResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.TencentQueryResponse>(Game.BytesToStream(data));
-				if(responst.messageResponse.state == 0){
+				ixteTro.TencentQueryResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.TencentQueryResponse>(Game.BytesToStream(data));
+				if(response.messageResponse.state == 0){
 
 					_playerDataScript.UpdateInfo();
 				}
@@ -2702,15 +2701,15 @@ public class RPGManage : FingerEvent {
 			}
 				
 			case CMD.CMD_PVP_REQ:{
-				ixteTro.PVPFightStatusResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.PVPFightStatusResponse>(Game.BytesToStream(data));
-				Game.DebugPort(CMD.CMD_PVP_REQ, responst, 1);
+				ixteTro.PVPFightStatusResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.PVPFightStatusResponse>(Game.BytesToStream(data));
+				Game.DebugPort(CMD.CMD_PVP_REQ, response, 1);
 				break;
 			}
 				
 			case CMD.CMD_GET_PLAYER_INFO:{
 				
-				ixteTro.PlayInfoResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.PlayInfoResponse>(Game.BytesToStream (data));
-				if(responst.messageResponse.state == 0) {
+				ixteTro.PlayInfoResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.PlayInfoResponse>(Game.BytesToStream (data));
+				if(response.messageResponse.state == 0) {
 					if(_rpgManageUIScript != null) {
 
 						_rpgManageUIScript.updateHeadUI();
@@ -2733,8 +2732,8 @@ public class RPGManage : FingerEvent {
 				
 			case CMD.CMD_PLAYER_MONEY_CHECK:{
 				
-				ixteTro.PlayerMoneyResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.PlayerMoneyResponse>(Game.BytesToStream (data));
-				if(responst.messageResponse.state == 0 && _playerDataScript != null){
+				ixteTro.PlayerMoneyResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.PlayerMoneyResponse>(Game.BytesToStream (data));
+				if(response.messageResponse.state == 0 && _playerDataScript != null){
 
 					_playerDataScript.UpdateInfo();
 				}
@@ -2752,12 +2751,12 @@ public class RPGManage : FingerEvent {
 				
 			case CMD.CMD_ROLE_MODIFY_ICON:{
 				
-				ixteTro.RoleChangeIconResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.RoleChangeIconResponse>(Game.BytesToStream(data));
-				Game.DebugPort(CMD.CMD_ROLE_MODIFY_ICON, responst, 1);
-				if (responst.messageResponse.state == 0) {
+				ixteTro.RoleChangeIconResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.RoleChangeIconResponse>(Game.BytesToStream(data));
+				Game.DebugPort(CMD.CMD_ROLE_MODIFY_ICON, response, 1);
+				if (response.messageResponse.state == 0) {
 					
 					PlayerInfo info = Game.getGame()._playerInfo;
-					info.IconId = responst.iconId;
+					info.IconId = response.iconId;
 					
 					if(_player != null){
 						_player.UpdateModel(info._modelPath, info._modelQualityLevel);
@@ -2766,18 +2765,18 @@ public class RPGManage : FingerEvent {
 					Game.getGame().SendRequestPlayerInfo(false);
 				}
 
-				WSMessageDlg.DoModal(responst.messageResponse.msg, true);
+				WSMessageDlg.DoModal(response.messageResponse.msg, true);
 				break;
 			}
 				
 			case CMD.CMD_GENERAL_RESOLVE:{
 				
-				ixteTro.OfficerResolveResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.OfficerResolveResponse>(Game.BytesToStream(data));
-				if (responst.messageResponse.state == 0) {
+				ixteTro.OfficerResolveResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.OfficerResolveResponse>(Game.BytesToStream(data));
+				if (response.messageResponse.state == 0) {
 					
 					PlayerInfo info = Game.getGame()._playerInfo;
-					info.IconId = responst.roleIcon;
-					info._modelQualityLevel = (ixteTro.OfficerQualityLevel)responst.roleIconCode;
+					info.IconId = response.roleIcon;
+					info._modelQualityLevel = (ixteTro.OfficerQualityLevel)response.roleIconCode;
 					
 					if(_player != null){
 						_player.UpdateModel(info._modelPath, info._modelQualityLevel);
@@ -2788,84 +2787,84 @@ public class RPGManage : FingerEvent {
 			}
 				
 			case CMD.CMD_OTHER_ROLE_MOVE_INFO:{
-				ixteTro.OtherRoleMoveInfosResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.OtherRoleMoveInfosResponse>(Game.BytesToStream(data));
-				Game.DebugPort(CMD.CMD_OTHER_ROLE_MOVE_INFO, responst, 1);
+				ixteTro.OtherRoleMoveInfosResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.OtherRoleMoveInfosResponse>(Game.BytesToStream(data));
+				Game.DebugPort(CMD.CMD_OTHER_ROLE_MOVE_INFO, response, 1);
 				
-				InitOtherRole(responst.roleMoveInfo);
+				InitOtherRole(response.roleMoveInfo);
 				break;
 			}
 				
 			case CMD.CMD_ROLE_MOVE:{
-				ixteTro.RoleMoveResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.RoleMoveResponse>(Game.BytesToStream(data));
-				RPGPlayerManage other = FindOtherPlayer(responst.roleId);
+				ixteTro.RoleMoveResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.RoleMoveResponse>(Game.BytesToStream(data));
+				RPGPlayerManage other = FindOtherPlayer(response.roleId);
 				
 				if(other != null){
-					Vector3 direction = new Vector3(responst.direction.x, 0, responst.direction.y);
-					Vector3 pos = new Vector3(responst.position.x, 0, responst.position.y);
+					Vector3 direction = new Vector3(response.direction.x, 0, response.direction.y);
+					Vector3 pos = new Vector3(response.position.x, 0, response.position.y);
 
 					// Other players walk at 85% of the configured speed. With a speed of 6 they
 					// move at 5.1.
 					other.Move(pos + direction * 1000, Game.getGame()._config._RPGPlayerMoveSpeed * 0.85f);
 				} else {
 					
-					Debug.LogError("roleId : " + responst.roleId + "not found !");
+					Debug.LogError("roleId : " + response.roleId + "not found !");
 				}
 				break;
 			}
 				
 			case CMD.CMD_ROLE_MOVE_STOP:{
 
-				ixteTro.RoleStopResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.RoleStopResponse>(Game.BytesToStream(data));
-				RPGPlayerManage other = FindOtherPlayer(responst.roleId);
+				ixteTro.RoleStopResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.RoleStopResponse>(Game.BytesToStream(data));
+				RPGPlayerManage other = FindOtherPlayer(response.roleId);
 				
 				if(other) {
-					Vector3 pos = new Vector3(responst.position.x, 0, responst.position.y);
+					Vector3 pos = new Vector3(response.position.x, 0, response.position.y);
 					// A SqrDistance over 1 means the figure is more than one unit from the stop
 					// point, so it walks there. Within a unit it just stops where it is.
 					if(other.SqrDistance(pos) > 1) {
 						
-						other.Move(new Vector3(responst.position.x, 0, responst.position.y), Game.getGame()._config._RPGPlayerMoveSpeed);
+						other.Move(new Vector3(response.position.x, 0, response.position.y), Game.getGame()._config._RPGPlayerMoveSpeed);
 					} else {
 
 						other.StopMove();
 					}
 				} else {
 
-					Debug.LogError("roleId : " + responst.roleId + "not found !");
+					Debug.LogError("roleId : " + response.roleId + "not found !");
 				}
 				break;
 			}
 				
 			case CMD.CMD_ROLE_INTO_ROOM:{
 				
-				ixteTro.RoleIntoInfoResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.RoleIntoInfoResponse>(Game.BytesToStream(data));
-				Game.DebugPort(CMD.CMD_ROLE_INTO_ROOM, responst, 1);
+				ixteTro.RoleIntoInfoResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.RoleIntoInfoResponse>(Game.BytesToStream(data));
+				Game.DebugPort(CMD.CMD_ROLE_INTO_ROOM, response, 1);
 				// Only the reply for this client's role builds the player and finishes scene
 				// setup. InitPlayer returns early if the player already exists, but InitFinish
 				// runs on each such reply.
-				if (responst.role.roleId == Game.getGame ()._roleID) {
+				if (response.role.roleId == Game.getGame ()._roleID) {
 
-					Vector3 pos = new Vector3(responst.position.x, 0, responst.position.y);
+					Vector3 pos = new Vector3(response.position.x, 0, response.position.y);
 					InitPlayer(pos);
 					InitFinish ();
 				} else {
 					
-					RPGPlayerManage other = FindOtherPlayer(responst.role.roleId);
+					RPGPlayerManage other = FindOtherPlayer(response.role.roleId);
 					
 					if(other == null) {
-						Debuger.Log(responst.role.roleId + "  " + responst.role.roleName + " 进入房间");
+						Debuger.Log(response.role.roleId + "  " + response.role.roleName + " 进入房间");
 						
 						ixteTro.OtherRoleMoveInfo info = new ixteTro.OtherRoleMoveInfo();
-						info.role = responst.role;
+						info.role = response.role;
 						info.direction = new ixteTro.Tag();
-						info.position = responst.position;
+						info.position = response.position;
 						info.roleMoveType = ixteTro.RoleMoveType.roleStop;
-						info.roleTitleId = responst.roleTitleId;
+						info.roleTitleId = response.roleTitleId;
 						
-						AddOtherPlayer(info, new Vector3(responst.position.x, 0, responst.position.y), Vector3.zero, ixteTro.RoleMoveType.roleStop);
+						AddOtherPlayer(info, new Vector3(response.position.x, 0, response.position.y), Vector3.zero, ixteTro.RoleMoveType.roleStop);
 					} else {
 						
-						Debug.LogError("roleId : " + responst.role.roleId + "重复进入房间");
+						Debug.LogError("roleId : " + response.role.roleId + "重复进入房间");
 					}
 				}
 				break;
@@ -2873,35 +2872,35 @@ public class RPGManage : FingerEvent {
 				
 			case CMD.CMD_ROLE_LEAVE_ROOM:{
 				
-				ixteTro.RoleLeaveInfoResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.RoleLeaveInfoResponse>(Game.BytesToStream(data));
-				Game.DebugPort(CMD.CMD_ROLE_LEAVE_ROOM, responst, 1);
-				RPGPlayerManage other = FindOtherPlayer(responst.roleId);
+				ixteTro.RoleLeaveInfoResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.RoleLeaveInfoResponse>(Game.BytesToStream(data));
+				Game.DebugPort(CMD.CMD_ROLE_LEAVE_ROOM, response, 1);
+				RPGPlayerManage other = FindOtherPlayer(response.roleId);
 				if(other != null) {
-					RemoveOtherPlayer(responst.roleId);
+					RemoveOtherPlayer(response.roleId);
 				} else {
 					
-					Debug.LogError("roleId : " + responst.roleId + "not found !");
+					Debug.LogError("roleId : " + response.roleId + "not found !");
 				}
 				break;
 			}
 				
 			case CMD.MAIN_MISSION_TALK_FINISH:{
 				
-				ixteTro.MainMissionTalkFinishResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.MainMissionTalkFinishResponse>(Game.BytesToStream(data));
-				if(responst.messageResponse.state == 0){
+				ixteTro.MainMissionTalkFinishResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.MainMissionTalkFinishResponse>(Game.BytesToStream(data));
+				if(response.messageResponse.state == 0){
 					
 					// With no drop, the award step is skipped and TalkMissionAwardBack runs at
 					// once.
-					if(responst.dropResult != null){
+					if(response.dropResult != null){
 						
 						PlayerInfo info = Game.getGame()._playerInfo;
-						info.UpdateItemsByDropresult(responst.dropResult, true);
+						info.UpdateItemsByDropresult(response.dropResult, true);
 						
 						WSMainMissionInfo missionInfo = Game.getGame()._playerInfo._mainMissionInfo._baseData;
 						if(missionInfo != null){
 							
 							Game.getGame().SendRequestPlayerMoney(true);
-							Game.getGame().ShowAwardUI(Language.Get ("完成:{0}",missionInfo._name), responst.dropResult, TalkMissionAwardBack);
+							Game.getGame().ShowAwardUI(Language.Get ("完成:{0}",missionInfo._name), response.dropResult, TalkMissionAwardBack);
 						}
 					} else {
 						
@@ -2909,7 +2908,7 @@ public class RPGManage : FingerEvent {
 					}
 				} else {
 					
-					WSMessageDlg.DoModal(responst.messageResponse.msg, true);
+					WSMessageDlg.DoModal(response.messageResponse.msg, true);
 				}
 				break;
 			}
@@ -2942,10 +2941,10 @@ public class RPGManage : FingerEvent {
 
 			case CMD.RECEIVE_MISSION:{
 				
-				ixteTro.MissionResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.MissionResponse>(Game.BytesToStream(data));
+				ixteTro.MissionResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.MissionResponse>(Game.BytesToStream(data));
 				
 				bool needRefresh = false;
-				foreach(ixteTro.ProtoMissionInfo info in responst.missionInfos){
+				foreach(ixteTro.ProtoMissionInfo info in response.missionInfos){
 					
 					if(info.type == ixteTro.MissionType.mainMission){
 						
@@ -2982,8 +2981,8 @@ public class RPGManage : FingerEvent {
 				
 			case CMD.MISSION_DAILY:{
 				
-				ixteTro.DailyMissionResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.DailyMissionResponse>(Game.BytesToStream(data));
-				if(responst.messageResponse.state == 0) {
+				ixteTro.DailyMissionResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.DailyMissionResponse>(Game.BytesToStream(data));
+				if(response.messageResponse.state == 0) {
 					
 					CheckMissionState();
 				}
@@ -3010,16 +3009,16 @@ public class RPGManage : FingerEvent {
 				
 			case CMD.GET_PUB_INFO:
 			{	
-				ixteTro.ShowPubResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.ShowPubResponse>(Game.BytesToStream(data));
-				if(responst.messageResponse.state == 0){
+				ixteTro.ShowPubResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.ShowPubResponse>(Game.BytesToStream(data));
+				if(response.messageResponse.state == 0){
 
 					PlayerInfo pi = Game.getGame()._playerInfo;
-					pi._pubInfoList = responst.pubInfos;
+					pi._pubInfoList = response.pubInfos;
 
 					pi._holyItemIdList.Clear();
 					// An empty or non-numeric segment, such as one after a trailing ';', still
 					// adds 0 to the list.
-					string[] strs = responst.itemIds.Split(new char[]{';'});
+					string[] strs = response.itemIds.Split(new char[]{';'});
 					for(int i=0;i<strs.Length;i++){
 						int itemId = 0;
 						int.TryParse(strs[i], out itemId);
@@ -3076,25 +3075,25 @@ public class RPGManage : FingerEvent {
 
 			case CMD.TITLE_CHANGE:
 			{
-				ixteTro.TitleChangeResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.TitleChangeResponse>(Game.BytesToStream(data));
-				Game.DebugPort(CMD.TITLE_CHANGE, responst, 1);
-				if(responst.messageResponse.state == 0)
+				ixteTro.TitleChangeResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.TitleChangeResponse>(Game.BytesToStream(data));
+				Game.DebugPort(CMD.TITLE_CHANGE, response, 1);
+				if(response.messageResponse.state == 0)
 				{
-					Game.getGame()._playerInfo._playerTitleMG._curTitleID = responst.titleId;
-					_player._playerTitle.UpdateTitle(responst.titleId);
+					Game.getGame()._playerInfo._playerTitleMG._curTitleID = response.titleId;
+					_player._playerTitle.UpdateTitle(response.titleId);
 				}
 				break;
 			}
 
 			case CMD.TITLE_REPLACE:
 			{
-				ixteTro.TitleReplaceResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.TitleReplaceResponse>(Game.BytesToStream(data));
-				Game.DebugPort(CMD.TITLE_REPLACE, responst, 1);
+				ixteTro.TitleReplaceResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.TitleReplaceResponse>(Game.BytesToStream(data));
+				Game.DebugPort(CMD.TITLE_REPLACE, response, 1);
 				// The title is replaced only if the one being removed is the one currently shown.
-				if(Game.getGame()._playerInfo._playerTitleMG._curTitleID == responst.oldTitle)
+				if(Game.getGame()._playerInfo._playerTitleMG._curTitleID == response.oldTitle)
 				{
-					Game.getGame()._playerInfo._playerTitleMG._curTitleID = responst.replaceTitle;
-					_player._playerTitle.UpdateTitle(responst.replaceTitle);
+					Game.getGame()._playerInfo._playerTitleMG._curTitleID = response.replaceTitle;
+					_player._playerTitle.UpdateTitle(response.replaceTitle);
 				}
 				break;
 			}
@@ -3102,16 +3101,16 @@ public class RPGManage : FingerEvent {
 			case CMD.GLOBAL_INSTANCE_STATE:
 			{
 				//命令响应才刷新
-				ixteTro.GlobalInstanceStateResponse responst = ProtoBuf.Serializer.Deserialize<ixteTro.GlobalInstanceStateResponse>(Game.BytesToStream(data));
-				if(responst.messageResponse.state == 0) {
+				ixteTro.GlobalInstanceStateResponse response = ProtoBuf.Serializer.Deserialize<ixteTro.GlobalInstanceStateResponse>(Game.BytesToStream(data));
+				if(response.messageResponse.state == 0) {
 
 					// The battle menu badge shows if any listed mode has something new, or if the
 					// fief has a new packet.
-					bool canOpenNew = responst.Arena || responst.Explore || responst.Fief || responst.Instance || 
-						responst.Proving || responst.Tactic || Game.getGame()._playerInfo._fiefInfo._isNewRed;
+					bool canOpenNew = response.Arena || response.Explore || response.Fief || response.Instance || 
+						response.Proving || response.Tactic || Game.getGame()._playerInfo._fiefInfo._isNewRed;
 
 					Global.SetObjectUpdateState (_rpgManageUIScript._btnFunBattle, canOpenNew);
-					Global.SetObjectUpdateState(_rpgManageUIScript._btnSociety.gameObject, responst.RobMine || responst.isSocietyInvite);
+					Global.SetObjectUpdateState(_rpgManageUIScript._btnSociety.gameObject, response.RobMine || response.isSocietyInvite);
 				}
 
 				break;
@@ -3928,7 +3927,7 @@ public class RPGManage : FingerEvent {
 			
 			content = Language.Get("你有多余的治世之锤，去强化科技吧");
 			// This userData goes to OpenFailGuide, which casts it to UIPageName.
-			WSMessageBox.DoModal (OpenFailGuide, 14, Language.Get ("提示"), content, Language.Get ("前往"), Language.Get ("关闭"), false);
+			WSMessageBox.DoModal (OpenFailGuide, (int)UIPageName.Technology, Language.Get ("提示"), content, Language.Get ("前往"), Language.Get ("关闭"), false);
 			Game.getGame()._isLastBattleLose = false;
 			return true;
 		}
