@@ -65,15 +65,15 @@ public class RPGBossManage : MonoBehaviour
 
         PGResultObject refRes = new PGResultObject();
         yield return StartCoroutine(PGResouceManage.Instance.InstantiateRes(refRes, _wildBoss._baseInfo._model, ".prefab", typeof(GameObject), true));
-        GameObject _realPlayer = (GameObject)refRes.Obj;
-        _realPlayer.transform.parent = gameObject.transform;
-        _realPlayer.transform.localPosition = Vector3.zero;
-        _realPlayer.transform.localScale = Vector3.one;
-        _realPlayer.transform.localRotation = Quaternion.identity;
-        NGUITools.SetLayer(_realPlayer, gameObject.layer);
-        _model = _realPlayer;
+        GameObject loaded = (GameObject)refRes.Obj;
+        loaded.transform.parent = gameObject.transform;
+        loaded.transform.localPosition = Vector3.zero;
+        loaded.transform.localScale = Vector3.one;
+        loaded.transform.localRotation = Quaternion.identity;
+        NGUITools.SetLayer(loaded, gameObject.layer);
+        _model = loaded;
 
-        _roleNode = _realPlayer.GetComponentInChildren<RoleNodeManage>();
+        _roleNode = loaded.GetComponentInChildren<RoleNodeManage>();
         // With no RoleNode there is no head to anchor the title and marker, so both are skipped.
         if (_roleNode == null)
         {
@@ -103,13 +103,13 @@ public class RPGBossManage : MonoBehaviour
         string path = "package_Effect_jingong/Prefab/BossAttack";
 
         yield return StartCoroutine(PGResouceManage.Instance.InstantiateRes(refRes, path, ".prefab", typeof(GameObject), true));
-        _realPlayer = (GameObject)refRes.Obj;
-        _realPlayer.transform.parent = _roleNode._head;
-        _realPlayer.transform.localPosition = Vector3.zero;
-        _realPlayer.transform.localScale = Vector3.one;
-        _realPlayer.transform.localRotation = Quaternion.identity;
-        NGUITools.SetLayer(_realPlayer, gameObject.layer);
-        _state = _realPlayer;
+        loaded = (GameObject)refRes.Obj;
+        loaded.transform.parent = _roleNode._head;
+        loaded.transform.localPosition = Vector3.zero;
+        loaded.transform.localScale = Vector3.one;
+        loaded.transform.localRotation = Quaternion.identity;
+        NGUITools.SetLayer(loaded, gameObject.layer);
+        _state = loaded;
         // Applies the current state so the new marker starts shown or hidden correctly.
         UpdateModel(_wildBoss);
         yield return null;
