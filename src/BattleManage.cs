@@ -716,7 +716,7 @@ public class BattleManage : BattleManageBase
 
             if (noTarget)
             {
-                _uiBattleManage.ShowSimplelTips(skillInfo._describe2);
+                _uiBattleManage.ShowSimpleTips(skillInfo._describe2);
                 _curPressGeneral = null;
 
             }
@@ -1234,7 +1234,7 @@ public class BattleManage : BattleManageBase
         {
             // The diff key is BattleUnitId. A general missing from the saved snapshot is never
             // reported.
-            lastState = FindTempManage(gm.BattleUnitId);
+            lastState = FindLastState(gm.BattleUnitId);
             if (lastState != null)
             {
                 if (ConvertUnitStatus(gm.Status) != lastState._status ||
@@ -1248,7 +1248,7 @@ public class BattleManage : BattleManageBase
         {
             foreach (GeneralManage gm in _enemyManageList)
             {
-                lastState = FindTempManage(gm.BattleUnitId);
+                lastState = FindLastState(gm.BattleUnitId);
                 if (lastState != null)
                 {
                     if (ConvertUnitStatus(gm.Status) != lastState._status ||
@@ -2081,7 +2081,7 @@ public class BattleManage : BattleManageBase
                     // Entering ERROR pauses the battle. The error case moves on to the result only
                     // if both the fight-end response and the ladder response are already present.
                     SetStatus(BattleStatus.BATTLE_STATUS_ERROR);
-                    WSMessageBox.DoModal(PvpOfflineExistConfirm, 0, Language.Get("提示"),
+                    WSMessageBox.DoModal(PvpOfflineExitConfirm, 0, Language.Get("提示"),
                         Language.Get("对方已经掉线"), Language.Get("确定"), null, true);
                     WriteBattleLogLine("PVP战斗掉线" + cmd);
                 }

@@ -708,7 +708,7 @@ public abstract class BattleManageBase : MonoBehaviour
         }
     }
 
-    protected GeneralLastState FindTempManage(long id)
+    protected GeneralLastState FindLastState(long id)
     {
         GeneralLastState state;
         _lastStateDict.TryGetValue(id, out state);
@@ -796,7 +796,7 @@ public abstract class BattleManageBase : MonoBehaviour
     /// The "opponent went offline" box was closed: with no result coming the battle is left; a
     /// result that has arrived shows as usual.
     /// </summary>
-    protected void PvpOfflineExistConfirm(int userData, int btnIndex)
+    protected void PvpOfflineExitConfirm(int userData, int btnIndex)
     {
         if (_status == BattleStatus.BATTLE_STATUS_ERROR && _resultType == BattleResultType.BATTLE_RESULT_RUN)
         {

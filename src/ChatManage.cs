@@ -109,7 +109,7 @@ public class ChatManage : MonoBehaviour {
     //屏蔽
     public void Shield(long roleId)
     {
-        if (CheckIsShiedlPlayer(roleId) == false && Game.getGame()._roleID != roleId)
+        if (CheckIsShieldPlayer(roleId) == false && Game.getGame()._roleID != roleId)
         {
             Game.getGame().SendRequestShieldPlayer(roleId);
         }
@@ -117,7 +117,7 @@ public class ChatManage : MonoBehaviour {
     //取消屏蔽
     public void CancelShield(long roleId)
     {
-        if (CheckIsShiedlPlayer(roleId) && Game.getGame()._roleID != roleId)
+        if (CheckIsShieldPlayer(roleId) && Game.getGame()._roleID != roleId)
         {
             Game.getGame().SendRequestUnshieldPlayer(roleId);
         }
@@ -363,7 +363,7 @@ public class ChatManage : MonoBehaviour {
         // A null info still runs the trim loop, so this call can also enforce the cap.
         if (info != null)
         {
-            _publicChatList.Insert(0, PGChatInfo.My(info));
+            _publicChatList.Insert(0, PGChatInfo.FromChatInfo(info));
         }
         while (_publicChatList.Count > MAC_COUNT)
         {
@@ -431,13 +431,13 @@ public class ChatManage : MonoBehaviour {
             {
                 if (_curPrivateTarget != null)
                 {
-                    PGChatInfo chat = PGChatInfo.My(info);
+                    PGChatInfo chat = PGChatInfo.FromChatInfo(info);
                     _curPrivateTarget._list.Insert(0, chat);
                 }
                 return;
             }
 
-            PGChatInfo chatInfo = PGChatInfo.My(info);
+            PGChatInfo chatInfo = PGChatInfo.FromChatInfo(info);
             // GetTarget returns null when neither side is another player, so such messages are not
             // stored.
             if (chatInfo.GetTarget() == null) //不能和服务器私聊
@@ -476,7 +476,7 @@ public class ChatManage : MonoBehaviour {
     {
         if (info != null)
         {
-            _societyChatList.Insert(0, PGChatInfo.My(info));
+            _societyChatList.Insert(0, PGChatInfo.FromChatInfo(info));
         }
         while (_societyChatList.Count > MAC_COUNT)
         {
@@ -488,7 +488,7 @@ public class ChatManage : MonoBehaviour {
     {
         if (info != null)
         {
-            _groupChatList.Insert(0, PGChatInfo.My(info));
+            _groupChatList.Insert(0, PGChatInfo.FromChatInfo(info));
         }
         while (_groupChatList.Count > MAC_COUNT)
         {
@@ -558,7 +558,7 @@ public class ChatManage : MonoBehaviour {
                 WSMessageDlg.DoModal(Language.Get("请选择私聊对象"), true);
                 return;
             }
-            if (CheckIsShiedlPlayer(_curPrivateTarget._target.roleId))
+            if (CheckIsShieldPlayer(_curPrivateTarget._target.roleId))
             {
                 WSMessageDlg.DoModal(Language.Get("对方已经在你的屏蔽列表中"), true);
                 return;
@@ -611,7 +611,7 @@ public class ChatManage : MonoBehaviour {
         Game.getGame().Send((int)CMD.CHANNEL_SEND_CHAT, stream, false);
     }
     //是否是屏蔽玩家
-    public bool CheckIsShiedlPlayer(long roleId)
+    public bool CheckIsShieldPlayer(long roleId)
     {
         bool isShield = false;
         foreach(ixteTro.RoleCardInfo info in _shieldList)
@@ -1054,7 +1054,7 @@ public class ChatManage : MonoBehaviour {
         /// Copies a server message for local storage. System text is wrapped in red NGUI colour
         /// tags here, so saved history keeps the colour.
         /// </summary>
-        public static PGChatInfo My(ixteTro.ChatInfo info)
+        public static PGChatInfo FromChatInfo(ixteTro.ChatInfo info)
         {
             PGChatInfo data = new PGChatInfo();
             data._sender = info.sender;

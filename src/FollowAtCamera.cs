@@ -49,7 +49,7 @@ public class FollowAtCamera : MonoBehaviour
     /// <summary>
     /// delta is the change of the fingers' spread in pixels: spreading zooms in.
     /// </summary>
-    public void OnPinchMove2(Vector2 fingerPos1, Vector2 fingerPos2, float delta)
+    public void OnPinchMove(Vector2 fingerPos1, Vector2 fingerPos2, float delta)
     {
         if (_cameraRotation)
         {

@@ -935,11 +935,11 @@ public partial class Game : SocketClassListener
                     // ignored.
                     if (resp.operate == 0 || resp.operate == 1)
                     {
-                        info._group.AddWillBoss(resp.bosses);
+                        info._group.AddWildBoss(resp.bosses);
                     }
                     else if (resp.operate == 2)
                     {
-                        info._group.RemoveWillBoss(resp.bosses);
+                        info._group.RemoveWildBoss(resp.bosses);
                     }
                     
                     

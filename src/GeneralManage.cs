@@ -962,7 +962,7 @@ public class GeneralManage : MonoBehaviour
 		// clearly.
 		if (_invisible)
 		{
-			SetBloolProgressVisible(false);
+			SetBloodProgressVisible(false);
 			if (_transparentShader != null)
 			{
 				_skinRender.sharedMaterial = _transparentShader;
@@ -978,11 +978,11 @@ public class GeneralManage : MonoBehaviour
 		{
 			if (_bossInfo != null)
 			{
-				SetBloolProgressVisible(false);
+				SetBloodProgressVisible(false);
 			}
 			else
 			{
-				SetBloolProgressVisible(true);
+				SetBloodProgressVisible(true);
 			}
 			SetHaloVisible(true);
 			ResetSkinShader();
@@ -1099,7 +1099,7 @@ public class GeneralManage : MonoBehaviour
 		UpdateProgressMorale();
 	}
 	//隐形后头上显示信息。
-	public void SetBloolProgressVisible(bool visible)
+	public void SetBloodProgressVisible(bool visible)
 	{
 		if (_headTitleBar != null)
 		{

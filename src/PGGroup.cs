@@ -62,7 +62,7 @@ public class PGGroup {
 	/// Adding a boss that is already listed replaces it; the new entry moves to the end of the
 	/// list.
 	/// </summary>
-	public void AddWillBoss (List<ixteTro.WildBossInfo> list) {
+	public void AddWildBoss (List<ixteTro.WildBossInfo> list) {
 		for (int i = 0; i < list.Count; i++) {
 			ixteTro.WildBossInfo obj = list[i];
 			PGWildBoss listedBoss = GetWildBoss(obj.boss.uniqueId);
@@ -77,7 +77,7 @@ public class PGGroup {
 	/// <summary>
 	/// Entries not in the list are skipped.
 	/// </summary>
-	public void RemoveWillBoss (List<ixteTro.WildBossInfo> list) {
+	public void RemoveWildBoss (List<ixteTro.WildBossInfo> list) {
 		for (int i = 0; i < list.Count; i++) {
 			ixteTro.WildBossInfo obj = list[i];
 			PGWildBoss wildBoss = GetWildBoss(obj.boss.uniqueId);

@@ -1322,7 +1322,7 @@ public class RPGManage : FingerEvent {
 			return false;
 		}
 
-		_followCamera.OnPinchMove2(fingerPos1, fingerPos2, delta);
+		_followCamera.OnPinchMove(fingerPos1, fingerPos2, delta);
 		return true;
 	}
 
@@ -3449,10 +3449,10 @@ public class RPGManage : FingerEvent {
 		// A message is sent only when the player's state changed since the last reset, so there is
 		// one per change. On becoming idle, the auto-routing marker is also hidden.
 		if(_player != null && _player.IsChange()){
-			if(_player.Satus == RPGPlayerStatus.RPGPLAYER_STATUS_MOVE){
+			if(_player.Status == RPGPlayerStatus.RPGPLAYER_STATUS_MOVE){
 				
 				SendRequestPlayerMove(CMD.CMD_ROLE_MOVE);
-			} else if(_player.Satus == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE){
+			} else if(_player.Status == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE){
 				
 				SendRequestPlayerMove(CMD.CMD_ROLE_MOVE_STOP);
 				_rpgManageUIScript.ShowAutoRouting(false);

@@ -35,7 +35,7 @@ public class RPGPlayerManage : MonoBehaviour
         get { return _roleInfo; }
     }
 
-    public RPGPlayerStatus Satus
+    public RPGPlayerStatus Status
     {
         get { return _status; }
     }

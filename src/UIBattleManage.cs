@@ -590,7 +590,7 @@ public class UIBattleManage : MonoBehaviour
 
     }
 
-    public void ShowSimplelTips(string str)
+    public void ShowSimpleTips(string str)
     {
         _simpleTips.SetActive(true);
         _tipsAni.enabled = true;

@@ -28,7 +28,7 @@ public class UIContactsCard : MonoBehaviour
         _labelLevel.text = role.roleLevel.ToString();
         _labelVip.text = role.vipLevel.ToString();
         _icon.spriteName = Game.getGame().GetIconNameWithIconId(role.roleIcon);
-        _labelShield.text = ChatManage.Instance.CheckIsShiedlPlayer(role.roleId) ? Language.Get("取消屏蔽") : Language.Get("屏蔽");
+        _labelShield.text = ChatManage.Instance.CheckIsShieldPlayer(role.roleId) ? Language.Get("取消屏蔽") : Language.Get("屏蔽");
         WSUITools.GetOrAddUIButtonMessage(_btnChat, gameObject, "Chat");
         WSUITools.GetOrAddUIButtonMessage(_btnAdd, gameObject, "AddFriend");
         WSUITools.GetOrAddUIButtonMessage(_btnPk, gameObject, "Pk");
@@ -62,7 +62,7 @@ public class UIContactsCard : MonoBehaviour
     /// </summary>
     void Shield()
     {
-        if (ChatManage.Instance.CheckIsShiedlPlayer(_role.roleId))
+        if (ChatManage.Instance.CheckIsShieldPlayer(_role.roleId))
         {
             ChatManage.Instance.CancelShield(_role.roleId);
         }

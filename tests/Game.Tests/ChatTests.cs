@@ -145,7 +145,7 @@ public class ChatTests : IDisposable
             Commands.Run("click _uiTable/cell0");
             Assert.Contains("_labelShield \"屏蔽\"", Commands.Show());
             Commands.Run("click UIContactsCard/_btnShield");
-            Assert.True(Town.RunUntil(delegate { return chat.CheckIsShiedlPlayer(9); }));
+            Assert.True(Town.RunUntil(delegate { return chat.CheckIsShieldPlayer(9); }));
             Assert.Equal(9, server.Requests<ScreenChatRequest>(CMD.CHANNEL_SHIELD_PLAYER)[0].roleId);
             Assert.Contains("对方已经在你的屏蔽列表中", SendOn("_btnPersonal", "still there?"));
 
@@ -155,7 +155,7 @@ public class ChatTests : IDisposable
             Commands.Run("click _uiTable/cell0");
             Assert.Contains("_labelShield \"取消屏蔽\"", Commands.Show());
             Commands.Run("click UIContactsCard/_btnShield");
-            Assert.True(Town.RunUntil(delegate { return !chat.CheckIsShiedlPlayer(9) && !Commands.Show().Contains("Lvbu"); }));
+            Assert.True(Town.RunUntil(delegate { return !chat.CheckIsShieldPlayer(9) && !Commands.Show().Contains("Lvbu"); }));
             Assert.Equal(sends, server.Count(CMD.CHANNEL_SEND_CHAT));
         }
         finally

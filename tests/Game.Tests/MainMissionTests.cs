@@ -46,7 +46,7 @@ public class MainMissionTests
         Commands.Run("click UI_Task_Map/_btnClose");
         rpg._player.Navigation(back);
         Mission(server, 0);
-        Assert.True(Town.RunUntil(delegate { return rpg._player.Satus == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE; }));
+        Assert.True(Town.RunUntil(delegate { return rpg._player.Status == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE; }));
         Assert.Equal("Over", rpg._rpgManageUIScript._labelMission.text);
     }
 
@@ -63,7 +63,7 @@ public class MainMissionTests
         Vector3 tapped = rpg._player.transform.position;
         Commands.Run("touch down 300 100");
         Commands.Run("touch up 300 100");
-        Assert.True(Town.RunUntil(delegate { return rpg._player.Satus == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE; }));
+        Assert.True(Town.RunUntil(delegate { return rpg._player.Status == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE; }));
         Assert.True(Vector3.Distance(rpg._player.transform.position, tapped) > 1f);
         Commands.Run("click _btnMainMission");
         Vector3 gate = Commands.FindObject("city_gate1").transform.position;
@@ -71,6 +71,6 @@ public class MainMissionTests
         Assert.Equal(new Vector3(40f, 0f, -20f), gate);
         rpg._player.Navigation(back);
         Mission(server, 0);
-        Assert.True(Town.RunUntil(delegate { return rpg._player.Satus == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE; }));
+        Assert.True(Town.RunUntil(delegate { return rpg._player.Status == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE; }));
     }
 }

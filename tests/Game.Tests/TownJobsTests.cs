@@ -12,7 +12,7 @@ public class TownJobsTests
         Assert.True(Town.RunUntil(delegate { return Commands.FindObject("player") != null; }));
         RPGManage rpg = (RPGManage)Object.FindObjectOfType(typeof(RPGManage));
         // Any walk of an earlier test has ended and been reported.
-        Assert.True(Town.RunUntil(delegate { return rpg._player.Satus == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE && !rpg._player.IsChange(); }));
+        Assert.True(Town.RunUntil(delegate { return rpg._player.Status == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE && !rpg._player.IsChange(); }));
         return rpg;
     }
 
@@ -217,7 +217,7 @@ public class TownJobsTests
         Commands.Run("click UI_Task_Map/_btnClose");
         Assert.True(Town.RunUntil(HudShown));
         rpg._player.Navigation(back);
-        Assert.True(Town.RunUntil(delegate { return rpg._player.Satus == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE; }));
+        Assert.True(Town.RunUntil(delegate { return rpg._player.Status == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE; }));
         Assert.DoesNotContain("UI_Task_Map", Commands.Show());
 
         // Inside the harbour station the camera takes that station's set-up, and the default one outside.
@@ -227,7 +227,7 @@ public class TownJobsTests
         rpg._player.Navigation(harbour.transform.position);
         Assert.True(Town.RunUntil(delegate { return follow.distance == harbour.Distance; }));
         rpg._player.Navigation(back);
-        Assert.True(Town.RunUntil(delegate { return follow.distance == outside.Distance && rpg._player.Satus == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE; }));
+        Assert.True(Town.RunUntil(delegate { return follow.distance == outside.Distance && rpg._player.Status == RPGPlayerStatus.RPGPLAYER_STATUS_IDLE; }));
 
         // The arrow marks one of its five spots; pressing the boat button ends its press scaling;
         // NPC markers stay hidden.
