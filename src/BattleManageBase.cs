@@ -158,7 +158,7 @@ public abstract class BattleManageBase : MonoBehaviour
     /// </summary>
     private GeneralManage CreateGeneral(BattleUnitInfo unit, GameObject ui3dParent)
     {
-        WSGeneralBaseInfo baseInfo = Game.getGame().GetGeneralProtype(unit._dataId);
+        WSGeneralBaseInfo baseInfo = Game.getGame().GetGeneralPrototype(unit._dataId);
         if (baseInfo == null)
         {
             WriteBattleLogLine("武将不存在 dataId:" + unit._dataId);

@@ -42,11 +42,11 @@ public class ChatManage : MonoBehaviour {
 
 
     /// <summary>
-    /// This is the daily public send allowance used by SurplusChatCount. MAC_COUNT caps every
+    /// This is the daily public send allowance used by SurplusChatCount. MAX_COUNT caps every
     /// per-channel list at 50 entries.
     /// </summary>
-    public static int PUBULIC_MAC_COUNT = 10;
-    public const int MAC_COUNT = 50;
+    public static int PUBLIC_MAX_COUNT = 10;
+    public const int MAX_COUNT = 50;
 
     /*
      * 名称: 世界聊天消息计数 
@@ -241,7 +241,7 @@ public class ChatManage : MonoBehaviour {
     }
 
     // a deleate to call from other classes
-    public static void Deleate()
+    public static void Delete()
     {
         if (_instance != null)
         {
@@ -365,7 +365,7 @@ public class ChatManage : MonoBehaviour {
         {
             _publicChatList.Insert(0, PGChatInfo.FromChatInfo(info));
         }
-        while (_publicChatList.Count > MAC_COUNT)
+        while (_publicChatList.Count > MAX_COUNT)
         {
             _publicChatList.RemoveAt(_publicChatList.Count - 1);
         }
@@ -463,8 +463,8 @@ public class ChatManage : MonoBehaviour {
                 pInfo._list.Insert(0, chatInfo);
             }
 
-            // Each conversation is capped separately at MAC_COUNT, oldest first out.
-            while (pInfo._list.Count > MAC_COUNT)
+            // Each conversation is capped separately at MAX_COUNT, oldest first out.
+            while (pInfo._list.Count > MAX_COUNT)
             {
                 pInfo._list.RemoveAt(pInfo._list.Count - 1);
             }
@@ -478,7 +478,7 @@ public class ChatManage : MonoBehaviour {
         {
             _societyChatList.Insert(0, PGChatInfo.FromChatInfo(info));
         }
-        while (_societyChatList.Count > MAC_COUNT)
+        while (_societyChatList.Count > MAX_COUNT)
         {
             _societyChatList.RemoveAt(_societyChatList.Count - 1);
         }
@@ -490,7 +490,7 @@ public class ChatManage : MonoBehaviour {
         {
             _groupChatList.Insert(0, PGChatInfo.FromChatInfo(info));
         }
-        while (_groupChatList.Count > MAC_COUNT)
+        while (_groupChatList.Count > MAX_COUNT)
         {
             _groupChatList.RemoveAt(_groupChatList.Count - 1);
         }
@@ -640,8 +640,8 @@ public class ChatManage : MonoBehaviour {
     /// </summary>
     public int SurplusChatCount()
     {
-        // This can go negative if the server count exceeds PUBULIC_MAC_COUNT.
-        return PUBULIC_MAC_COUNT - Game.getGame()._playerInfo._publicChatCount;
+        // This can go negative if the server count exceeds PUBLIC_MAX_COUNT.
+        return PUBLIC_MAX_COUNT - Game.getGame()._playerInfo._publicChatCount;
     }
 
     public bool IsNewPersonChat()

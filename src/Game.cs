@@ -38,7 +38,7 @@ public partial class Game : SocketClassListener
         switch (itemInfo._iType)
         {
             case ixteTro.ItemType.equip:
-                WSEquipInfo equipInfo = Game.getGame()._wsEquipInfoContainer.GetPrototypeByItmeId(itemInfo._uniqueId);
+                WSEquipInfo equipInfo = Game.getGame()._wsEquipInfoContainer.GetPrototypeByItemId(itemInfo._uniqueId);
                 if (equipInfo != null)
                 {
                     item._atlas = Game.getGame()._equipAtlas;
@@ -51,7 +51,7 @@ public partial class Game : SocketClassListener
                 break;
             case ixteTro.ItemType.equipChip:
                 WSEquipChipInfo pieceInfo = Game.getGame()._wsEquipChipInfoContainer.
-                                                    GetPrototypeByItmeId(itemInfo._uniqueId);
+                                                    GetPrototypeByItemId(itemInfo._uniqueId);
                 // An equip chip with no chip prototype is returned as it is, like the other kinds.
                 WSEquipInfo eInfo = pieceInfo == null ? null : Game.getGame()._wsEquipInfoContainer.
                                                     GetPrototype(pieceInfo._equipId);
@@ -67,7 +67,7 @@ public partial class Game : SocketClassListener
                 break;
             case ixteTro.ItemType.generalChip:
                 WSGeneralChipInfo officerInfo = Game.getGame()._wsGeneralChipInfoContainer.
-                                                            GetPrototypeByItmeId(itemInfo._uniqueId);
+                                                            GetPrototypeByItemId(itemInfo._uniqueId);
                 // Only a general chip without its prototype returns null; other types with a
                 // missing prototype still return an item.
                 if (officerInfo == null)
@@ -104,7 +104,7 @@ public partial class Game : SocketClassListener
                 break;
             case ixteTro.ItemType.soulChip:
                 WSSoulChipInfo chipInfo = Game.getGame()._wsSoulChipInfoContainer.
-                                                            GetPrototypeByItmeId(itemInfo._uniqueId);
+                                                            GetPrototypeByItemId(itemInfo._uniqueId);
                 if (chipInfo != null)
                 {
                     item._atlas = Game.getGame()._equipAtlas;
@@ -204,7 +204,7 @@ public partial class Game : SocketClassListener
 		return s._id;
 	}
 
-    public WSGeneralBaseInfo GetGeneralProtype(int id)
+    public WSGeneralBaseInfo GetGeneralPrototype(int id)
     {
         // Player generals are searched before NPC generals, so a shared id resolves to the player
         // general.
@@ -231,7 +231,7 @@ public partial class Game : SocketClassListener
     /// </summary>
     /// <param name="id"></param>
     /// <returns></returns>
-    public WSGeneralBaseInfo GetGeneralProtypeByItemId(int id)
+    public WSGeneralBaseInfo GetGeneralPrototypeByItemId(int id)
     {
         foreach (WSGeneralInfo info in _wsGeneralInfoContainer._prototypeList)
         {
@@ -267,18 +267,18 @@ public partial class Game : SocketClassListener
             switch (eType)
             {
                 case WSEquipType.Weapon:
-                    r = _wsEquipInfoContainer.GetPrototypeByItmeId(re._weaponId);
+                    r = _wsEquipInfoContainer.GetPrototypeByItemId(re._weaponId);
                     break;
                 case WSEquipType.Armor:
                     // Armor maps to the helmet id and cloak to the clothing id in the
                     // recommendation row.
-                    r = _wsEquipInfoContainer.GetPrototypeByItmeId(re._helmetId);
+                    r = _wsEquipInfoContainer.GetPrototypeByItemId(re._helmetId);
                     break;
                 case WSEquipType.Cloak:
-                    r = _wsEquipInfoContainer.GetPrototypeByItmeId(re._clothingId);
+                    r = _wsEquipInfoContainer.GetPrototypeByItemId(re._clothingId);
                     break;
                 case WSEquipType.Token:
-                    r = _wsEquipInfoContainer.GetPrototypeByItmeId(re._tokenId);
+                    r = _wsEquipInfoContainer.GetPrototypeByItemId(re._tokenId);
                     break;
             }
             return r;
@@ -552,7 +552,7 @@ public partial class Game : SocketClassListener
     /// 英雄副本双倍是否开启
     /// </summary>
     /// <returns></returns>
-    public bool IsDoubleHeroStageStage()
+    public bool IsDoubleHeroStage()
     {
         if (_playerInfo == null)
         {

@@ -351,7 +351,7 @@ public partial class Game
                     DebugPort(CMD.CONTACTS_CONFIRML_LIST, resp, 1);
                     if (resp.messageResponse.state == 0)
                     {
-                        _playerInfo._contactsReqeustList = resp.friendCardInfos;
+                        _playerInfo._contactsRequestList = resp.friendCardInfos;
                         _playerInfo._requestContactsRequestListFinished = true;
                     }
                 }

@@ -27,7 +27,7 @@ public class GeneralInfo
     /// <summary>
     /// The active skill at this general's quality level; null without a table entry.
     /// </summary>
-    public WSSkillInfo ActiveSikll
+    public WSSkillInfo ActiveSkill
     {
         get
         {

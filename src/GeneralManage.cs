@@ -889,7 +889,7 @@ public class GeneralManage : MonoBehaviour
 		}
 		else
 		{
-			path = _armyInfo.GetModelPath(_armyInfo._armyModleEnemy, _techLevel);
+			path = _armyInfo.GetModelPath(_armyInfo._armyModelEnemy, _techLevel);
 		}
 		
 		int count = _armyInfo._teamNum;

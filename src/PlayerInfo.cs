@@ -45,7 +45,7 @@ public class PlayerInfo
     public List<CMissionBase> _achievementMissionList = new List<CMissionBase>();
     public List<EmailInfo> _mailList = new List<EmailInfo>();
     public List<FriendCardInfo> _contactsWishList = new List<FriendCardInfo>();       // 送我体力的好友
-    public List<FriendCardInfo> _contactsReqeustList = new List<FriendCardInfo>();    // 加我好友的申请
+    public List<FriendCardInfo> _contactsRequestList = new List<FriendCardInfo>();    // 加我好友的申请
     public List<PubInfo> _pubInfoList = new List<PubInfo>();
     public List<int> _holyItemIdList = new List<int>();     // 酒馆本期神将道具
     public bool _requestMailListFinished;
@@ -468,7 +468,7 @@ public class PlayerInfo
             {
                 continue;
             }
-            WSGeneralChipInfo chip = Game.getGame()._wsGeneralChipInfoContainer.GetPrototypeByItmeId(item._itemId);
+            WSGeneralChipInfo chip = Game.getGame()._wsGeneralChipInfoContainer.GetPrototypeByItemId(item._itemId);
             if (chip == null)
             {
                 continue;

@@ -874,7 +874,7 @@ public class RPGManage : FingerEvent {
 			obj.name = info._name;
 			obj.layer = LayerMask.NameToLayer("npc");
 			obj.transform.position = info._position;
-			obj.transform.rotation = Quaternion.Euler(info._rorate);
+			obj.transform.rotation = Quaternion.Euler(info._rotation);
 			
 			RPGNPCManage manage = obj.AddComponent<RPGNPCManage>();
 			manage.Init(info, _npcTitlePanel);
@@ -3225,7 +3225,7 @@ public class RPGManage : FingerEvent {
 			isFriendShowFlag = true;
 		}
 		
-		if(player._contactsReqeustList.Count > 0) {
+		if(player._contactsRequestList.Count > 0) {
 			
 			isFriendShowFlag = true;
 		}

@@ -35,7 +35,7 @@ public class UIBattleDataAnalysis : MonoBehaviour
             }
             foreach (BattleDataAnalysisInfo.CardInfo card in roleInfo._cardList)
             {
-                WSGeneralBaseInfo general = Game.getGame().GetGeneralProtype(card._dataId);
+                WSGeneralBaseInfo general = Game.getGame().GetGeneralPrototype(card._dataId);
                 string name = general != null ? general._name : card._dataId.ToString();
                 AddRow(name + "  " + Mathf.RoundToInt(card._harmPhysic) + "  " + Mathf.RoundToInt(card._harmMagic) + "  " + Mathf.RoundToInt(card.TotalHarm));
             }

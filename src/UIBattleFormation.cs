@@ -1744,7 +1744,7 @@ public class UIBattleFormation : FingerEvent
                                 unit._qLevel = genInfo._rankLevel;
                                 unit._baseGeneralInfo = genInfo._baseGeneralInfo;
 
-                                WSSkillInfo activeSkill = genInfo.ActiveSikll;
+                                WSSkillInfo activeSkill = genInfo.ActiveSkill;
                                 if (activeSkill != null)
                                 {
                                     // The morale share is the current morale over the active
@@ -2274,7 +2274,7 @@ public class UIBattleFormation : FingerEvent
             }
         }
 
-        WSGeneralBaseInfo generalInfo = Game.getGame().GetGeneralProtype(fUnit.dataId);
+        WSGeneralBaseInfo generalInfo = Game.getGame().GetGeneralPrototype(fUnit.dataId);
 
         if (generalInfo != null)
         {

@@ -17,6 +17,6 @@ public class UIContactsPanel : UIRpgPage
     {
         InitPage(tag, closeDel, rpg);
         PlayerInfo player = Game.getGame()._playerInfo;
-        _labelInfo.text = Language.Get("体力:{0} 申请:{1}", player._contactsWishList.Count, player._contactsReqeustList.Count);
+        _labelInfo.text = Language.Get("体力:{0} 申请:{1}", player._contactsWishList.Count, player._contactsRequestList.Count);
     }
 }

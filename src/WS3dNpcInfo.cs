@@ -13,7 +13,7 @@ public class WS3dNpcInfo
     public int _city; // 所在主城（WSRpgCityInfo）
     public WS3dNpcType _type;
     public Vector3 _position;
-    public Vector3 _rorate; // 欧拉角
+    public Vector3 _rotation; // 欧拉角
 }
 
 public class WS3dNpcInfoContainer
@@ -83,7 +83,7 @@ public class WS3dNpcInfoContainer
             proto._city = WSXmlTools.XmlGetInt(el, "city");
             proto._type = (WS3dNpcType)WSXmlTools.XmlGetInt(el, "type");
             proto._position = new Vector3(WSXmlTools.XmlGetFloat(el, "posX"), WSXmlTools.XmlGetFloat(el, "posY"), WSXmlTools.XmlGetFloat(el, "posZ"));
-            proto._rorate = new Vector3(WSXmlTools.XmlGetFloat(el, "rotX"), WSXmlTools.XmlGetFloat(el, "rotY"), WSXmlTools.XmlGetFloat(el, "rotZ"));
+            proto._rotation = new Vector3(WSXmlTools.XmlGetFloat(el, "rotX"), WSXmlTools.XmlGetFloat(el, "rotY"), WSXmlTools.XmlGetFloat(el, "rotZ"));
 
             container._prototypeList.Add(proto);
         }

@@ -10,7 +10,7 @@ public class WSArmyInfo
 {
     public ArmyType _armyType;
     public string[] _armyModel; // 我方士兵模型，按科技等级
-    public string[] _armyModleEnemy; // 敌方士兵模型，按科技等级
+    public string[] _armyModelEnemy; // 敌方士兵模型，按科技等级
     public int _teamNum; // 士兵数量
     public List<Vector3> _moveOffset = new List<Vector3>(); // 行军时每个士兵相对武将的位置
     public List<Vector3> _attackOffset = new List<Vector3>(); // 攻击时每个士兵相对武将的位置
@@ -88,7 +88,7 @@ public class WSArmyInfoContainer
             WSArmyInfo proto = new WSArmyInfo();
             proto._armyType = (ArmyType)WSXmlTools.XmlGetInt(el, "armyType");
             proto._armyModel = ReadModels(el, "armyModel");
-            proto._armyModleEnemy = ReadModels(el, "armyModelEnemy");
+            proto._armyModelEnemy = ReadModels(el, "armyModelEnemy");
             proto._teamNum = WSXmlTools.XmlGetInt(el, "teamNum");
             proto._moveOffset = ReadOffsets(el, "moveOffset");
             proto._attackOffset = ReadOffsets(el, "attackOffset");

@@ -43,7 +43,7 @@ public class WSCommonBoxInfoContainer
     /// Finds a box by its item id instead of its own id; the first match wins and null is returned
     /// when there is none.
     /// </summary>
-    public WSCommonBoxInfo GetPrototypeByItmeId(int itemId)
+    public WSCommonBoxInfo GetPrototypeByItemId(int itemId)
     {
         foreach (WSCommonBoxInfo info in _prototypeList)
         {

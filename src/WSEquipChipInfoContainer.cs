@@ -10,7 +10,7 @@ public class WSEquipChipInfoContainer
 {
     public List<WSEquipChipInfo> _prototypeList = new List<WSEquipChipInfo>();
 
-    public WSEquipChipInfo GetPrototypeByItmeId(int itemId)
+    public WSEquipChipInfo GetPrototypeByItemId(int itemId)
     {
         foreach (WSEquipChipInfo proto in _prototypeList)
         {

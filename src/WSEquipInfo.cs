@@ -33,7 +33,7 @@ public class WSEquipInfoContainer
         return null;
     }
 
-    public WSEquipInfo GetPrototypeByItmeId(int itemId)
+    public WSEquipInfo GetPrototypeByItemId(int itemId)
     {
         foreach (WSEquipInfo proto in _prototypeList)
         {

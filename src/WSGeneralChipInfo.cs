@@ -20,7 +20,7 @@ public class WSGeneralChipInfoContainer
 {
     public List<WSGeneralChipInfo> _prototypeList = new List<WSGeneralChipInfo>();
 
-    public WSGeneralChipInfo GetPrototypeByItmeId(int itemId)
+    public WSGeneralChipInfo GetPrototypeByItemId(int itemId)
     {
         foreach (WSGeneralChipInfo proto in _prototypeList)
         {

@@ -20,7 +20,7 @@ public class WSSoulChipInfoContainer
 {
     public List<WSSoulChipInfo> _prototypeList = new List<WSSoulChipInfo>();
 
-    public WSSoulChipInfo GetPrototypeByItmeId(int itemId)
+    public WSSoulChipInfo GetPrototypeByItemId(int itemId)
     {
         foreach (WSSoulChipInfo proto in _prototypeList)
         {
