@@ -1282,7 +1282,7 @@ public class GeneralManage : MonoBehaviour
 		float x = 360f / _attackDirectionCount;
 		for (int i = 0; i < _attackDirectionCount; ++i)
 		{
-			float angle = i * x * 3.1415927f / 180f;
+			float angle = i * x * Mathf.PI / 180f;
 			Vector3 offset = new Vector3(Mathf.Cos(angle), 0f, Mathf.Sin(angle));
 			GeneralManage.AttackDirectionPos directionPos = new GeneralManage.AttackDirectionPos();
 			directionPos._offset = offset;
@@ -2618,7 +2618,7 @@ public class GeneralManage : MonoBehaviour
 			// Side routes count only the forward part of the turned leg toward the rect depth. For
 			// example, with a 10 forward path, a 60° turn and a 20 turn length, the depth is 10 +
 			// 0.5 × 20 = 20.
-			length = _armyInfo._pathLengthBeforeTurn + Mathf.Cos(_armyInfo._pathTurnAngle * 3.1415927f / 180f) * _armyInfo._pathTurnLength;
+			length = _armyInfo._pathLengthBeforeTurn + Mathf.Cos(_armyInfo._pathTurnAngle * Mathf.PI / 180f) * _armyInfo._pathTurnLength;
 		}
 		p11 = new Vector3(-_bornForward.z, 0f, _bornForward.x) * length + _bornPosition;
 		p12 = new Vector3(_bornForward.z, 0f, -_bornForward.x) * length + _bornPosition;
