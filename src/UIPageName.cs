@@ -1,7 +1,6 @@
 /// <summary>
 /// The pages the town opens (RPGManage.OpenPage) and UIRootManage tracks. A page's value is its
-/// id: pages are given it as their tag and hand it back to the close callback. Technology must
-/// stay 14, since RPGManage.SetFailGuide passes 14 through a message box as that page.
+/// id: pages are given it as their tag and hand it back to the close callback.
 /// </summary>
 public enum UIPageName
 {
